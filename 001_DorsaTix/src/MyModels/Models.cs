@@ -1,0 +1,349 @@
+using System;
+using System.ComponentModel;
+using System.Runtime.CompilerServices;
+
+namespace DorsaTix.MyModels
+{
+    /// <summary>
+    /// Base for models bound to screens: a setter that calls OnPropertyChanged tells every bound
+    /// view to re-read that property.
+    /// </summary>
+    public class ModelBase : INotifyPropertyChanged
+    {
+        public event PropertyChangedEventHandler PropertyChanged;
+
+        /// <summary>
+        /// With no argument the compiler fills in the calling member's name, so a property setter
+        /// can call it bare. An explicit name must match the property's name exactly, or bound
+        /// views are never refreshed.
+        /// </summary>
+        public void OnPropertyChanged([CallerMemberName] string caller = "")
+        {
+            // With no subscribers the event is null and nothing is raised, so setting a value
+            // before any screen binds to it is harmless.
+            PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(caller));
+        }
+    }
+
+    /// <summary>
+    /// A name and value pair shown on screen with its own colours, image and percentage. Every
+    /// setter raises a change, so edits reach the bound view at once.
+    /// </summary>
+    public class Status : ModelBase
+    {
+        private string _campo;
+        private string _valor;
+        private string _cor;
+        private string _imagePath;
+        private string _corTexto;
+        private double _percentual;
+
+        public string Campo
+        {
+            get => _campo;
+            set
+            {
+                _campo = value;
+                // Here the caller's name is filled in by the compiler; the other setters pass the
+                // name as a literal, which has to be renamed along with the property.
+                OnPropertyChanged();
+            }
+        }
+
+        public string Valor
+        {
+            get => _valor;
+            set
+            {
+                _valor = value;
+                OnPropertyChanged("Valor");
+            }
+        }
+
+        public string Cor
+        {
+            get => _cor;
+            set
+            {
+                _cor = value;
+                OnPropertyChanged("Cor");
+            }
+        }
+
+        public string ImagePath
+        {
+            get => _imagePath;
+            set
+            {
+                _imagePath = value;
+                OnPropertyChanged("ImagePath");
+            }
+        }
+
+        public string CorTexto
+        {
+            get => _corTexto;
+            set
+            {
+                _corTexto = value;
+                OnPropertyChanged("CorTexto");
+            }
+        }
+        public double Percentual
+        {
+            get => _percentual;
+            set
+            {
+                _percentual = value;
+                OnPropertyChanged("Percentual");
+            }
+        }
+    }
+
+    /// <summary>
+    /// Base for paged result lists. Only the two totals notify bound views; a change to the paging
+    /// fields stays invisible until the list is replaced.
+    /// </summary>
+    public class ListaModelBase : ModelBase
+    {
+        private double _valorTotal;
+        private double _quantidadeTotal;
+
+        /// <summary>
+        /// A fresh list counts as one page of zero records: page 1 of 1, so the first page is valid
+        /// before any result has arrived.
+        /// </summary>
+        public ListaModelBase()
+        {
+            paginaAtual = 1;
+            ultimaPagina = 1;
+            totalRegistros = 0;
+        }
+
+        public double valorTotal
+        {
+            get => _valorTotal;
+            set
+            {
+                _valorTotal = value;
+                OnPropertyChanged("valorTotal");
+            }
+        }
+
+        public double quantidadeTotal
+        {
+            get => _quantidadeTotal;
+            set
+            {
+                _quantidadeTotal = value;
+                OnPropertyChanged("quantidadeTotal");
+            }
+        }
+
+        public int paginaAtual { get; set; }
+        public int ultimaPagina { get; set; }
+        public int totalRegistros { get; set; }
+        public bool listaMaxima { get; set; }
+    }
+
+    public class TaxaEntregaDado
+    {
+        public int idEntregador { get; set; }
+        public decimal taxaEntrega { get; set; }
+        public decimal totalDevido { get; set; }
+        public decimal totAguardado { get; set; }
+        public decimal totPago { get; set; }
+        public int ultPagamDias { get; set; }
+        public string corUltPagamDias { get; set; }
+        public string nomeEntregador { get; set; }
+        public string enderecoEntregador { get; set; }
+        public string foneEntregador { get; set; }
+    }
+
+    public class ConfigBarRestDado
+    {
+        public int idIdent { get; set; }
+        public string nomeTela { get; set; }
+        public int HeaderPosY { get; set; }
+        public int FieldPosY { get; set; }
+        public int ButtonPosY { get; set; }
+        public int ButtonAltura { get; set; }
+        public int ButtonLargura { get; set; }
+        public int ButtonMargemX { get; set; }
+        public int ButtonMargemY { get; set; }
+        public int ButtonMaxQuantLinhas { get; set; }
+        public int ButtonMaxQuantColunas { get; set; }
+        public int TotalPosY { get; set; }
+    }
+
+    public class EnderecoDado
+    {
+        public int idPessoa { get; set; }
+        public int idEndereco { get; set; }
+        public string logradouro { get; set; }
+        public string numero { get; set; }
+        public string complemento { get; set; }
+        public string bairro { get; set; }
+        public string cep { get; set; }
+        public string uf { get; set; }
+        public string cidade { get; set; }
+        public string codigoMunicipio { get; set; }
+        public string pontoReferencia { get; set; }
+        public bool principal { get; set; }
+        public string nomeTipo { get; set; }
+    }
+    
+
+    /// <summary>
+    /// The list starts out empty rather than null, so callers can add to it or loop over it
+    /// straight away.
+    /// </summary>
+    public class ListaChaveValorDado : ListaModelBase
+    {
+        public ListaChaveValorDado()
+        {
+            listaChaveValor = new System.Collections.Generic.List<ChaveValorDado>();
+        }
+
+        public System.Collections.Generic.List<ChaveValorDado> listaChaveValor { get; set; }
+    }
+
+    /// <summary>
+    /// Key, value and display pair. The lower-case properties are set with no notice; the
+    /// capitalised wrappers beneath raise the change.
+    /// </summary>
+    public class ChaveValorDado : ModelBase
+    {
+        public int idOrigem { get; set; }
+        public string chave { get; set; }
+        public string valor { get; set; }
+        public string tooltip { get; set; }
+        public string cor { get; set; }
+        public string CorBordaAsync { get; set; }
+        public bool paginaAberta { get; set; }
+        public double temp { get; set; }
+        public bool Inserir { get; set; }
+        public bool Alterar { get; set; }
+        public bool Excluir { get; set; }
+        public bool Carregar { get; set; }
+        public bool Filtrar { get; set; }
+        public bool OutrasOpcoes { get; set; }
+
+        /// <summary>
+        /// Descricao wraps chave but raises the change under the name "chave", so a view bound to
+        /// Descricao is not refreshed by this setter.
+        /// </summary>
+        public string Descricao
+        {
+            get { return chave; }
+
+            set
+            {
+                chave = value;
+                OnPropertyChanged(nameof(chave));
+            }
+        }
+
+        public string Valor
+        {
+            get { return valor; }
+
+            set
+            {
+                valor = value;
+                OnPropertyChanged(nameof(valor));
+            }
+        }
+
+        /// <summary>
+        /// Read-only text built on each read. It never notifies, so it shows new values only when
+        /// the view reads it again. Example: chave "A", valor "1", temp 0 gives "Chave: A Valor:
+        /// 10".
+        /// </summary>
+        public string Tooltip => "Chave: " + chave + " Valor: " + valor + "" + temp;
+
+        public string Cor
+        {
+            get { return cor; }
+            set
+            {
+                cor = value;
+                OnPropertyChanged(nameof(cor));
+            }
+        }
+
+        /// <summary>
+        /// CorBorda and CorBordaAsync hold the same value; the change is raised under the name
+        /// CorBordaAsync.
+        /// </summary>
+        public string CorBorda
+        {
+            get { return CorBordaAsync; }
+            set
+            {
+                CorBordaAsync = value;
+                OnPropertyChanged(nameof(CorBordaAsync));
+            }
+        }
+
+        /// <summary>
+        /// Returns false for null and for anything that is not a ChaveValorDado. The parameter
+        /// shadows the chave field, so both branches compare against the object passed in.
+        /// </summary>
+        public override bool Equals(object chave)
+        {
+            bool retorno = false;
+
+            if (chave == null)
+                return false;
+
+            ChaveValorDado prod = chave as ChaveValorDado;
+
+            if (prod != null)
+            {
+                // When idOrigem is 0 the text branch calls ToUpper on prod.chave, which throws if
+                // that key is null.
+                retorno = (prod.idOrigem == 0 ? prod.chave.ToUpper().Equals(chave.ToString().ToUpper()) : prod.idOrigem.Equals(chave));
+            }
+
+            return retorno;
+        }
+
+        /// <summary>
+        /// The hash is idOrigem alone, so every item with idOrigem 0 lands in the same bucket of a
+        /// hashed collection.
+        /// </summary>
+        public override int GetHashCode()
+        {
+            return idOrigem;
+        }
+    }
+
+    /// <summary>
+    /// Timings and error text returned with the run of a query.
+    /// </summary>
+    public class QueryDado
+    {
+        public string textoSql { get; set; }
+        public double tempoParaComecarRequisicao { get; set; }
+        public double tempoTotalRequisicao { get; set; }
+        public double tempoTotalChegarClient { get; set; }
+        public string msgErro { get; set; }
+    }
+
+    public class ModuloBase
+    {
+        public int idModulo { get; set; }
+        public string msgUsuario { get; set; }
+        public string posicao { get; set; }
+        public string carregarPosicao { get; set; }
+    }
+
+    public class ProdGradeLookup
+    {
+        public int idTam { get; set; }
+        public int idCor { get; set; }
+        public string nomeTam { get; set; }
+        public string nomeCor { get; set; }
+    }
+}

@@ -1,0 +1,17 @@
+using System;
+
+namespace QuateRel.Models
+{
+    /// <summary>
+    /// Entity for a person's credit balance with the date of the last credit.
+    /// </summary>
+    public class CreditosPessoa
+    {
+        public int IdCreditosPessoa { get; set; }
+        public int IdPessoa { get; set; }
+        public decimal Credito { get; set; }
+        public DateTime? DataUltCredito { get; set; }
+
+        public virtual Pessoa IdPessoaNavigation { get; set; }
+    }
+}

@@ -1,0 +1,9 @@
+using Microsoft.EntityFrameworkCore;
+
+
+namespace QuateRel.Models
+{
+    public partial class DadosContext : DbContext
+    {
+    }
+}
