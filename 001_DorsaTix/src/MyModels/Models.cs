@@ -26,81 +26,6 @@ namespace DorsaTix.MyModels
     }
 
     /// <summary>
-    /// A name and value pair shown on screen with its own colours, image and percentage. Every
-    /// setter raises a change, so edits reach the bound view at once.
-    /// </summary>
-    public class Status : ModelBase
-    {
-        private string _campo;
-        private string _valor;
-        private string _cor;
-        private string _imagePath;
-        private string _corTexto;
-        private double _percentual;
-
-        public string Campo
-        {
-            get => _campo;
-            set
-            {
-                _campo = value;
-                // Here the caller's name is filled in by the compiler; the other setters pass the
-                // name as a literal, which has to be renamed along with the property.
-                OnPropertyChanged();
-            }
-        }
-
-        public string Valor
-        {
-            get => _valor;
-            set
-            {
-                _valor = value;
-                OnPropertyChanged("Valor");
-            }
-        }
-
-        public string Cor
-        {
-            get => _cor;
-            set
-            {
-                _cor = value;
-                OnPropertyChanged("Cor");
-            }
-        }
-
-        public string ImagePath
-        {
-            get => _imagePath;
-            set
-            {
-                _imagePath = value;
-                OnPropertyChanged("ImagePath");
-            }
-        }
-
-        public string CorTexto
-        {
-            get => _corTexto;
-            set
-            {
-                _corTexto = value;
-                OnPropertyChanged("CorTexto");
-            }
-        }
-        public double Percentual
-        {
-            get => _percentual;
-            set
-            {
-                _percentual = value;
-                OnPropertyChanged("Percentual");
-            }
-        }
-    }
-
-    /// <summary>
     /// Base for paged result lists. Only the two totals notify bound views; a change to the paging
     /// fields stays invisible until the list is replaced.
     /// </summary>
@@ -146,67 +71,6 @@ namespace DorsaTix.MyModels
         public bool listaMaxima { get; set; }
     }
 
-    public class TaxaEntregaDado
-    {
-        public int idEntregador { get; set; }
-        public decimal taxaEntrega { get; set; }
-        public decimal totalDevido { get; set; }
-        public decimal totAguardado { get; set; }
-        public decimal totPago { get; set; }
-        public int ultPagamDias { get; set; }
-        public string corUltPagamDias { get; set; }
-        public string nomeEntregador { get; set; }
-        public string enderecoEntregador { get; set; }
-        public string foneEntregador { get; set; }
-    }
-
-    public class ConfigBarRestDado
-    {
-        public int idIdent { get; set; }
-        public string nomeTela { get; set; }
-        public int HeaderPosY { get; set; }
-        public int FieldPosY { get; set; }
-        public int ButtonPosY { get; set; }
-        public int ButtonAltura { get; set; }
-        public int ButtonLargura { get; set; }
-        public int ButtonMargemX { get; set; }
-        public int ButtonMargemY { get; set; }
-        public int ButtonMaxQuantLinhas { get; set; }
-        public int ButtonMaxQuantColunas { get; set; }
-        public int TotalPosY { get; set; }
-    }
-
-    public class EnderecoDado
-    {
-        public int idPessoa { get; set; }
-        public int idEndereco { get; set; }
-        public string logradouro { get; set; }
-        public string numero { get; set; }
-        public string complemento { get; set; }
-        public string bairro { get; set; }
-        public string cep { get; set; }
-        public string uf { get; set; }
-        public string cidade { get; set; }
-        public string codigoMunicipio { get; set; }
-        public string pontoReferencia { get; set; }
-        public bool principal { get; set; }
-        public string nomeTipo { get; set; }
-    }
-    
-
-    /// <summary>
-    /// The list starts out empty rather than null, so callers can add to it or loop over it
-    /// straight away.
-    /// </summary>
-    public class ListaChaveValorDado : ListaModelBase
-    {
-        public ListaChaveValorDado()
-        {
-            listaChaveValor = new System.Collections.Generic.List<ChaveValorDado>();
-        }
-
-        public System.Collections.Generic.List<ChaveValorDado> listaChaveValor { get; set; }
-    }
 
     /// <summary>
     /// Key, value and display pair. The lower-case properties are set with no notice; the
@@ -319,31 +183,4 @@ namespace DorsaTix.MyModels
         }
     }
 
-    /// <summary>
-    /// Timings and error text returned with the run of a query.
-    /// </summary>
-    public class QueryDado
-    {
-        public string textoSql { get; set; }
-        public double tempoParaComecarRequisicao { get; set; }
-        public double tempoTotalRequisicao { get; set; }
-        public double tempoTotalChegarClient { get; set; }
-        public string msgErro { get; set; }
-    }
-
-    public class ModuloBase
-    {
-        public int idModulo { get; set; }
-        public string msgUsuario { get; set; }
-        public string posicao { get; set; }
-        public string carregarPosicao { get; set; }
-    }
-
-    public class ProdGradeLookup
-    {
-        public int idTam { get; set; }
-        public int idCor { get; set; }
-        public string nomeTam { get; set; }
-        public string nomeCor { get; set; }
-    }
 }

@@ -5,7 +5,6 @@ using System.Threading.Tasks;
 using Microsoft.AspNetCore.Mvc;
 using Microsoft.EntityFrameworkCore;
 using DorsaTix.MyModels;
-using QuateRel.Lib.CadCli;
 using QuateRel.Models;
 using DorsaTix.MyModels.CadCli;
 using QuateRel.Lib.Helpers;

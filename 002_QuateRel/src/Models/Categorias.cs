@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 
 namespace QuateRel.Models
@@ -28,5 +29,12 @@ namespace QuateRel.Models
         public virtual ICollection<ParametrosGerais> ParametrosGerais { get; set; }
         public virtual ICollection<Produtos> Produtos { get; set; }
         public virtual ICollection<ProdutosInfo> ProdutosInfo { get; set; }
+        public int? Categoria { get; set; }
+        public DateTime? Criacao { get; set; }
+        public int? DiasCategoria { get; set; }
+        public decimal? PercentualCategoria { get; set; }
+        public decimal? ValorMinimo { get; set; }
+        public virtual Categorias CategoriaNavigation { get; set; }
+        public virtual ICollection<Categorias> InverseCategoriaNavigation { get; set; }
     }
 }

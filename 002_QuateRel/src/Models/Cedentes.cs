@@ -49,5 +49,6 @@ namespace QuateRel.Models
         public virtual CarteirasCedentes IdCarteirasCedentesNavigation { get; set; }
         public virtual EspecieDocumentoCedentes IdEspecieDocumentoCedentesNavigation { get; set; }
         public virtual Pessoa IdPessoaNavigation { get; set; }
+        public string NnumeroSeqBoletoRemessa { get; set; }
     }
 }

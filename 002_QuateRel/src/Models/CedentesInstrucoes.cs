@@ -14,5 +14,7 @@ namespace QuateRel.Models
         public int IdCedentes { get; set; }
 
         public virtual Cedentes IdCedentesNavigation { get; set; }
+        public int? IdinstrucaoCedente { get; set; }
+        public virtual TipoInstrucoesCedentes IdinstrucaoCedenteNavigation { get; set; }
     }
 }

@@ -19,5 +19,6 @@ namespace QuateRel.Models
         public string Certificado { get; set; }
 
         public virtual Pessoa IdPessoaNavigation { get; set; }
+        public string Senha { get; set; }
     }
 }

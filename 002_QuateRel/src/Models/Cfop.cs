@@ -25,5 +25,6 @@ namespace QuateRel.Models
 
         public virtual ICollection<NaturezaOperacaoNfe> NaturezaOperacaoNfeCodigoCfopNavigation { get; set; }
         public virtual ICollection<NaturezaOperacaoNfe> NaturezaOperacaoNfeCodigoCfopstNavigation { get; set; }
+        public int Idcfop { get; set; }
     }
 }

@@ -47,5 +47,6 @@ namespace QuateRel.Models
         public virtual Excursao IdExcursaoNavigation { get; set; }
         public virtual Funcionarios IdFuncionariosNavigation { get; set; }
         public virtual Pessoa IdPessoaNavigation { get; set; }
+        public int Idcliente { get; set; }
     }
 }

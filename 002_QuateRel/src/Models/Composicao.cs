@@ -9,5 +9,6 @@ namespace QuateRel.Models
         public string Descricao { get; set; }
         public int PadraoComposicao { get; set; }
         public string Codigo { get; set; }
+        public string Composicao1 { get; set; }
     }
 }

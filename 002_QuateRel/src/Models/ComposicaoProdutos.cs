@@ -33,5 +33,6 @@ namespace QuateRel.Models
 
         public virtual ICollection<Produtos> Produtos { get; set; }
         public virtual Produtos IdProdutosOrigemNavigation { get; set; }
+        public string Codigo { get; set; }
     }
 }

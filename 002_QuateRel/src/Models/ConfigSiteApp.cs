@@ -34,5 +34,6 @@ namespace QuateRel.Models
         public string Texto2 { get; set; }
         public string Texto3 { get; set; }
         public string Texto4 { get; set; }
+        public string IosKey { get; set; }
     }
 }

@@ -39,5 +39,6 @@ namespace QuateRel.Models
         public virtual ICollection<FormaPagamento> FormaPagamento { get; set; }
         public virtual ICollection<PagamentosCupomFiscal> PagamentosCupomFiscal { get; set; }
         public virtual ICollection<Tefdial> Tefdial { get; set; }
+        public string CaminhoArquivo { get; set; }
     }
 }

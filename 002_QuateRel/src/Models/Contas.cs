@@ -54,5 +54,17 @@ namespace QuateRel.Models
         public virtual NomeContas IdNomeContasNavigation { get; set; }
         public virtual Pessoa IdPessoaNavigation { get; set; }
         public virtual Recorrencia IdRecorrenciaNavigation { get; set; }
+        public int? CodigoCliente { get; set; }
+        public int? CodigoFornecedor { get; set; }
+        public decimal? AliquotaIss { get; set; }
+        public string EspecieDocumento { get; set; }
+        public string InscrMunicipal { get; set; }
+        public string InscrSubstTributario { get; set; }
+        public string LoginNfe { get; set; }
+        public string LoginNfse { get; set; }
+        public string Ncm { get; set; }
+        public string SenhaNfe { get; set; }
+        public string SenhaNfse { get; set; }
+        public string Tel { get; set; }
     }
 }

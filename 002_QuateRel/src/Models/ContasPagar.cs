@@ -35,5 +35,9 @@ namespace QuateRel.Models
         public virtual Contas IdContasNavigation { get; set; }
         public virtual Funcionarios IdFuncionariosNavigation { get; set; }
         public virtual StatusContasPagar IdStatusContasPagarNavigation { get; set; }
+        public DateTime? Criacao { get; set; }
+        public DateTime? Emissao { get; set; }
+        public string NumAuxiliar { get; set; }
+        public string Obs { get; set; }
     }
 }

@@ -13,5 +13,7 @@ namespace QuateRel.Models
         public DateTime? DataUltCredito { get; set; }
 
         public virtual Pessoa IdPessoaNavigation { get; set; }
+        public DateTime? Criacao { get; set; }
+        public string Debitos { get; set; }
     }
 }

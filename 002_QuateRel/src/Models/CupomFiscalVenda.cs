@@ -161,5 +161,7 @@ namespace QuateRel.Models
         public virtual SituacoesItens IdSituacoesItensNavigation { get; set; }
         public virtual TipoDanfe IdTipoDanfeNavigation { get; set; }
         public virtual Funcionarios IdVendedorNavigation { get; set; }
+        public string Caixa { get; set; }
+        public string CrzTrefecf { get; set; }
     }
 }

@@ -26,5 +26,6 @@ namespace QuateRel.Models
         public bool Ativo { get; set; }
 
         public virtual Pessoa IdPessoaNavigation { get; set; }
+        public string Cupom { get; set; }
     }
 }

@@ -524,7 +524,7 @@ namespace QuateRel.Models
                     .HasDefaultValueSql("(getdate())");
 
                 entity.HasOne(d => d.IdpessoaNavigation)
-                    .WithMany(p => p.AvaliacoesFisicas)
+                    .WithMany(p => p.AvaliacoesFisicasIdPessoaNavigation)
                     .HasForeignKey(d => d.Idpessoa)
                     .HasConstraintName("AVALIACOES_FISICAS_PESSOA_FK");
             });
@@ -608,7 +608,7 @@ namespace QuateRel.Models
 
             modelBuilder.Entity<Categorias>(entity =>
             {
-                entity.HasKey(e => e.Idcategoria);
+                entity.HasKey(e => e.IdCategorias);
 
                 entity.ToTable("CATEGORIAS");
 
@@ -637,14 +637,14 @@ namespace QuateRel.Models
 
             modelBuilder.Entity<Cedentes>(entity =>
             {
-                entity.HasKey(e => e.Cedente);
+                entity.HasKey(e => e.IdCedentes);
 
                 entity.ToTable("CEDENTES");
 
                 // Cedente is a caller-supplied varchar(20) key that is never generated. SQL Server
                 // comparison ignores trailing spaces, so "X" and "X " collide on the key in the
                 // database even though EF tracks them as two different entities.
-                entity.Property(e => e.Cedente)
+                entity.Property(e => e.IdCedentes)
                     .HasMaxLength(20)
                     .IsUnicode(false)
                     .ValueGeneratedNever();
@@ -663,16 +663,16 @@ namespace QuateRel.Models
                 // loaded when a tracked CarteirasCedentes is deleted. EF does not touch rows it
                 // has not loaded, so the database constraint refuses the delete while any of those
                 // still reference the carteira.
-                entity.HasOne(d => d.IdcarteiraCedenteNavigation)
+                entity.HasOne(d => d.IdCarteirasCedentesNavigation)
                     .WithMany(p => p.Cedentes)
-                    .HasForeignKey(d => d.IdcarteiraCedente)
+                    .HasForeignKey(d => d.IdCarteirasCedentes)
                     .OnDelete(DeleteBehavior.ClientSetNull)
                     .HasConstraintName("CARTEIRA_CEDENTE_FK");
             });
 
             modelBuilder.Entity<CedentesInstrucoes>(entity =>
             {
-                entity.HasKey(e => e.Idinstrucao);
+                entity.HasKey(e => e.IdCedentesInstrucoes);
 
                 entity.ToTable("CEDENTES_INSTRUCOES");
 
@@ -680,9 +680,9 @@ namespace QuateRel.Models
                     .HasMaxLength(3)
                     .IsUnicode(false);
 
-                entity.HasOne(d => d.CedenteNavigation)
+                entity.HasOne(d => d.IdCedentesNavigation)
                     .WithMany(p => p.CedentesInstrucoes)
-                    .HasForeignKey(d => d.Cedente)
+                    .HasForeignKey(d => d.IdCedentes)
                     .HasConstraintName("CEDENTE_INSTRUCOES_FK");
 
                 // An instruction row references both a cedente and an instruction type, and each
@@ -695,7 +695,7 @@ namespace QuateRel.Models
 
             modelBuilder.Entity<CertificadosDigitais>(entity =>
             {
-                entity.HasKey(e => e.Idcertificado);
+                entity.HasKey(e => e.IdCertificadosDigitais);
 
                 entity.ToTable("CERTIFICADOS_DIGITAIS");
 
@@ -708,7 +708,7 @@ namespace QuateRel.Models
 
             modelBuilder.Entity<Cest>(entity =>
             {
-                entity.HasKey(e => e.Idcest);
+                entity.HasKey(e => e.IdCest);
 
                 entity.ToTable("CEST");
             });
@@ -722,14 +722,14 @@ namespace QuateRel.Models
 
             modelBuilder.Entity<ClienteExcursao>(entity =>
             {
-                entity.HasKey(e => new { e.Idexcursao, e.Idcliente });
+                entity.HasKey(e => new { e.IdExcursao, e.Idcliente });
 
                 entity.ToTable("CLIENTE_EXCURSAO");
             });
 
             modelBuilder.Entity<Clientes>(entity =>
             {
-                entity.HasKey(e => e.Idcliente);
+                entity.HasKey(e => e.IdClientes);
 
                 entity.ToTable("CLIENTES");
 
@@ -740,6 +740,8 @@ namespace QuateRel.Models
                     .HasName("CLIENTE_CATALOGO_UK")
                     .IsUnique()
                     .HasFilter("([CODIGO_CATALOGO] IS NOT NULL)");
+
+                entity.Property(e => e.CodigoCatalogo).HasColumnName("CODIGO_CATALOGO");
 
                 entity.HasOne(d => d.IdprecoNavigation)
                     .WithMany(p => p.Clientes)
@@ -761,7 +763,7 @@ namespace QuateRel.Models
 
             modelBuilder.Entity<Cnae>(entity =>
             {
-                entity.HasKey(e => e.Idcnae);
+                entity.HasKey(e => e.IdCnae);
 
                 entity.ToTable("CNAE");
 
@@ -771,7 +773,7 @@ namespace QuateRel.Models
 
             modelBuilder.Entity<Composicao>(entity =>
             {
-                entity.HasKey(e => e.Idcomposicao);
+                entity.HasKey(e => e.IdComposicao);
 
                 entity.ToTable("COMPOSICAO");
 
@@ -782,7 +784,7 @@ namespace QuateRel.Models
 
             modelBuilder.Entity<ComposicaoProdutos>(entity =>
             {
-                entity.HasKey(e => e.IdcomposicaoProduto);
+                entity.HasKey(e => e.IdComposicaoProdutos);
 
                 entity.ToTable("COMPOSICAO_PRODUTOS");
 
@@ -793,7 +795,7 @@ namespace QuateRel.Models
 
             modelBuilder.Entity<ConfigSiteApp>(entity =>
             {
-                entity.HasKey(e => e.Idconfiguracao);
+                entity.HasKey(e => e.IdConfigSiteApp);
 
                 entity.ToTable("CONFIG_SITE_APP");
 
@@ -802,7 +804,7 @@ namespace QuateRel.Models
 
             modelBuilder.Entity<ConfigTef>(entity =>
             {
-                entity.HasKey(e => e.Idconfig);
+                entity.HasKey(e => e.IdConfigTef);
 
                 entity.ToTable("CONFIG_TEF");
 
@@ -813,14 +815,14 @@ namespace QuateRel.Models
 
             modelBuilder.Entity<Contador>(entity =>
             {
-                entity.HasKey(e => e.Idcontador);
+                entity.HasKey(e => e.IdContador);
 
                 entity.ToTable("CONTADOR");
             });
 
             modelBuilder.Entity<Contas>(entity =>
             {
-                entity.HasKey(e => e.Idconta);
+                entity.HasKey(e => e.IdContas);
 
                 entity.ToTable("CONTAS");
 
@@ -877,7 +879,7 @@ namespace QuateRel.Models
 
             modelBuilder.Entity<ContasPagar>(entity =>
             {
-                entity.HasKey(e => e.Idcontasapagar);
+                entity.HasKey(e => e.IdContasPagar);
 
                 entity.ToTable("CONTAS_PAGAR");
 
@@ -894,6 +896,8 @@ namespace QuateRel.Models
                     .IsUnique()
                     .HasFilter("([NUM_AUXILIAR] IS NOT NULL)");
 
+                entity.Property(e => e.NumAuxiliar).HasColumnName("NUM_AUXILIAR");
+
                 entity.Property(e => e.Obs)
                     .HasMaxLength(255)
                     .IsUnicode(false);
@@ -901,21 +905,21 @@ namespace QuateRel.Models
 
             modelBuilder.Entity<ControleAcesso>(entity =>
             {
-                entity.HasKey(e => e.Idcontroleacesso);
+                entity.HasKey(e => e.IdControleAcesso);
 
                 entity.ToTable("CONTROLE_ACESSO");
             });
 
             modelBuilder.Entity<Cores>(entity =>
             {
-                entity.HasKey(e => e.Idcor);
+                entity.HasKey(e => e.IdCores);
 
                 entity.ToTable("CORES");
             });
 
             modelBuilder.Entity<CreditosPessoa>(entity =>
             {
-                entity.HasKey(e => e.IdCreditoscl);
+                entity.HasKey(e => e.IdCreditosPessoa);
 
                 entity.ToTable("CREDITOS_PESSOA");
 
@@ -926,7 +930,7 @@ namespace QuateRel.Models
 
             modelBuilder.Entity<CupomFiscalVenda>(entity =>
             {
-                entity.HasKey(e => e.Idvenda);
+                entity.HasKey(e => e.IdCupomFiscalVenda);
 
                 entity.ToTable("CUPOM_FISCAL_VENDA");
 
@@ -941,7 +945,7 @@ namespace QuateRel.Models
 
             modelBuilder.Entity<CuponsDescontos>(entity =>
             {
-                entity.HasKey(e => e.IdcupomDesconto);
+                entity.HasKey(e => e.IdCuponsDescontos);
 
                 entity.ToTable("CUPONS_DESCONTOS");
 
@@ -950,7 +954,7 @@ namespace QuateRel.Models
 
             modelBuilder.Entity<Dav>(entity =>
             {
-                entity.HasKey(e => e.Iddav);
+                entity.HasKey(e => e.IdDav);
 
                 entity.ToTable("DAV");
 
@@ -959,28 +963,28 @@ namespace QuateRel.Models
 
             modelBuilder.Entity<Departamentos>(entity =>
             {
-                entity.HasKey(e => e.IddepPessoa);
+                entity.HasKey(e => e.IdDepartamentos);
 
                 entity.ToTable("DEPARTAMENTOS");
             });
 
             modelBuilder.Entity<DespesasFuncionarios>(entity =>
             {
-                entity.HasKey(e => e.IddespesasPessoa);
+                entity.HasKey(e => e.IdDespesasFuncionarios);
 
                 entity.ToTable("DESPESAS_FUNCIONARIOS");
             });
 
             modelBuilder.Entity<DespesasVeiculos>(entity =>
             {
-                entity.HasKey(e => e.IddespesasVeiculo);
+                entity.HasKey(e => e.IdDespesasVeiculos);
 
                 entity.ToTable("DESPESAS_VEICULOS");
             });
 
             modelBuilder.Entity<DestinoNfe>(entity =>
             {
-                entity.HasKey(e => e.Iddestino);
+                entity.HasKey(e => e.IdDestinoNfe);
 
                 entity.ToTable("DESTINO_NFE");
 
@@ -1023,7 +1027,7 @@ namespace QuateRel.Models
 
             modelBuilder.Entity<Devices>(entity =>
             {
-                entity.HasKey(e => e.Id);
+                entity.HasKey(e => e.IdDevices);
 
                 entity.ToTable("DEVICES");
 
@@ -1042,28 +1046,28 @@ namespace QuateRel.Models
 
             modelBuilder.Entity<Devolucoes>(entity =>
             {
-                entity.HasKey(e => e.Iddevolucao);
+                entity.HasKey(e => e.IdDevolucoes);
 
                 entity.ToTable("DEVOLUCOES");
             });
 
             modelBuilder.Entity<DevolucoesProdutos>(entity =>
             {
-                entity.HasKey(e => e.IddevolucaoProduto);
+                entity.HasKey(e => e.IdDevolucoesProdutos);
 
                 entity.ToTable("DEVOLUCOES_PRODUTOS");
             });
 
             modelBuilder.Entity<DevolucoesProdutosSeriais>(entity =>
             {
-                entity.HasKey(e => e.Id);
+                entity.HasKey(e => e.IdDevolucoesProdutosSeriais);
 
                 entity.ToTable("DEVOLUCOES_PRODUTOS_SERIAIS");
             });
 
             modelBuilder.Entity<Dfe>(entity =>
             {
-                entity.HasKey(e => e.Iddfe);
+                entity.HasKey(e => e.IdDfe);
 
                 entity.ToTable("DFE");
 
@@ -1072,7 +1076,7 @@ namespace QuateRel.Models
 
             modelBuilder.Entity<DicasHome>(entity =>
             {
-                entity.HasKey(e => e.Iddica);
+                entity.HasKey(e => e.IdDicasHome);
 
                 entity.ToTable("DICAS_HOME");
 
@@ -1102,14 +1106,14 @@ namespace QuateRel.Models
 
             modelBuilder.Entity<DuplicatasNfe>(entity =>
             {
-                entity.HasKey(e => e.Idduplicata);
+                entity.HasKey(e => e.IdDuplicatasNfe);
 
                 entity.ToTable("DUPLICATAS_NFE");
             });
 
             modelBuilder.Entity<DuplicatasRecebimento>(entity =>
             {
-                entity.HasKey(e => e.Iddrecebimento);
+                entity.HasKey(e => e.IdDuplicatasRecebimento);
 
                 entity.ToTable("DUPLICATAS_RECEBIMENTO");
 
@@ -1122,18 +1126,20 @@ namespace QuateRel.Models
                     .HasName("DUPLICATAS_NUMAUX_UK")
                     .IsUnique()
                     .HasFilter("([NUM_AUXILIAR] IS NOT NULL)");
+
+                entity.Property(e => e.NumAuxiliar).HasColumnName("NUM_AUXILIAR");
             });
 
             modelBuilder.Entity<Ecf>(entity =>
             {
-                entity.HasKey(e => e.Idecf);
+                entity.HasKey(e => e.IdEcf);
 
                 entity.ToTable("ECF");
             });
 
             modelBuilder.Entity<EmailContas>(entity =>
             {
-                entity.HasKey(e => e.Idmail);
+                entity.HasKey(e => e.IdEmailContas);
 
                 entity.ToTable("EMAIL_CONTAS");
 
@@ -1148,25 +1154,25 @@ namespace QuateRel.Models
 
             modelBuilder.Entity<EmaisEnviados>(entity =>
             {
-                entity.HasKey(e => e.Idemail);
+                entity.HasKey(e => e.IdEmaisEnviados);
 
                 // IDEMAIL is assigned by the caller and never generated, so a second insert with
                 // the same value violates the key.
-                entity.Property(e => e.Idemail)
+                entity.Property(e => e.IdEmaisEnviados)
                     .HasColumnName("IDEMAIL")
                     .ValueGeneratedNever();
             });
 
             modelBuilder.Entity<EmpresaSinc>(entity =>
             {
-                entity.HasKey(e => e.Idempresa);
+                entity.HasKey(e => e.IdEmpresaSinc);
 
                 entity.ToTable("EMPRESA_SINC");
             });
 
             modelBuilder.Entity<Empresas>(entity =>
             {
-                entity.HasKey(e => e.Idempresa);
+                entity.HasKey(e => e.IdEmpresa);
 
                 entity.ToTable("EMPRESAS");
 
@@ -1211,7 +1217,7 @@ namespace QuateRel.Models
 
             modelBuilder.Entity<Enderecos>(entity =>
             {
-                entity.HasKey(e => e.Idendereco);
+                entity.HasKey(e => e.IdEnderecos);
 
                 entity.ToTable("ENDERECOS");
 
@@ -1245,7 +1251,7 @@ namespace QuateRel.Models
 
             modelBuilder.Entity<EntradaSaida>(entity =>
             {
-                entity.HasKey(e => e.Identrada);
+                entity.HasKey(e => e.IdEntradaSaida);
 
                 entity.ToTable("ENTRADA_SAIDA");
 
@@ -1256,28 +1262,28 @@ namespace QuateRel.Models
 
             modelBuilder.Entity<EspecieDocumentoCedentes>(entity =>
             {
-                entity.HasKey(e => e.IdtipoInstr);
+                entity.HasKey(e => e.IdEspecieDocumentoCedentes);
 
                 entity.ToTable("ESPECIE_DOCUMENTO_CEDENTES");
             });
 
             modelBuilder.Entity<EspecificaGruposProd>(entity =>
             {
-                entity.HasKey(e => e.Idespecifica);
+                entity.HasKey(e => e.IdEspecificaGruposProd);
 
                 entity.ToTable("ESPECIFICA_GRUPOS_PROD");
             });
 
             modelBuilder.Entity<EspecificaProdutos>(entity =>
             {
-                entity.HasKey(e => e.IdespecificacaoProduto);
+                entity.HasKey(e => e.IdEspecificaProdutos);
 
                 entity.ToTable("ESPECIFICA_PRODUTOS");
             });
 
             modelBuilder.Entity<EspecificacaoContas>(entity =>
             {
-                entity.HasKey(e => e.Idespecificacao);
+                entity.HasKey(e => e.IdEspecificacaoContas);
 
                 entity.ToTable("ESPECIFICACAO_CONTAS");
 
@@ -1299,29 +1305,29 @@ namespace QuateRel.Models
 
             modelBuilder.Entity<EventosAnimais>(entity =>
             {
-                entity.HasKey(e => e.Idevento);
+                entity.HasKey(e => e.IdEventosAnimais);
 
                 entity.ToTable("EVENTOS_ANIMAIS");
 
                 entity.Property(e => e.Data).HasColumnType("date");
 
                 // An animal can have many events, each linked through Idanimal.
-                entity.HasOne(d => d.IdanimalNavigation)
+                entity.HasOne(d => d.IdAnimaisNavigation)
                     .WithMany(p => p.EventosAnimais)
-                    .HasForeignKey(d => d.Idanimal)
+                    .HasForeignKey(d => d.IdAnimais)
                     .HasConstraintName("FK_EVENTOS_ANIMAIS_ANIMAIS");
             });
 
             modelBuilder.Entity<Excursao>(entity =>
             {
-                entity.HasKey(e => e.Idexcursao);
+                entity.HasKey(e => e.IdExcursao);
 
                 entity.ToTable("EXCURSAO");
             });
 
             modelBuilder.Entity<ExerciciosMusculares>(entity =>
             {
-                entity.HasKey(e => e.IdexercicioMuscular);
+                entity.HasKey(e => e.IdExerciciosMusculares);
 
                 entity.ToTable("EXERCICIOS_MUSCULARES");
 
@@ -1332,21 +1338,21 @@ namespace QuateRel.Models
 
             modelBuilder.Entity<ExerciciosMuscularesImagens>(entity =>
             {
-                entity.HasKey(e => e.Id);
+                entity.HasKey(e => e.IdExerciciosMuscularesImagens);
 
                 entity.ToTable("EXERCICIOS_MUSCULARES_IMAGENS");
             });
 
             modelBuilder.Entity<ExigibilidadeIssqn>(entity =>
             {
-                entity.HasKey(e => e.Idexigibilidadeissqn);
+                entity.HasKey(e => e.IdExigibilidadeIssqn);
 
                 entity.ToTable("EXIGIBILIDADE_ISSQN");
             });
 
             modelBuilder.Entity<Fabricantes>(entity =>
             {
-                entity.HasKey(e => e.Idfabricante);
+                entity.HasKey(e => e.IdFabricantes);
 
                 entity.ToTable("FABRICANTES");
 
@@ -1356,7 +1362,7 @@ namespace QuateRel.Models
 
             modelBuilder.Entity<FeedBack>(entity =>
             {
-                entity.HasKey(e => e.Idfeedback);
+                entity.HasKey(e => e.IdFeedBack);
 
                 entity.ToTable("FEED_BACK");
 
@@ -1365,7 +1371,7 @@ namespace QuateRel.Models
 
             modelBuilder.Entity<Feriados>(entity =>
             {
-                entity.HasKey(e => e.Idferiado);
+                entity.HasKey(e => e.IdFeriados);
 
                 entity.ToTable("FERIADOS");
 
@@ -1378,21 +1384,21 @@ namespace QuateRel.Models
 
             modelBuilder.Entity<FichasTreino>(entity =>
             {
-                entity.HasKey(e => e.IdfichaTreino);
+                entity.HasKey(e => e.IdFichasTreino);
 
                 entity.ToTable("FICHAS_TREINO");
             });
 
             modelBuilder.Entity<FinalidadeNotaNfe>(entity =>
             {
-                entity.HasKey(e => e.Idfinalidade);
+                entity.HasKey(e => e.IdFinalidadeNotaNfe);
 
                 entity.ToTable("FINALIDADE_NOTA_NFE");
             });
 
             modelBuilder.Entity<FinalidadeProdutos>(entity =>
             {
-                entity.HasKey(e => e.Idfinalidade);
+                entity.HasKey(e => e.IdFinalidadeProdutos);
 
                 entity.ToTable("FINALIDADE_PRODUTOS");
 
@@ -1405,14 +1411,14 @@ namespace QuateRel.Models
 
             modelBuilder.Entity<FormaEmissaoNfe>(entity =>
             {
-                entity.HasKey(e => e.Idemissao);
+                entity.HasKey(e => e.IdFormaEmissaoNfe);
 
                 entity.ToTable("FORMA_EMISSAO_NFE");
             });
 
             modelBuilder.Entity<FormaPagamento>(entity =>
             {
-                entity.HasKey(e => e.Idpagamento);
+                entity.HasKey(e => e.IdFormaPagamento);
 
                 entity.ToTable("FORMA_PAGAMENTO");
 
@@ -1423,14 +1429,14 @@ namespace QuateRel.Models
 
             modelBuilder.Entity<FormaPagamentoNfce>(entity =>
             {
-                entity.HasKey(e => e.Indpag);
+                entity.HasKey(e => e.IdFormaPagamentoNfce);
 
                 entity.ToTable("FORMA_PAGAMENTO_NFCE");
             });
 
             modelBuilder.Entity<FormasPagamentoOrdemServico>(entity =>
             {
-                entity.HasKey(e => e.Idpagamento);
+                entity.HasKey(e => e.IdFormasPagamentoOrdemServico);
 
                 entity.ToTable("FORMAS_PAGAMENTO_ORDEM_SERVICO");
 
@@ -1441,7 +1447,7 @@ namespace QuateRel.Models
 
             modelBuilder.Entity<Fornecedores>(entity =>
             {
-                entity.HasKey(e => e.Idfornecedor);
+                entity.HasKey(e => e.IdFornecedores);
 
                 entity.ToTable("FORNECEDORES");
 
@@ -1455,21 +1461,21 @@ namespace QuateRel.Models
 
             modelBuilder.Entity<FrequenciaFichaTreino>(entity =>
             {
-                entity.HasKey(e => e.IdficalaFrequenciaTreino);
+                entity.HasKey(e => e.IdFrequenciaFichaTreino);
 
                 entity.ToTable("FREQUENCIA_FICHA_TREINO");
             });
 
             modelBuilder.Entity<FrequenciaPessoa>(entity =>
             {
-                entity.HasKey(e => e.IdfrequenciaPessoa);
+                entity.HasKey(e => e.IdFrequenciaPessoa);
 
                 entity.ToTable("FREQUENCIA_PESSOA");
             });
 
             modelBuilder.Entity<Funcionarios>(entity =>
             {
-                entity.HasKey(e => e.Idfuncionario);
+                entity.HasKey(e => e.IdFuncionarios);
 
                 entity.ToTable("FUNCIONARIOS");
 
@@ -1479,14 +1485,14 @@ namespace QuateRel.Models
 
             modelBuilder.Entity<GarantiasProd>(entity =>
             {
-                entity.HasKey(e => e.IdgarantiaProd);
+                entity.HasKey(e => e.IdGarantiasProd);
 
                 entity.ToTable("GARANTIAS_PROD");
             });
 
             modelBuilder.Entity<GradeProdutos>(entity =>
             {
-                entity.HasKey(e => e.IdgradeProduto);
+                entity.HasKey(e => e.IdGradeProdutos);
 
                 entity.ToTable("GRADE_PRODUTOS");
 
@@ -1499,21 +1505,21 @@ namespace QuateRel.Models
 
             modelBuilder.Entity<GrupoContas>(entity =>
             {
-                entity.HasKey(e => e.Idgrupo);
+                entity.HasKey(e => e.IdGrupoContas);
 
                 entity.ToTable("GRUPO_CONTAS");
             });
 
             modelBuilder.Entity<GrupoFormaPagamento>(entity =>
             {
-                entity.HasKey(e => e.IdgruPag);
+                entity.HasKey(e => e.IdGrupoFormaPagamento);
 
                 entity.ToTable("GRUPO_FORMA_PAGAMENTO");
             });
 
             modelBuilder.Entity<GruposMusculares>(entity =>
             {
-                entity.HasKey(e => e.IdgrupoMuscular);
+                entity.HasKey(e => e.IdGruposMusculares);
 
                 entity.ToTable("GRUPOS_MUSCULARES");
 
@@ -1524,14 +1530,14 @@ namespace QuateRel.Models
 
             modelBuilder.Entity<GruposPessoa>(entity =>
             {
-                entity.HasKey(e => e.IdgrupoPessoa);
+                entity.HasKey(e => e.IdGruposPessoa);
 
                 entity.ToTable("GRUPOS_PESSOA");
             });
 
             modelBuilder.Entity<HistoricoSinc>(entity =>
             {
-                entity.HasKey(e => e.Id);
+                entity.HasKey(e => e.IdHistoricoSinc);
 
                 entity.ToTable("HISTORICO_SINC");
 
@@ -1547,21 +1553,21 @@ namespace QuateRel.Models
 
             modelBuilder.Entity<IdentificaPresencialNfe>(entity =>
             {
-                entity.HasKey(e => e.Identpresencial);
+                entity.HasKey(e => e.IdIdentificaPresencialNfe);
 
                 entity.ToTable("IDENTIFICA_PRESENCIAL_NFE");
             });
 
             modelBuilder.Entity<ImagensAnimais>(entity =>
             {
-                entity.HasKey(e => e.Idimagem);
+                entity.HasKey(e => e.IdImagensAnimais);
 
                 entity.ToTable("IMAGENS_ANIMAIS");
             });
 
             modelBuilder.Entity<ImagensOs>(entity =>
             {
-                entity.HasKey(e => e.Idimagem);
+                entity.HasKey(e => e.IdImagensOs);
 
                 entity.ToTable("IMAGENS_OS");
 
@@ -1576,7 +1582,7 @@ namespace QuateRel.Models
 
             modelBuilder.Entity<ImpNaoFiscais>(entity =>
             {
-                entity.HasKey(e => e.Idimpressao);
+                entity.HasKey(e => e.IdImpNaoFiscais);
 
                 entity.ToTable("IMP_NAO_FISCAIS");
 
@@ -1585,26 +1591,26 @@ namespace QuateRel.Models
 
             modelBuilder.Entity<InfoSoftware>(entity =>
             {
-                entity.HasKey(e => e.IdinfoSoft);
+                entity.HasKey(e => e.IdInfoSoftware);
 
                 entity.ToTable("INFO_SOFTWARE");
             });
 
             modelBuilder.Entity<Instituicao>(entity =>
             {
-                entity.HasKey(e => e.Idinstituicao);
+                entity.HasKey(e => e.IdInstituicao);
 
                 entity.ToTable("INSTITUICAO");
             });
 
             modelBuilder.Entity<InsumosPessoa>(entity =>
             {
-                entity.HasKey(e => e.Idinsumo);
+                entity.HasKey(e => e.IdInsumosPessoa);
             });
 
             modelBuilder.Entity<ItensBalancos>(entity =>
             {
-                entity.HasKey(e => e.IditemBalanco);
+                entity.HasKey(e => e.IdItensBalancos);
 
                 entity.ToTable("ITENS_BALANCOS");
 
@@ -1613,35 +1619,35 @@ namespace QuateRel.Models
 
             modelBuilder.Entity<ItensCupomFiscal>(entity =>
             {
-                entity.HasKey(e => e.IditenVenda);
+                entity.HasKey(e => e.IdItensCupomFiscal);
 
                 entity.ToTable("ITENS_CUPOM_FISCAL");
             });
 
             modelBuilder.Entity<ItensCupomFiscalSeriais>(entity =>
             {
-                entity.HasKey(e => e.Idserial);
+                entity.HasKey(e => e.IdItensCupomFiscalSeriais);
 
                 entity.ToTable("ITENS_CUPOM_FISCAL_SERIAIS");
             });
 
             modelBuilder.Entity<ItensDav>(entity =>
             {
-                entity.HasKey(e => e.IditenDav);
+                entity.HasKey(e => e.IdItensDav);
 
                 entity.ToTable("ITENS_DAV");
             });
 
             modelBuilder.Entity<ItensDavseriais>(entity =>
             {
-                entity.HasKey(e => e.Idserial);
+                entity.HasKey(e => e.IdItensDavseriais);
 
                 entity.ToTable("ITENS_DAVSERIAIS");
             });
 
             modelBuilder.Entity<ItensDespesasFuncionarios>(entity =>
             {
-                entity.HasKey(e => e.IditemDespesaPessoa);
+                entity.HasKey(e => e.IdItensDespesasFuncionarios);
 
                 entity.ToTable("ITENS_DESPESAS_FUNCIONARIOS");
             });
@@ -1649,7 +1655,7 @@ namespace QuateRel.Models
             modelBuilder.Entity<ItensDinheiroCupomControle>(entity =>
             {
                 // The table is keyed by Controle alone, so each Controle value appears once.
-                entity.HasKey(e => e.Controle);
+                entity.HasKey(e => e.IdItensDinheiroCupomControle);
 
                 entity.ToTable("ITENS_DINHEIRO_CUPOM_CONTROLE");
             });
@@ -1663,7 +1669,7 @@ namespace QuateRel.Models
 
             modelBuilder.Entity<ItensEntradaSaidaSeriais>(entity =>
             {
-                entity.HasKey(e => e.Idserial);
+                entity.HasKey(e => e.IdItensEntradaSaidaSeriais);
 
                 entity.ToTable("ITENS_ENTRADA_SAIDA_SERIAIS");
             });
@@ -1672,7 +1678,7 @@ namespace QuateRel.Models
             {
                 // The table is keyed by IdfichaTreino alone, so it holds at most one row per
                 // IdfichaTreino value.
-                entity.HasKey(e => e.IdfichaTreino);
+                entity.HasKey(e => e.IdItensFichasTreino);
 
                 entity.ToTable("ITENS_FICHAS_TREINO");
             });
@@ -1681,77 +1687,77 @@ namespace QuateRel.Models
             {
                 // The table is keyed by IdgradeProduto alone, so it holds at most one row per
                 // value.
-                entity.HasKey(e => e.IdgradeProduto);
+                entity.HasKey(e => e.IdItensGradeProdutos);
 
                 entity.ToTable("ITENS_GRADE_PRODUTOS");
             });
 
             modelBuilder.Entity<ItensMultiTransf>(entity =>
             {
-                entity.HasKey(e => e.IdItensMulti);
+                entity.HasKey(e => e.IdItensMultiTransf);
 
                 entity.ToTable("ITENS_MULTI_TRANSF");
             });
 
             modelBuilder.Entity<ItensMultiTransfSeriais>(entity =>
             {
-                entity.HasKey(e => e.Idserial);
+                entity.HasKey(e => e.IdItensMultiTransfSeriais);
 
                 entity.ToTable("ITENS_MULTI_TRANSF_SERIAIS");
             });
 
             modelBuilder.Entity<ItensNfe>(entity =>
             {
-                entity.HasKey(e => e.IditenNota);
+                entity.HasKey(e => e.IdItensNfe);
 
                 entity.ToTable("ITENS_NFE");
             });
 
             modelBuilder.Entity<ItensNfeseriais>(entity =>
             {
-                entity.HasKey(e => e.Idserial);
+                entity.HasKey(e => e.IdItensNfeseriais);
 
                 entity.ToTable("ITENS_NFESERIAIS");
             });
 
             modelBuilder.Entity<ItensNotaMultiTransf>(entity =>
             {
-                entity.HasKey(e => e.IditemNota);
+                entity.HasKey(e => e.IdItensNotaMultiTransf);
 
                 entity.ToTable("ITENS_NOTA_MULTI_TRANSF");
             });
 
             modelBuilder.Entity<ItensPreVenda>(entity =>
             {
-                entity.HasKey(e => e.IditenVenda);
+                entity.HasKey(e => e.IdItensPreVenda);
 
                 entity.ToTable("ITENS_PRE_VENDA");
             });
 
             modelBuilder.Entity<ItensPreVendaSeriais>(entity =>
             {
-                entity.HasKey(e => e.Idserial);
+                entity.HasKey(e => e.IdItensPreVendaSeriais);
 
                 entity.ToTable("ITENS_PRE_VENDA_SERIAIS");
             });
 
             modelBuilder.Entity<ItensTransferencia>(entity =>
             {
-                entity.HasKey(e => e.IditemTransferencia);
+                entity.HasKey(e => e.IdItensTransferencia);
 
                 entity.ToTable("ITENS_TRANSFERENCIA");
             });
 
             modelBuilder.Entity<ItensTransferenciaSeriais>(entity =>
             {
-                entity.HasKey(e => e.Idserial);
+                entity.HasKey(e => e.IdItensTransferenciaSeriais);
 
                 entity.ToTable("ITENS_TRANSFERENCIA_SERIAIS");
             });
 
             modelBuilder.Entity<LivroVisitas>(entity =>
             {
-                entity.HasKey(e => e.IdvisitanteLivro);
+                entity.HasKey(e => e.IdLivroVisitas);
 
                 entity.ToTable("LIVRO_VISITAS");
 
@@ -1766,7 +1772,7 @@ namespace QuateRel.Models
 
             modelBuilder.Entity<LogAtividades>(entity =>
             {
-                entity.HasKey(e => e.Idlog);
+                entity.HasKey(e => e.IdLogAtividades);
 
                 entity.ToTable("LOG_ATIVIDADES");
 
@@ -1797,7 +1803,7 @@ namespace QuateRel.Models
 
             modelBuilder.Entity<LogErrosAlertas>(entity =>
             {
-                entity.HasKey(e => e.IdprbLogg);
+                entity.HasKey(e => e.IdLogErrosAlertas);
 
                 entity.ToTable("LOG_ERROS_ALERTAS");
 
@@ -1806,7 +1812,7 @@ namespace QuateRel.Models
 
             modelBuilder.Entity<MaloteCuponsFiscais>(entity =>
             {
-                entity.HasKey(e => e.Idmalote);
+                entity.HasKey(e => e.IdMaloteCuponsFiscais);
 
                 entity.ToTable("MALOTE_CUPONS_FISCAIS");
 
@@ -1817,7 +1823,7 @@ namespace QuateRel.Models
 
             modelBuilder.Entity<MaloteMovimentos>(entity =>
             {
-                entity.HasKey(e => e.IdmaloteMovimentos);
+                entity.HasKey(e => e.IdMaloteMovimentos);
 
                 entity.ToTable("MALOTE_MOVIMENTOS");
 
@@ -1834,14 +1840,14 @@ namespace QuateRel.Models
 
             modelBuilder.Entity<MaloteValoresInformados>(entity =>
             {
-                entity.HasKey(e => e.IdvaloresInfomados);
+                entity.HasKey(e => e.IdMaloteValoresInformados);
 
                 entity.ToTable("MALOTE_VALORES_INFORMADOS");
             });
 
             modelBuilder.Entity<ManifestacaoNfe>(entity =>
             {
-                entity.HasKey(e => e.Idmanifestacao);
+                entity.HasKey(e => e.IdManifestacaoNfe);
 
                 entity.ToTable("MANIFESTACAO_NFE");
 
@@ -1854,7 +1860,7 @@ namespace QuateRel.Models
 
             modelBuilder.Entity<Marcas>(entity =>
             {
-                entity.HasKey(e => e.Idmarca);
+                entity.HasKey(e => e.IdMarcas);
 
                 entity.ToTable("MARCAS");
 
@@ -1867,7 +1873,7 @@ namespace QuateRel.Models
 
             modelBuilder.Entity<MensagemHome>(entity =>
             {
-                entity.HasKey(e => e.Idmensagem);
+                entity.HasKey(e => e.IdMensagemHome);
 
                 entity.ToTable("MENSAGEM_HOME");
 
@@ -1880,21 +1886,21 @@ namespace QuateRel.Models
 
             modelBuilder.Entity<MensagensPessoaConta>(entity =>
             {
-                entity.HasKey(e => e.IdcobMensagensCont);
+                entity.HasKey(e => e.IdMensagensPessoaConta);
 
                 entity.ToTable("MENSAGENS_PESSOA_CONTA");
             });
 
             modelBuilder.Entity<MenuSistema>(entity =>
             {
-                entity.HasKey(e => e.IdmenuSistem);
+                entity.HasKey(e => e.IdMenuSistema);
 
                 entity.ToTable("MENU_SISTEMA");
             });
 
             modelBuilder.Entity<MenuSistemaPerfil>(entity =>
             {
-                entity.HasKey(e => e.IdmenuSistPerfil);
+                entity.HasKey(e => e.IdMenuSistemaPerfil);
 
                 entity.ToTable("MENU_SISTEMA_PERFIL");
             });
@@ -1923,14 +1929,14 @@ namespace QuateRel.Models
 
             modelBuilder.Entity<ModalidadePagamento>(entity =>
             {
-                entity.HasKey(e => e.Idmodalidade);
+                entity.HasKey(e => e.IdModalidadePagamento);
 
                 entity.ToTable("MODALIDADE_PAGAMENTO");
             });
 
             modelBuilder.Entity<Modelos>(entity =>
             {
-                entity.HasKey(e => e.Idmodelo);
+                entity.HasKey(e => e.IdModelos);
 
                 entity.ToTable("MODELOS");
 
@@ -1943,7 +1949,7 @@ namespace QuateRel.Models
 
             modelBuilder.Entity<Modulo>(entity =>
             {
-                entity.HasKey(e => e.Idmodulo);
+                entity.HasKey(e => e.IdModulo);
 
                 entity.ToTable("MODULO");
 
@@ -1969,7 +1975,7 @@ namespace QuateRel.Models
 
             modelBuilder.Entity<MovimentoBonusPessoa>(entity =>
             {
-                entity.HasKey(e => e.IdmoviBonus);
+                entity.HasKey(e => e.IdMovimentoBonusPessoa);
 
                 entity.ToTable("MOVIMENTO_BONUS_PESSOA");
 
@@ -1978,21 +1984,21 @@ namespace QuateRel.Models
 
             modelBuilder.Entity<MovimentoContaPessoa>(entity =>
             {
-                entity.HasKey(e => e.IdmoviConta);
+                entity.HasKey(e => e.IdMovimentoContaPessoa);
 
                 entity.ToTable("MOVIMENTO_CONTA_PESSOA");
             });
 
             modelBuilder.Entity<MovimentoInsumosPessoa>(entity =>
             {
-                entity.HasKey(e => e.Idmovimento);
+                entity.HasKey(e => e.IdMovimentoInsumosPessoa);
 
                 entity.ToTable("MOVIMENTO_INSUMOS_PESSOA");
             });
 
             modelBuilder.Entity<MultiTransf>(entity =>
             {
-                entity.HasKey(e => e.IdMulti);
+                entity.HasKey(e => e.IdMultiTransf);
 
                 entity.ToTable("MULTI_TRANSF");
 
@@ -2012,7 +2018,7 @@ namespace QuateRel.Models
 
             modelBuilder.Entity<NaturezaOperacaoNfe>(entity =>
             {
-                entity.HasKey(e => e.Idnatop);
+                entity.HasKey(e => e.IdNaturezaOperacaoNfe);
 
                 entity.ToTable("NATUREZA_OPERACAO_NFE");
 
@@ -2030,11 +2036,11 @@ namespace QuateRel.Models
 
             modelBuilder.Entity<NaturezaOperacaoRps>(entity =>
             {
-                entity.HasKey(e => e.Idnatoprps);
+                entity.HasKey(e => e.IdNaturezaOperacaoRps);
 
                 entity.ToTable("NATUREZA_OPERACAO_RPS");
 
-                entity.Property(e => e.Idnatoprps).HasColumnName("IDNATOPRPS");
+                entity.Property(e => e.IdNaturezaOperacaoRps).HasColumnName("IDNATOPRPS");
             });
 
             modelBuilder.Entity<Ncm>(entity =>
@@ -2046,7 +2052,7 @@ namespace QuateRel.Models
 
             modelBuilder.Entity<Nfe>(entity =>
             {
-                entity.HasKey(e => e.Idnota);
+                entity.HasKey(e => e.IdNfe);
 
                 entity.ToTable("NFE");
 
@@ -2066,29 +2072,29 @@ namespace QuateRel.Models
 
                 // StatusNfe and TipoNfe each reference their own lookup table, and each lookup
                 // lists its notes in an Nfe collection.
-                entity.HasOne(d => d.IdstatusNfeNavigation)
+                entity.HasOne(d => d.IdStatusNfeNavigation)
                     .WithMany(p => p.Nfe)
-                    .HasForeignKey(d => d.StatusNfe)
+                    .HasForeignKey(d => d.IdStatusNfe)
                     .HasConstraintName("NFE_STATUS_NFE_FK");
 
-                entity.HasOne(d => d.IdtipoNfeNavigation)
+                entity.HasOne(d => d.IdTipoNfeNavigation)
                     .WithMany(p => p.Nfe)
-                    .HasForeignKey(d => d.TipoNfe)
+                    .HasForeignKey(d => d.IdTipoNfe)
                     .HasConstraintName("NFE_TIPO_NFE_UK");
             });
 
             modelBuilder.Entity<Nfeimportadas>(entity =>
             {
-                entity.HasKey(e => e.Idsitefnfeimp);
+                entity.HasKey(e => e.IdNfeimportadas);
 
                 entity.ToTable("NFEIMPORTADAS");
 
-                entity.Property(e => e.Idsitefnfeimp).HasColumnName("IDSITEFNFEIMP");
+                entity.Property(e => e.IdNfeimportadas).HasColumnName("IDSITEFNFEIMP");
             });
 
             modelBuilder.Entity<Nfeinutilizadas>(entity =>
             {
-                entity.HasKey(e => e.Idinutilizada);
+                entity.HasKey(e => e.IdNfeinutilizadas);
 
                 entity.ToTable("NFEINUTILIZADAS");
 
@@ -2102,21 +2108,21 @@ namespace QuateRel.Models
 
             modelBuilder.Entity<NomeContas>(entity =>
             {
-                entity.HasKey(e => e.Idnome);
+                entity.HasKey(e => e.IdNomeContas);
 
                 entity.ToTable("NOME_CONTAS");
             });
 
             modelBuilder.Entity<ObjetosProd>(entity =>
             {
-                entity.HasKey(e => e.IdobjetoProd);
+                entity.HasKey(e => e.IdObjetosProd);
 
                 entity.ToTable("OBJETOS_PROD");
             });
 
             modelBuilder.Entity<ObjetosRemovidos>(entity =>
             {
-                entity.HasKey(e => e.IdobjetoRemovido);
+                entity.HasKey(e => e.IdObjetosRemovidos);
 
                 entity.ToTable("OBJETOS_REMOVIDOS");
 
@@ -2127,7 +2133,7 @@ namespace QuateRel.Models
 
             modelBuilder.Entity<OrdemServico>(entity =>
             {
-                entity.HasKey(e => e.Idos);
+                entity.HasKey(e => e.IdOrdemServico);
 
                 entity.ToTable("ORDEM_SERVICO");
 
@@ -2150,7 +2156,7 @@ namespace QuateRel.Models
 
             modelBuilder.Entity<OrdemServicoGenerica>(entity =>
             {
-                entity.HasKey(e => e.IdordemServicoGenerica);
+                entity.HasKey(e => e.IdOrdemServicoGenerica);
 
                 entity.ToTable("ORDEM_SERVICO_GENERICA");
 
@@ -2161,59 +2167,59 @@ namespace QuateRel.Models
 
             modelBuilder.Entity<OrigemIcms>(entity =>
             {
-                entity.HasKey(e => e.Idorigem);
+                entity.HasKey(e => e.IdOrigemIcms);
 
                 entity.ToTable("ORIGEM_ICMS");
             });
 
             modelBuilder.Entity<PagamentoComissoes>(entity =>
             {
-                entity.HasKey(e => e.IdpagmentoComissao);
+                entity.HasKey(e => e.IdPagamentoComissoes);
             });
 
             modelBuilder.Entity<PagamentoExcursao>(entity =>
             {
-                entity.HasKey(e => e.IdpagamentoExcursao);
+                entity.HasKey(e => e.IdPagamentoExcursao);
 
                 entity.ToTable("PAGAMENTO_EXCURSAO");
             });
 
             modelBuilder.Entity<PagamentoOrdemServico>(entity =>
             {
-                entity.HasKey(e => e.IdpagamentoOrdemServico);
+                entity.HasKey(e => e.IdPagamentoOrdemServico);
 
                 entity.ToTable("PAGAMENTO_ORDEM_SERVICO");
 
                 // Regular and generic service-order payments use separate foreign keys into the
                 // same payment-form principal, with separate inverse collections.
-                entity.HasOne(d => d.IdformaPagamentoOsNavigation)
+                entity.HasOne(d => d.IdFormasPagamentoOrdemServicoNavigation)
                     .WithMany(p => p.PagamentoOrdemServico)
-                    .HasForeignKey(d => d.IdformaPagamentoOs)
+                    .HasForeignKey(d => d.IdFormasPagamentoOrdemServico)
                     .HasConstraintName("PAGAMENTO_FORMA_PAG_OS");
             });
 
             modelBuilder.Entity<PagamentoOrdemServicoGenerica>(entity =>
             {
-                entity.HasKey(e => e.IdpagamentoOrdemServicoGenerica);
+                entity.HasKey(e => e.IdPagamentoOrdemServicoGenerica);
 
                 entity.ToTable("PAGAMENTO_ORDEM_SERVICO_GENERICA");
 
-                entity.HasOne(d => d.IdformaPagamentoOsNavigation)
+                entity.HasOne(d => d.IdFormasPagamentoOrdemServicoNavigation)
                     .WithMany(p => p.PagamentoOrdemServicoGenerica)
-                    .HasForeignKey(d => d.IdformaPagamentoOs)
+                    .HasForeignKey(d => d.IdFormasPagamentoOrdemServico)
                     .HasConstraintName("PAGAMENTO_FORMA_PAG_OS_GENERICA");
             });
 
             modelBuilder.Entity<PagamentosAdm>(entity =>
             {
-                entity.HasKey(e => e.IdpagamentoAdm);
+                entity.HasKey(e => e.IdPagamentosAdm);
 
                 entity.Property(e => e.DataPagto).HasColumnType("datetime");
             });
 
             modelBuilder.Entity<PagamentosCupomFiscal>(entity =>
             {
-                entity.HasKey(e => e.IdpagCupom);
+                entity.HasKey(e => e.IdPagamentosCupomFiscal);
 
                 entity.ToTable("PAGAMENTOS_CUPOM_FISCAL");
 
@@ -2227,7 +2233,7 @@ namespace QuateRel.Models
 
             modelBuilder.Entity<PagamentosNfce>(entity =>
             {
-                entity.HasKey(e => e.Idpagamento);
+                entity.HasKey(e => e.IdPagamentosNfce);
 
                 entity.ToTable("PAGAMENTOS_NFCE");
 
@@ -2248,14 +2254,14 @@ namespace QuateRel.Models
 
             modelBuilder.Entity<ParametrizacaoPreco>(entity =>
             {
-                entity.HasKey(e => e.IdparametrizarPreco);
+                entity.HasKey(e => e.IdParametrizacaoPreco);
 
                 entity.ToTable("PARAMETRIZACAO_PRECO");
             });
 
             modelBuilder.Entity<ParametrosGerais>(entity =>
             {
-                entity.HasKey(e => e.Idparametro);
+                entity.HasKey(e => e.IdParametrosGerais);
 
                 entity.ToTable("PARAMETROS_GERAIS");
 
@@ -2282,7 +2288,7 @@ namespace QuateRel.Models
 
             modelBuilder.Entity<PedidosAuditoriaExterna>(entity =>
             {
-                entity.HasKey(e => e.Idpedido);
+                entity.HasKey(e => e.IdPedidosAuditoriaExterna);
 
                 entity.ToTable("PEDIDOS_AUDITORIA_EXTERNA");
 
@@ -2297,7 +2303,7 @@ namespace QuateRel.Models
 
             modelBuilder.Entity<Perfil>(entity =>
             {
-                entity.HasKey(e => e.Idperfil);
+                entity.HasKey(e => e.IdPerfil);
 
                 entity.ToTable("PERFIL");
 
@@ -2308,7 +2314,7 @@ namespace QuateRel.Models
 
             modelBuilder.Entity<Permissoes>(entity =>
             {
-                entity.HasKey(e => e.Idperm);
+                entity.HasKey(e => e.IdPermissoes);
 
                 entity.ToTable("PERMISSOES");
 
@@ -2317,7 +2323,7 @@ namespace QuateRel.Models
 
             modelBuilder.Entity<Pessoa>(entity =>
             {
-                entity.HasKey(e => e.Idpessoa);
+                entity.HasKey(e => e.IdPessoa);
 
                 entity.ToTable("PESSOA");
 
@@ -2334,9 +2340,9 @@ namespace QuateRel.Models
                     .HasForeignKey(d => d.Idfuncionario)
                     .HasConstraintName("PESSOA_Funcionario_FK");
 
-                entity.HasOne(d => d.IdgrupoPessoaNavigation)
+                entity.HasOne(d => d.IdGruposPessoaNavigation)
                     .WithMany(p => p.Pessoa)
-                    .HasForeignKey(d => d.IdgrupoPessoa)
+                    .HasForeignKey(d => d.IdGruposPessoa)
                     .HasConstraintName("PESSOA_GRUPO_FK");
 
                 entity.HasOne(d => d.IdperfilNavigation)
@@ -2347,20 +2353,20 @@ namespace QuateRel.Models
                 // Idpessoa is both the key and the foreign key. Each Pessoa therefore shares its
                 // id with exactly one principal row, which must exist first, and the id comes from
                 // that principal rather than being generated here.
-                entity.HasOne(d => d.IdpessoaNavigation)
-                    .WithOne(p => p.Pessoa)
-                    .HasForeignKey<Pessoa>(d => d.Idpessoa)
+                entity.HasOne(d => d.IdPessoaNavigation)
+                    .WithOne(p => p.InverseIdPessoaNavigation)
+                    .HasForeignKey<Pessoa>(d => d.IdPessoa)
                     .HasConstraintName("PESSOA_FK");
             });
 
             modelBuilder.Entity<PlanosPessoa>(entity =>
             {
-                entity.HasKey(e => e.IdplanoPessoa);
+                entity.HasKey(e => e.IdPlanosPessoa);
             });
 
             modelBuilder.Entity<PreVendas>(entity =>
             {
-                entity.HasKey(e => e.Idvenda);
+                entity.HasKey(e => e.IdPreVendas);
 
                 entity.ToTable("PRE_VENDAS");
             });
@@ -2368,7 +2374,7 @@ namespace QuateRel.Models
             modelBuilder.Entity<Produtos>(entity =>
             {
                 // There is no ToTable call, so the table name follows EF's convention.
-                entity.HasKey(e => e.Idproduto);
+                entity.HasKey(e => e.IdProdutos);
 
                 // This holds at most seven characters as text, so leading zeros are kept.
                 entity.Property(e => e.Cest)
@@ -2380,7 +2386,7 @@ namespace QuateRel.Models
 
             modelBuilder.Entity<ProdutosBase>(entity =>
             {
-                entity.HasKey(e => e.IdreferenciaProduto);
+                entity.HasKey(e => e.IdProdutosBase);
 
                 entity.ToTable("PRODUTOS_BASE");
             });
@@ -2396,21 +2402,21 @@ namespace QuateRel.Models
 
             modelBuilder.Entity<ProdutosFornecedorIpi>(entity =>
             {
-                entity.HasKey(e => e.IdprodFornecIpi);
+                entity.HasKey(e => e.IdProdutosFornecedorIpi);
 
                 entity.ToTable("PRODUTOS_FORNECEDOR_IPI");
             });
 
             modelBuilder.Entity<ProdutosFornecedores>(entity =>
             {
-                entity.HasKey(e => e.IdprodFornecedor);
+                entity.HasKey(e => e.IdProdutosFornecedores);
 
                 entity.ToTable("PRODUTOS_FORNECEDORES");
             });
 
             modelBuilder.Entity<ProdutosHistMudanca>(entity =>
             {
-                entity.HasKey(e => e.IdhistoricoProduto);
+                entity.HasKey(e => e.IdProdutosHistMudanca);
 
                 entity.ToTable("PRODUTOS_HIST_MUDANCA");
 
@@ -2423,14 +2429,14 @@ namespace QuateRel.Models
 
             modelBuilder.Entity<ProdutosIcms>(entity =>
             {
-                entity.HasKey(e => e.IdprodIcmsAliq);
+                entity.HasKey(e => e.IdProdutosIcms);
 
                 entity.ToTable("PRODUTOS_ICMS");
             });
 
             modelBuilder.Entity<ProdutosImagens>(entity =>
             {
-                entity.HasKey(e => e.Idimagem);
+                entity.HasKey(e => e.IdProdutosImagens);
 
                 entity.ToTable("PRODUTOS_IMAGENS");
 
@@ -2440,7 +2446,7 @@ namespace QuateRel.Models
             modelBuilder.Entity<ProdutosInfo>(entity =>
             {
                 // The table is keyed by Codigo, so each code has at most one row here.
-                entity.HasKey(e => e.Codigo);
+                entity.HasKey(e => e.IdProdutosInfo);
 
                 entity.ToTable("PRODUTOS_INFO");
 
@@ -2449,56 +2455,56 @@ namespace QuateRel.Models
 
             modelBuilder.Entity<ProdutosIpi>(entity =>
             {
-                entity.HasKey(e => e.IdprodIpi);
+                entity.HasKey(e => e.IdProdutosIpi);
 
                 entity.ToTable("PRODUTOS_IPI");
             });
 
             modelBuilder.Entity<ProdutosIssqn>(entity =>
             {
-                entity.HasKey(e => e.IdprodIssqn);
+                entity.HasKey(e => e.IdProdutosIssqn);
 
                 entity.ToTable("PRODUTOS_ISSQN");
             });
 
             modelBuilder.Entity<ProdutosOrdemServico>(entity =>
             {
-                entity.HasKey(e => e.IditemOs);
+                entity.HasKey(e => e.IdProdutosOrdemServico);
 
                 entity.ToTable("PRODUTOS_ORDEM_SERVICO");
             });
 
             modelBuilder.Entity<ProdutosOrdemServicoGenerica>(entity =>
             {
-                entity.HasKey(e => e.IdprodOrdemServicoGenerica);
+                entity.HasKey(e => e.IdProdutosOrdemServicoGenerica);
 
                 entity.ToTable("PRODUTOS_ORDEM_SERVICO_GENERICA");
             });
 
             modelBuilder.Entity<ProdutosOrdemServicoGenericaSeriais>(entity =>
             {
-                entity.HasKey(e => e.IwServiceG);
+                entity.HasKey(e => e.IdProdutosOrdemServicoGenericaSeriais);
 
                 entity.ToTable("PRODUTOS_ORDEM_SERVICO_GENERICA_SERIAIS");
             });
 
             modelBuilder.Entity<ProdutosOrdemServicoSeriais>(entity =>
             {
-                entity.HasKey(e => e.Idseriall);
+                entity.HasKey(e => e.IdProdutosOrdemServicoSeriais);
 
                 entity.ToTable("PRODUTOS_ORDEM_SERVICO_SERIAIS");
             });
 
             modelBuilder.Entity<ProdutosReservados>(entity =>
             {
-                entity.HasKey(e => e.IdreservadoProd);
+                entity.HasKey(e => e.IdProdutosReservados);
 
                 entity.ToTable("PRODUTOS_RESERVADOS");
             });
 
             modelBuilder.Entity<ProdutosSeriais>(entity =>
             {
-                entity.HasKey(e => e.Idserial);
+                entity.HasKey(e => e.IdProdutosSeriais);
 
                 entity.ToTable("PRODUTOS_SERIAIS");
 
@@ -2515,7 +2521,7 @@ namespace QuateRel.Models
 
             modelBuilder.Entity<ProdutosVideos>(entity =>
             {
-                entity.HasKey(e => e.Idvideo);
+                entity.HasKey(e => e.IdProdutosVideos);
 
                 entity.ToTable("PRODUTOS_VIDEOS");
 
@@ -2526,14 +2532,14 @@ namespace QuateRel.Models
 
             modelBuilder.Entity<ProdutosViews>(entity =>
             {
-                entity.HasKey(e => e.Idproduto);
+                entity.HasKey(e => e.IdProdutosViews);
 
                 entity.ToTable("PRODUTOS_VIEWS");
             });
 
             modelBuilder.Entity<Publicidade>(entity =>
             {
-                entity.HasKey(e => e.Idpublicidade);
+                entity.HasKey(e => e.IdPublicidade);
 
                 entity.ToTable("PUBLICIDADE");
 
@@ -2546,21 +2552,21 @@ namespace QuateRel.Models
 
             modelBuilder.Entity<Racas>(entity =>
             {
-                entity.HasKey(e => e.Idraca);
+                entity.HasKey(e => e.IdRacas);
 
                 entity.ToTable("RACAS");
             });
 
             modelBuilder.Entity<Recorrencia>(entity =>
             {
-                entity.HasKey(e => e.Idrec);
+                entity.HasKey(e => e.IdRecorrencia);
 
                 entity.ToTable("RECORRENCIA");
             });
 
             modelBuilder.Entity<RegimeEspecialTributacao>(entity =>
             {
-                entity.HasKey(e => e.Idregimeespecialtribut);
+                entity.HasKey(e => e.IdRegimeEspecialTributacao);
 
                 entity.ToTable("REGIME_ESPECIAL_TRIBUTACAO");
 
@@ -2593,7 +2599,7 @@ namespace QuateRel.Models
 
             modelBuilder.Entity<RegistroImportacao>(entity =>
             {
-                entity.HasKey(e => e.Idregimpprod);
+                entity.HasKey(e => e.IdRegistroImportacao);
 
                 entity.ToTable("REGISTRO_IMPORTACAO");
             });
@@ -2709,7 +2715,7 @@ namespace QuateRel.Models
 
             modelBuilder.Entity<Rps>(entity =>
             {
-                entity.HasKey(e => e.Idrps);
+                entity.HasKey(e => e.IdRps);
 
                 entity.ToTable("RPS");
 
@@ -2731,7 +2737,7 @@ namespace QuateRel.Models
 
             modelBuilder.Entity<SatisfacaoOrdemServico>(entity =>
             {
-                entity.HasKey(e => e.IdsatisfacaoOrdemServico);
+                entity.HasKey(e => e.IdSatisfacaoOrdemServico);
 
                 entity.ToTable("SATISFACAO_ORDEM_SERVICO");
 
@@ -2752,28 +2758,28 @@ namespace QuateRel.Models
 
             modelBuilder.Entity<ServicosOrdemServico>(entity =>
             {
-                entity.HasKey(e => e.IdservicoOs);
+                entity.HasKey(e => e.IdServicosOrdemServico);
 
                 entity.ToTable("SERVICOS_ORDEM_SERVICO");
             });
 
             modelBuilder.Entity<ServicosOrdemServicoGenerica>(entity =>
             {
-                entity.HasKey(e => e.IdservicoOsGenerica);
+                entity.HasKey(e => e.IdServicosOrdemServicoGenerica);
 
                 entity.ToTable("SERVICOS_ORDEM_SERVICO_GENERICA");
             });
 
             modelBuilder.Entity<ServicosOs>(entity =>
             {
-                entity.HasKey(e => e.Idservico);
+                entity.HasKey(e => e.IdServicosOs);
 
                 entity.ToTable("SERVICOS_OS");
             });
 
             modelBuilder.Entity<Setores>(entity =>
             {
-                entity.HasKey(e => e.IdsetorPessoa);
+                entity.HasKey(e => e.IdSetores);
 
                 entity.ToTable("SETORES");
             });
@@ -2787,7 +2793,7 @@ namespace QuateRel.Models
 
             modelBuilder.Entity<Sitef>(entity =>
             {
-                entity.HasKey(e => e.Id);
+                entity.HasKey(e => e.IdSitef);
 
                 entity.ToTable("SITEF");
 
@@ -2845,7 +2851,7 @@ namespace QuateRel.Models
 
             modelBuilder.Entity<SitefErro>(entity =>
             {
-                entity.HasKey(e => e.Id);
+                entity.HasKey(e => e.IdSitefErro);
 
                 entity.ToTable("SITEF_ERRO");
 
@@ -2854,11 +2860,11 @@ namespace QuateRel.Models
 
             modelBuilder.Entity<Situacao>(entity =>
             {
-                entity.HasKey(e => e.Idsituacao);
+                entity.HasKey(e => e.IdSituacao);
 
                 entity.ToTable("SITUACAO");
 
-                entity.Property(e => e.Idsituacao).HasColumnName("IDSituacao");
+                entity.Property(e => e.IdSituacao).HasColumnName("IDSituacao");
 
                 entity.Property(e => e.Descricao)
                     .HasMaxLength(25)
@@ -2896,7 +2902,7 @@ namespace QuateRel.Models
 
             modelBuilder.Entity<SituacaoTributariaIpi>(entity =>
             {
-                entity.HasKey(e => e.Idsitribipi);
+                entity.HasKey(e => e.IdSituacaoTributariaIpi);
 
                 entity.ToTable("SITUACAO_TRIBUTARIA_IPI");
 
@@ -2918,7 +2924,7 @@ namespace QuateRel.Models
 
             modelBuilder.Entity<SituacoesItens>(entity =>
             {
-                entity.HasKey(e => e.Iditem);
+                entity.HasKey(e => e.IdSituacoesItens);
 
                 entity.ToTable("SITUACOES_ITENS");
 
@@ -2929,28 +2935,28 @@ namespace QuateRel.Models
 
             modelBuilder.Entity<SituacoesProdutos>(entity =>
             {
-                entity.HasKey(e => e.Idsituacao);
+                entity.HasKey(e => e.IdSituacoesProdutos);
 
                 entity.ToTable("SITUACOES_PRODUTOS");
             });
 
             modelBuilder.Entity<SolucoesOrdemServico>(entity =>
             {
-                entity.HasKey(e => e.IdsolucoesOrdemServico);
+                entity.HasKey(e => e.IdSolucoesOrdemServico);
 
                 entity.ToTable("SOLUCOES_ORDEM_SERVICO");
             });
 
             modelBuilder.Entity<SolucoesOrdemServicoGenerica>(entity =>
             {
-                entity.HasKey(e => e.IdsolucoesOrdemServicoGenerica);
+                entity.HasKey(e => e.IdSolucoesOrdemServicoGenerica);
 
                 entity.ToTable("SOLUCOES_ORDEM_SERVICO_GENERICA");
             });
 
             modelBuilder.Entity<StatusContasPagar>(entity =>
             {
-                entity.HasKey(e => e.Idstatuscontaspagar);
+                entity.HasKey(e => e.IdStatusContasPagar);
 
                 entity.ToTable("STATUS_CONTAS_PAGAR");
 
@@ -2961,19 +2967,19 @@ namespace QuateRel.Models
 
             modelBuilder.Entity<StatusDuplicata>(entity =>
             {
-                entity.HasKey(e => e.Idstatussoft);
+                entity.HasKey(e => e.IdStatusDuplicata);
             });
 
             modelBuilder.Entity<StatusMaloteCuponsFiscais>(entity =>
             {
-                entity.HasKey(e => e.IdstatusMalote);
+                entity.HasKey(e => e.IdStatusMaloteCuponsFiscais);
 
                 entity.ToTable("STATUS_MALOTE_CUPONS_FISCAIS");
             });
 
             modelBuilder.Entity<StatusNfe>(entity =>
             {
-                entity.HasKey(e => e.Idstatus);
+                entity.HasKey(e => e.IdStatusNfe);
 
                 entity.ToTable("STATUS_NFE");
 
@@ -2984,13 +2990,13 @@ namespace QuateRel.Models
 
             modelBuilder.Entity<StatusOrdemServico>(entity =>
             {
-                entity.HasKey(e => e.Idstatus);
+                entity.HasKey(e => e.IdStatusOrdemServico);
 
                 entity.ToTable("STATUS_ORDEM_SERVICO");
 
                 // Status ids are assigned by the caller and never generated, so inserted rows keep
                 // the exact ids that other rows refer to.
-                entity.Property(e => e.Idstatus).ValueGeneratedNever();
+                entity.Property(e => e.IdStatusOrdemServico).ValueGeneratedNever();
 
                 entity.Property(e => e.Status)
                     .HasMaxLength(60)
@@ -2999,7 +3005,7 @@ namespace QuateRel.Models
 
             modelBuilder.Entity<StatusRps>(entity =>
             {
-                entity.HasKey(e => e.Idstatusrps);
+                entity.HasKey(e => e.IdStatusRps);
 
                 entity.ToTable("STATUS_RPS");
 
@@ -3010,14 +3016,14 @@ namespace QuateRel.Models
 
             modelBuilder.Entity<StatusTransmiteRps>(entity =>
             {
-                entity.HasKey(e => e.Id);
+                entity.HasKey(e => e.IdStatusTransmiteRps);
 
                 entity.ToTable("STATUS_TRANSMITE_RPS");
             });
 
             modelBuilder.Entity<Suporte>(entity =>
             {
-                entity.HasKey(e => e.Idsuporte);
+                entity.HasKey(e => e.IdSuporte);
 
                 entity.ToTable("SUPORTE");
 
@@ -3044,7 +3050,7 @@ namespace QuateRel.Models
 
             modelBuilder.Entity<Tamanhos>(entity =>
             {
-                entity.HasKey(e => e.Idtamanho);
+                entity.HasKey(e => e.IdTamanhos);
 
                 entity.ToTable("TAMANHOS");
 
@@ -3057,7 +3063,7 @@ namespace QuateRel.Models
 
             modelBuilder.Entity<Tefdial>(entity =>
             {
-                entity.HasKey(e => e.Id);
+                entity.HasKey(e => e.IdTefdial);
 
                 entity.ToTable("TEFDIAL");
 
@@ -3080,28 +3086,28 @@ namespace QuateRel.Models
 
             modelBuilder.Entity<TipoAtividade>(entity =>
             {
-                entity.HasKey(e => e.Idtipoativ);
+                entity.HasKey(e => e.IdTipoAtividade);
 
                 entity.ToTable("TIPO_ATIVIDADE");
             });
 
             modelBuilder.Entity<TipoCartao>(entity =>
             {
-                entity.HasKey(e => e.Idtipo);
+                entity.HasKey(e => e.IdTipoCartao);
 
                 entity.ToTable("TIPO_CARTAO");
             });
 
             modelBuilder.Entity<TipoContaCliente>(entity =>
             {
-                entity.HasKey(e => e.Idtipo);
+                entity.HasKey(e => e.IdTipoContaCliente);
 
                 entity.ToTable("TIPO_CONTA_CLIENTE");
             });
 
             modelBuilder.Entity<TipoDanfe>(entity =>
             {
-                entity.HasKey(e => e.Idtipodanfe);
+                entity.HasKey(e => e.IdTipoDanfe);
 
                 entity.ToTable("TIPO_DANFE");
 
@@ -3112,7 +3118,7 @@ namespace QuateRel.Models
 
             modelBuilder.Entity<TipoDav>(entity =>
             {
-                entity.HasKey(e => e.Idtipodav);
+                entity.HasKey(e => e.IdTipoDav);
 
                 entity.ToTable("TIPO_DAV");
 
@@ -3121,28 +3127,28 @@ namespace QuateRel.Models
 
             modelBuilder.Entity<TipoDespesaVeiculo>(entity =>
             {
-                entity.HasKey(e => e.Idtipodespesa);
+                entity.HasKey(e => e.IdTipoDespesaVeiculo);
 
                 entity.ToTable("TIPO_DESPESA_VEICULO");
             });
 
             modelBuilder.Entity<TipoDespesasFuncionarios>(entity =>
             {
-                entity.HasKey(e => e.IdtipoDespesa);
+                entity.HasKey(e => e.IdTipoDespesasFuncionarios);
 
                 entity.ToTable("TIPO_DESPESAS_FUNCIONARIOS");
             });
 
             modelBuilder.Entity<TipoDevolucoes>(entity =>
             {
-                entity.HasKey(e => e.Idtipodev);
+                entity.HasKey(e => e.IdTipoDevolucoes);
 
                 entity.ToTable("TIPO_DEVOLUCOES");
             });
 
             modelBuilder.Entity<TipoDocumentoNfe>(entity =>
             {
-                entity.HasKey(e => e.Idtipodocumento);
+                entity.HasKey(e => e.IdTipoDocumentoNfe);
 
                 entity.ToTable("TIPO_DOCUMENTO_NFE");
 
@@ -3167,7 +3173,7 @@ namespace QuateRel.Models
 
             modelBuilder.Entity<TipoDuplicata>(entity =>
             {
-                entity.HasKey(e => e.Idtipo);
+                entity.HasKey(e => e.IdTipoDuplicata);
 
                 entity.ToTable("TIPO_DUPLICATA");
 
@@ -3178,14 +3184,14 @@ namespace QuateRel.Models
 
             modelBuilder.Entity<TipoEntrada>(entity =>
             {
-                entity.HasKey(e => e.Idtipoentrada);
+                entity.HasKey(e => e.IdTipoEntrada);
 
                 entity.ToTable("TIPO_ENTRADA");
             });
 
             modelBuilder.Entity<TipoErroAlerta>(entity =>
             {
-                entity.HasKey(e => e.IdtipoErroAlerta);
+                entity.HasKey(e => e.IdTipoErroAlerta);
 
                 entity.ToTable("TIPO_ERRO_ALERTA");
 
@@ -3198,28 +3204,28 @@ namespace QuateRel.Models
 
             modelBuilder.Entity<TipoEventosAnimais>(entity =>
             {
-                entity.HasKey(e => e.Idtipo);
+                entity.HasKey(e => e.IdTipoEventosAnimais);
 
                 entity.ToTable("TIPO_EVENTOS_ANIMAIS");
             });
 
             modelBuilder.Entity<TipoExcursao>(entity =>
             {
-                entity.HasKey(e => e.Idtipo);
+                entity.HasKey(e => e.IdTipoExcursao);
 
                 entity.ToTable("TIPO_EXCURSAO");
             });
 
             modelBuilder.Entity<TipoIe>(entity =>
             {
-                entity.HasKey(e => e.Idtipoie);
+                entity.HasKey(e => e.IdTipoIe);
 
                 entity.ToTable("TIPO_IE");
             });
 
             modelBuilder.Entity<TipoImportacao>(entity =>
             {
-                entity.HasKey(e => e.Idtipoimpor);
+                entity.HasKey(e => e.IdTipoImportacao);
 
                 entity.ToTable("TIPO_IMPORTACAO");
 
@@ -3230,21 +3236,21 @@ namespace QuateRel.Models
 
             modelBuilder.Entity<TipoInstrucoesCedentes>(entity =>
             {
-                entity.HasKey(e => e.IdtipoInstrucao);
+                entity.HasKey(e => e.IdTipoInstrucoesCedentes);
 
                 entity.ToTable("TIPO_INSTRUCOES_CEDENTES");
             });
 
             modelBuilder.Entity<TipoMovimento>(entity =>
             {
-                entity.HasKey(e => e.Idtipomov);
+                entity.HasKey(e => e.IdTipoMovimento);
 
                 entity.ToTable("TIPO_MOVIMENTO");
             });
 
             modelBuilder.Entity<TipoNfe>(entity =>
             {
-                entity.HasKey(e => e.Idtiponota);
+                entity.HasKey(e => e.IdTipoNfe);
 
                 entity.ToTable("TIPO_NFE");
 
@@ -3255,7 +3261,7 @@ namespace QuateRel.Models
 
             modelBuilder.Entity<TipoOs>(entity =>
             {
-                entity.HasKey(e => e.Idtipo);
+                entity.HasKey(e => e.IdTipoOs);
 
                 entity.ToTable("TIPO_OS");
 
@@ -3270,7 +3276,7 @@ namespace QuateRel.Models
 
             modelBuilder.Entity<TipoPagamentoNfe>(entity =>
             {
-                entity.HasKey(e => e.Idpagamento);
+                entity.HasKey(e => e.IdTipoPagamentoNfe);
 
                 entity.ToTable("TIPO_PAGAMENTO_NFE");
 
@@ -3281,7 +3287,7 @@ namespace QuateRel.Models
 
             modelBuilder.Entity<TipoProduto>(entity =>
             {
-                entity.HasKey(e => e.Idtipo);
+                entity.HasKey(e => e.IdTipoProduto);
 
                 entity.ToTable("TIPO_PRODUTO");
 
@@ -3296,14 +3302,14 @@ namespace QuateRel.Models
 
             modelBuilder.Entity<TipoRegistroImportacao>(entity =>
             {
-                entity.HasKey(e => e.Idtiporegimp);
+                entity.HasKey(e => e.IdTipoRegistroImportacao);
 
                 entity.ToTable("TIPO_REGISTRO_IMPORTACAO");
             });
 
             modelBuilder.Entity<Transacao>(entity =>
             {
-                entity.HasKey(e => e.Idtransacao);
+                entity.HasKey(e => e.IdTransacao);
 
                 entity.ToTable("TRANSACAO");
 
@@ -3312,7 +3318,7 @@ namespace QuateRel.Models
 
             modelBuilder.Entity<Transferencias>(entity =>
             {
-                entity.HasKey(e => e.IdtransferenciaProd);
+                entity.HasKey(e => e.IdTransferencias);
 
                 entity.ToTable("TRANSFERENCIAS");
 
@@ -3321,30 +3327,30 @@ namespace QuateRel.Models
 
             modelBuilder.Entity<TransmiteAuditoriaExterna>(entity =>
             {
-                entity.HasKey(e => e.Idtransmite);
+                entity.HasKey(e => e.IdTransmiteAuditoriaExterna);
 
                 entity.ToTable("TRANSMITE_AUDITORIA_EXTERNA");
 
-                entity.Property(e => e.Idtransmite).HasColumnName("IDTRANSMITE");
+                entity.Property(e => e.IdTransmiteAuditoriaExterna).HasColumnName("IDTRANSMITE");
             });
 
             modelBuilder.Entity<TransmiteNfe>(entity =>
             {
-                entity.HasKey(e => e.Idtransmite);
+                entity.HasKey(e => e.IdTransmiteNfe);
 
                 entity.ToTable("TRANSMITE_NFE");
             });
 
             modelBuilder.Entity<TransmiteRps>(entity =>
             {
-                entity.HasKey(e => e.Idtransmite);
+                entity.HasKey(e => e.IdTransmiteRps);
 
                 entity.ToTable("TRANSMITE_RPS");
             });
 
             modelBuilder.Entity<Transportadoras>(entity =>
             {
-                entity.HasKey(e => e.Idtransportadora);
+                entity.HasKey(e => e.IdTransportadoras);
 
                 entity.ToTable("TRANSPORTADORAS");
 
@@ -3358,7 +3364,7 @@ namespace QuateRel.Models
 
             modelBuilder.Entity<TransporteInternacional>(entity =>
             {
-                entity.HasKey(e => e.Idtrans);
+                entity.HasKey(e => e.IdTransporteInternacional);
 
                 entity.ToTable("TRANSPORTE_INTERNACIONAL");
 
@@ -3376,7 +3382,7 @@ namespace QuateRel.Models
 
             modelBuilder.Entity<Turmas>(entity =>
             {
-                entity.HasKey(e => e.Idturmapk);
+                entity.HasKey(e => e.IdTurmas);
 
                 entity.ToTable("TURMAS");
 
@@ -3410,14 +3416,14 @@ namespace QuateRel.Models
 
             modelBuilder.Entity<VeiculoExcursao>(entity =>
             {
-                entity.HasKey(e => e.IdveiculoExcursao);
+                entity.HasKey(e => e.IdVeiculoExcursao);
 
                 entity.ToTable("VEICULO_EXCURSAO");
             });
 
             modelBuilder.Entity<Veiculos>(entity =>
             {
-                entity.HasKey(e => e.Idveiculo);
+                entity.HasKey(e => e.IdVeiculos);
 
                 entity.ToTable("VEICULOS");
 
@@ -3433,7 +3439,7 @@ namespace QuateRel.Models
 
             modelBuilder.Entity<VolumesNfe>(entity =>
             {
-                entity.HasKey(e => e.Idnotavol);
+                entity.HasKey(e => e.IdVolumesNfe);
 
                 entity.ToTable("VOLUMES_NFE");
 
@@ -3444,10 +3450,12 @@ namespace QuateRel.Models
 
             modelBuilder.Entity<WhatsAppUser>(entity =>
             {
-                entity.HasKey(e => e.Id);
+                entity.HasKey(e => e.IdWhatsAppUser);
 
                 entity.ToTable("WhatsAppUser");
             });
+
+            OnModelCreatingPartial(modelBuilder);
         }
     }
 }

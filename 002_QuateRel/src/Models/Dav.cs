@@ -81,5 +81,6 @@ namespace QuateRel.Models
         public virtual SituacoesItens IdSituacoesItensNavigation { get; set; }
         public virtual TipoDav IdTipoDavNavigation { get; set; }
         public virtual Funcionarios IdVendedorNavigation { get; set; }
+        public DateTime? Criacao { get; set; }
     }
 }

@@ -19,5 +19,16 @@ namespace QuateRel.Models
         public int IdRelacaoReducoesZ { get; set; }
 
         public virtual RelacaoReducoesZ IdRelacaoReducoesZNavigation { get; set; }
+        public decimal? Cancelamentos { get; set; }
+        public string Cfopecf { get; set; }
+        public string Ecffabricacao { get; set; }
+        public string Ecfmodelo { get; set; }
+        public int? IdsituacaoTrib { get; set; }
+        public string Indice { get; set; }
+        public decimal? Iss { get; set; }
+        public decimal? Percentual { get; set; }
+        public decimal? S19 { get; set; }
+        public decimal? S19aliq { get; set; }
+        public decimal? SituacaoTrib { get; set; }
     }
 }

@@ -94,5 +94,8 @@ namespace QuateRel.Models
         public virtual ICollection<SolucoesOrdemServico> SolucoesOrdemServico { get; set; }
         public virtual ICollection<SolucoesOrdemServicoGenerica> SolucoesOrdemServicoGenerica { get; set; }
         public virtual ICollection<Transferencias> Transferencias { get; set; }
+        public string Model { get; set; }
+        public string Platform { get; set; }
+        public string Version { get; set; }
     }
 }

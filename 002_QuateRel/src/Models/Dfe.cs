@@ -52,5 +52,6 @@ namespace QuateRel.Models
         public virtual Empresas IdEmpresaNavigation { get; set; }
         public virtual Nfe IdNfeNavigation { get; set; }
         public virtual TransmiteNfe IdTransmiteNfeNavigation { get; set; }
+        public string ProtocoloCancelamentoNfe { get; set; }
     }
 }

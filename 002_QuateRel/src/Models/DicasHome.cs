@@ -23,5 +23,7 @@ namespace QuateRel.Models
         /// </summary>
         public int TituloFonte { get; set; }
         public int MensagemFonte { get; set; }
+        public string Categoria { get; set; }
+        public string Descricao { get; set; }
     }
 }

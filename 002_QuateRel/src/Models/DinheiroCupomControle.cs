@@ -40,5 +40,8 @@ namespace QuateRel.Models
         public int Turno2 { get; set; }
 
         public virtual ICollection<ItensDinheiroCupomControle> ItensDinheiroCupomControle { get; set; }
+        public int Idvenda { get; set; }
+        public string Sequencial { get; set; }
+        public string Controle { get; set; }
     }
 }

@@ -29,5 +29,6 @@ namespace QuateRel.Models
         public int? Ccf { get; set; }
 
         public virtual Ecf IdEcfNavigation { get; set; }
+        public DateTime? DataMovimento { get; set; }
     }
 }

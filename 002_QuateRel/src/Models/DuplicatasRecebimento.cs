@@ -67,5 +67,7 @@ namespace QuateRel.Models
         public virtual Pessoa IdPessoaNavigation { get; set; }
         public virtual StatusDuplicata IdStatusDuplicataNavigation { get; set; }
         public virtual TipoDuplicata IdTipoDuplicataNavigation { get; set; }
+        public DateTime? Emissao { get; set; }
+        public string NumAuxiliar { get; set; }
     }
 }

@@ -19,5 +19,6 @@ namespace QuateRel.Models
         /// </summary>
         public string Senha { get; set; }
         public bool Padrao { get; set; }
+        public string SenhaSmtp { get; set; }
     }
 }

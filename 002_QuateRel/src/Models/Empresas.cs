@@ -154,5 +154,14 @@ namespace QuateRel.Models
         /// </summary>
         public virtual Pessoa IdEmpresaNavigation { get; set; }
         public virtual ParametrosGerais IdParametrosGeraisNavigation { get; set; }
+        public bool? Ativo { get; set; }
+        public decimal? AliquotaIss { get; set; }
+        public string InscrMunicipal { get; set; }
+        public string InscrSubstTributario { get; set; }
+        public string LoginNfe { get; set; }
+        public string LoginNfse { get; set; }
+        public string Ncm { get; set; }
+        public string SenhaNfe { get; set; }
+        public string SenhaNfse { get; set; }
     }
 }

@@ -29,6 +29,7 @@ namespace QuateRel.Models
         /// including leading zeros.
         /// </summary>
         public string CodigoUf { get; set; }
+        public int? Idunidadefed { get; set; }
         public string CodigoMunicipio { get; set; }
         public bool Ativo { get; set; }
         public int IdPessoa { get; set; }
@@ -37,6 +38,11 @@ namespace QuateRel.Models
         public virtual ICollection<Nfe> NfeIdLocalRetiradaEmitenteNavigation { get; set; }
         public virtual Municipios CodigoMunicipioNavigation { get; set; }
         public virtual Uf CodigoUfNavigation { get; set; }
+        public virtual Uf IdunidadefedNavigation { get; set; }
         public virtual Pessoa IdPessoaNavigation { get; set; }
+        public string Cobranca { get; set; }
+        public string Priori { get; set; }
+        public decimal? Regiao { get; set; }
+        public string Status { get; set; }
     }
 }

@@ -89,5 +89,6 @@ namespace QuateRel.Models
         public virtual SituacoesItens IdSituacoesItensNavigation { get; set; }
         public virtual TipoPagamentoNfe IdTipoPagamentoNfeNavigation { get; set; }
         public virtual Pessoa IdTransportadoraNavigation { get; set; }
+        public string Status { get; set; }
     }
 }

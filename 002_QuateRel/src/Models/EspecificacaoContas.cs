@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 
 namespace QuateRel.Models
@@ -16,5 +17,8 @@ namespace QuateRel.Models
         public string Descricao { get; set; }
 
         public virtual ICollection<Contas> Contas { get; set; }
+        public DateTime? Criacao { get; set; }
+        public DateTime? DataVencimento { get; set; }
+        public string FormasPagamento { get; set; }
     }
 }

@@ -17,5 +17,6 @@ namespace QuateRel.Models
         public string Nome { get; set; }
 
         public virtual ICollection<PessoaFisica> PessoaFisica { get; set; }
+        public int Idcivil { get; set; }
     }
 }

@@ -23,5 +23,6 @@ namespace QuateRel.Models
         public bool Removido { get; set; }
 
         public virtual Animais IdAnimaisNavigation { get; set; }
+        public DateTime? Data { get; set; }
     }
 }

@@ -26,5 +26,6 @@ namespace QuateRel.Models
         public virtual ICollection<ExerciciosMuscularesImagens> ExerciciosMuscularesImagens { get; set; }
         public virtual ICollection<ItensFichasTreino> ItensFichasTreino { get; set; }
         public virtual GruposMusculares IdGruposMuscularesNavigation { get; set; }
+        public bool? FlagInativo { get; set; }
     }
 }

@@ -20,5 +20,6 @@ namespace QuateRel.Models
         public string IduImg { get; set; }
 
         public virtual ICollection<Produtos> Produtos { get; set; }
+        public string Nome { get; set; }
     }
 }

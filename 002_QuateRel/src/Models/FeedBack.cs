@@ -11,5 +11,6 @@ namespace QuateRel.Models
         public DateTime Data { get; set; }
         public string Mensagem { get; set; }
         public int? IdFuncionario { get; set; }
+        public string Descricao { get; set; }
     }
 }

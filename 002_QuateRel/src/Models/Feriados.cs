@@ -1,3 +1,4 @@
+using System;
 namespace QuateRel.Models
 {
     /// <summary>
@@ -13,5 +14,6 @@ namespace QuateRel.Models
         public byte Dia { get; set; }
         public byte Mes { get; set; }
         public short? Ano { get; set; }
+        public DateTime? Data { get; set; }
     }
 }

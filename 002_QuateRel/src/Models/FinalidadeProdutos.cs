@@ -22,5 +22,6 @@ namespace QuateRel.Models
 
         public virtual ICollection<ParametrosGerais> ParametrosGerais { get; set; }
         public virtual ICollection<Produtos> Produtos { get; set; }
+        public string Finalidade { get; set; }
     }
 }

@@ -124,5 +124,6 @@ namespace QuateRel.Models
         public virtual FormaPagamentoNfce IdFormaPagamentoNfceNavigation { get; set; }
         public virtual GrupoFormaPagamento IdGrupoFormaPagamentoNavigation { get; set; }
         public virtual TipoContaCliente IdTipoContaClienteNavigation { get; set; }
+        public string GruposProdutos { get; set; }
     }
 }

@@ -35,5 +35,6 @@ namespace QuateRel.Models
         public virtual ICollection<PagamentoOrdemServicoGenerica> PagamentoOrdemServicoGenerica { get; set; }
         public virtual FormaPagamento IdFormaPagamentoNavigation { get; set; }
         public virtual TipoContaCliente IdTipoContaClienteNavigation { get; set; }
+        public string CategoriaConta { get; set; }
     }
 }

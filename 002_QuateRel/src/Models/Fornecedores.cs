@@ -33,5 +33,7 @@ namespace QuateRel.Models
         public virtual ICollection<ProdutosBase> ProdutosBase { get; set; }
         public virtual ICollection<ProdutosFornecedores> ProdutosFornecedores { get; set; }
         public virtual Pessoa IdFornecedoresNavigation { get; set; }
+        public string RazaoSocial { get; set; }
+        public string Nome { get; set; }
     }
 }

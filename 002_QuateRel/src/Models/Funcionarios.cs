@@ -69,5 +69,7 @@ namespace QuateRel.Models
         public virtual Pessoa IdFuncionariosNavigation { get; set; }
         public virtual Setores IdSetoresNavigation { get; set; }
         public virtual AspnetUsers User { get; set; }
+        public string RazaoSocial { get; set; }
+        public virtual ICollection<Pessoa> PessoaIdfuncionarioNavigation { get; set; }
     }
 }

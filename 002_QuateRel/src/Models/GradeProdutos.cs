@@ -27,5 +27,7 @@ namespace QuateRel.Models
         public virtual ICollection<Produtos> ProdutosIdGradeProdutosNavigation { get; set; }
         public virtual ICollection<Produtos> ProdutosIdGradeProdutos2Navigation { get; set; }
         public virtual ICollection<Produtos> ProdutosIdGradeProdutos3Navigation { get; set; }
+        public decimal? EstoqueMax { get; set; }
+        public decimal? EstoqueMinimo { get; set; }
     }
 }

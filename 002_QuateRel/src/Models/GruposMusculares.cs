@@ -22,5 +22,7 @@ namespace QuateRel.Models
         public string CorFonte { get; set; }
 
         public virtual ICollection<ExerciciosMusculares> ExerciciosMusculares { get; set; }
+        public string Nome { get; set; }
+        public bool? StInativo { get; set; }
     }
 }

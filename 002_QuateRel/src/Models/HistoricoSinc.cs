@@ -30,5 +30,8 @@ namespace QuateRel.Models
 
         public virtual EmpresaSinc IdEmpresaSincDestinoNavigation { get; set; }
         public virtual EmpresaSinc IdEmpresaSincOrigemNavigation { get; set; }
+        public DateTime? DhTransmitido { get; set; }
+        public DateTime? DtTransmitido { get; set; }
+        public string Txterro { get; set; }
     }
 }

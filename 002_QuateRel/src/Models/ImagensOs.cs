@@ -36,5 +36,7 @@ namespace QuateRel.Models
         public virtual Pessoa IdAnalistaNavigation { get; set; }
         public virtual OrdemServico IdOsNavigation { get; set; }
         public virtual OrdemServicoGenerica IdOsgenericaNavigation { get; set; }
+        public string Arquivo { get; set; }
+        public DateTime? DataHora { get; set; }
     }
 }

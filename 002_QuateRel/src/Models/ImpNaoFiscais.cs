@@ -66,5 +66,6 @@ namespace QuateRel.Models
         public bool ImprimirQrcodeVenda { get; set; }
         public bool ImprimirCbpreVenda { get; set; }
         public bool ImprimirCbvenda { get; set; }
+        public bool? Flobrigatorio { get; set; }
     }
 }

@@ -39,5 +39,6 @@ namespace QuateRel.Models
         public virtual UnidadeMedida CodigoUnidadeNavigation { get; set; }
         public virtual Balancos IdBalancosNavigation { get; set; }
         public virtual Produtos IdProdutosNavigation { get; set; }
+        public string ItemDesativado { get; set; }
     }
 }

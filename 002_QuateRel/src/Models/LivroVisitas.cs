@@ -23,5 +23,8 @@ namespace QuateRel.Models
         public string Email { get; set; }
 
         public virtual Pessoa IdPessoaNavigation { get; set; }
+        public DateTime? DataVisitante { get; set; }
+        public string Destino { get; set; }
+        public TimeSpan? HoraVisitante { get; set; }
     }
 }

@@ -32,5 +32,12 @@ namespace QuateRel.Models
         public virtual Pessoa Id2Navigation { get; set; }
         public virtual Pessoa IdPessoaNavigation { get; set; }
         public virtual TipoAtividade IdTipoAtividadeNavigation { get; set; }
+        public string Ativ { get; set; }
+        public string Cancelado { get; set; }
+        public DateTime? Criacao { get; set; }
+        public int? Numroper { get; set; }
+        public decimal? Valorfin { get; set; }
+        public decimal? Valorlido { get; set; }
+        public decimal? Valornota { get; set; }
     }
 }

@@ -29,5 +29,6 @@ namespace QuateRel.Models
 
         public virtual Pessoa IdPessoaNavigation { get; set; }
         public virtual TipoErroAlerta IdTipoErroAlertaNavigation { get; set; }
+        public string Origem { get; set; }
     }
 }

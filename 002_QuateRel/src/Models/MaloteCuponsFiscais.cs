@@ -52,5 +52,7 @@ namespace QuateRel.Models
         public virtual Ecf IdEcfNavigation { get; set; }
         public virtual Funcionarios IdOperadorNavigation { get; set; }
         public virtual StatusMaloteCuponsFiscais IdStatusMaloteCuponsFiscaisNavigation { get; set; }
+        public DateTime? DataMalote { get; set; }
+        public bool? StMalote { get; set; }
     }
 }

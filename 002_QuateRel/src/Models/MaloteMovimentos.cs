@@ -85,5 +85,8 @@ namespace QuateRel.Models
         public virtual SituacoesItens IdSituacoesItensNavigation { get; set; }
         public virtual TipoMovimento IdTipoMovimentoNavigation { get; set; }
         public virtual Veiculos IdVeiculosNavigation { get; set; }
+        public DateTime? DataLancamento { get; set; }
+        public bool? Status { get; set; }
+        public string TipoMovimento { get; set; }
     }
 }

@@ -32,5 +32,7 @@ namespace QuateRel.Models
         public string Email { get; set; }
         public string Protocolo { get; set; }
         public bool Vinculado { get; set; }
+        public int? IdorigemManifest { get; set; }
+        public string Nitem { get; set; }
     }
 }

@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 
 namespace QuateRel.Models
@@ -23,5 +24,7 @@ namespace QuateRel.Models
         public string IduImg { get; set; }
 
         public virtual ICollection<Produtos> Produtos { get; set; }
+        public DateTime? Criacao { get; set; }
+        public string Marca { get; set; }
     }
 }

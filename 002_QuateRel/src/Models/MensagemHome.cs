@@ -31,5 +31,7 @@ namespace QuateRel.Models
         public bool Padrao2 { get; set; }
         public string Qrcode { get; set; }
         public bool Invisivel { get; set; }
+        public string Descricao { get; set; }
+        public string Titulo { get; set; }
     }
 }

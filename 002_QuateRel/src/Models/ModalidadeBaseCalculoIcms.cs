@@ -37,5 +37,6 @@ namespace QuateRel.Models
         public virtual ICollection<ParametrosGerais> ParametrosGerais { get; set; }
         public virtual ICollection<ProdutosIcms> ProdutosIcmsCodigoModalidadeBaseCalculoIcmsNavigation { get; set; }
         public virtual ICollection<ProdutosIcms> ProdutosIcmsCodigoModalidadeBaseCalculoIcmsstNavigation { get; set; }
+        public int Idmodalidade { get; set; }
     }
 }

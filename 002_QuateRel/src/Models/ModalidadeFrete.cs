@@ -21,5 +21,6 @@ namespace QuateRel.Models
 
         public virtual ICollection<EntradaSaida> EntradaSaida { get; set; }
         public virtual ICollection<Nfe> Nfe { get; set; }
+        public int Idmodfrete { get; set; }
     }
 }

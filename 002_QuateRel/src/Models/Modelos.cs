@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 
 namespace QuateRel.Models
@@ -22,5 +23,6 @@ namespace QuateRel.Models
         public string IduImg { get; set; }
 
         public virtual ICollection<Produtos> Produtos { get; set; }
+        public DateTime? Criacao { get; set; }
     }
 }

@@ -33,5 +33,7 @@ namespace QuateRel.Models
 
         public virtual ICollection<MenuSistema> MenuSistema { get; set; }
         public virtual ICollection<Permissoes> Permissoes { get; set; }
+        public string Icone { get; set; }
+        public string Nome { get; set; }
     }
 }

@@ -22,5 +22,6 @@ namespace QuateRel.Models
 
         public virtual ICollection<ItensNfe> ItensNfe { get; set; }
         public virtual ICollection<ProdutosIcms> ProdutosIcms { get; set; }
+        public int Idmotivo { get; set; }
     }
 }

@@ -31,5 +31,6 @@ namespace QuateRel.Models
 
         public virtual BonusPessoa IdBonusPessoaNavigation { get; set; }
         public virtual EmpresaSinc IdEmpresaSincNavigation { get; set; }
+        public string Debitado { get; set; }
     }
 }

@@ -28,5 +28,8 @@ namespace QuateRel.Models
 
         public virtual ICollection<ItensMultiTransf> ItensMultiTransf { get; set; }
         public virtual ICollection<ItensNotaMultiTransf> ItensNotaMultiTransf { get; set; }
+        public DateTime? Aprovacao { get; set; }
+        public string Baixa { get; set; }
+        public DateTime? DataBaixa { get; set; }
     }
 }

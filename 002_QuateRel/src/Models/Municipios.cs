@@ -43,5 +43,6 @@ namespace QuateRel.Models
         public virtual ICollection<Pessoa> Pessoa { get; set; }
         public virtual ICollection<Rps> Rps { get; set; }
         public virtual Uf CodigoUfNavigation { get; set; }
+        public int Idmunicipio { get; set; }
     }
 }

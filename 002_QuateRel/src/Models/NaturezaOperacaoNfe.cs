@@ -80,5 +80,8 @@ namespace QuateRel.Models
         public virtual TipoContaCliente IdTipoContaClienteNavigation { get; set; }
         public virtual TipoDanfe IdTipoDanfeNavigation { get; set; }
         public virtual TipoDocumentoNfe IdTipoDocumentoNfeNavigation { get; set; }
+        public decimal? IcmsMg { get; set; }
+        public int? IdtipoPagImp { get; set; }
+        public string NaturezaOperacaoNfe1 { get; set; }
     }
 }

@@ -29,5 +29,6 @@ namespace QuateRel.Models
 
         public virtual ICollection<ItensNfe> ItensNfe { get; set; }
         public virtual ICollection<ProdutosBase> ProdutosBase { get; set; }
+        public int Idncm { get; set; }
     }
 }

@@ -245,5 +245,10 @@ namespace QuateRel.Models
         public virtual TipoNfe IdTipoNfeNavigation { get; set; }
         public virtual TipoPagamentoNfe IdTipoPagamentoNfeNavigation { get; set; }
         public virtual Uf TransportadoraUfNavigation { get; set; }
+        public DateTime? Emissao { get; set; }
+        public string Nfeid { get; set; }
+        public string TipoPrestador { get; set; }
+        public virtual OrdemServico OrdemServico { get; set; }
+        public virtual ICollection<Rps> Rps { get; set; }
     }
 }

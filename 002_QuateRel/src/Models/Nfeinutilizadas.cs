@@ -30,5 +30,7 @@ namespace QuateRel.Models
         public string Protocolo { get; set; }
         public string Idu { get; set; }
         public DateTime? Data { get; set; }
+        public DateTime? Emissao { get; set; }
+        public string Nfeid { get; set; }
     }
 }

@@ -25,5 +25,6 @@ namespace QuateRel.Models
         public string ObjSerializado2 { get; set; }
         public string ObjSerializado3 { get; set; }
         public string ObjSerializado4 { get; set; }
+        public TimeSpan? HoraRemocao { get; set; }
     }
 }

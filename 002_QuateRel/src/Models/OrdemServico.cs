@@ -201,5 +201,11 @@ namespace QuateRel.Models
         /// Links to Funcionarios, not Pessoa, unlike the analyst and recipient links above.
         /// </summary>
         public virtual Funcionarios IdVendedorNavigation { get; set; }
+        public string ChecklistOs { get; set; }
+        public string LeuTermos { get; set; }
+        public bool? StatusContasPagar { get; set; }
+        public int? Idnota { get; set; }
+        public virtual Nfe IdnotaNavigation { get; set; }
+        public virtual ICollection<SatisfacaoOrdemServico> SatisfacaoOrdemServico { get; set; }
     }
 }

@@ -175,5 +175,6 @@ namespace QuateRel.Models
         public virtual TipoOs IdTipoOsNavigation { get; set; }
         public virtual Veiculos IdVeiculosNavigation { get; set; }
         public virtual Funcionarios IdVendedorNavigation { get; set; }
+        public string Cortesia { get; set; }
     }
 }

@@ -34,5 +34,6 @@ namespace QuateRel.Models
         public virtual CupomFiscalVenda IdCupomFiscalVendaNavigation { get; set; }
         public virtual FormaPagamento IdFormaPagamentoNavigation { get; set; }
         public virtual PagamentosCupomFiscal IdPagamentosCupomFiscalNavigation { get; set; }
+        public DateTime? DataPagto { get; set; }
     }
 }

@@ -81,5 +81,6 @@ namespace QuateRel.Models
         public virtual FormaPagamento IdFormaPagamentoNavigation { get; set; }
         public virtual Sitef IdSitefNavigation { get; set; }
         public virtual Tefdial IdTefdialNavigation { get; set; }
+        public string Admcnpj { get; set; }
     }
 }

@@ -29,5 +29,6 @@ namespace QuateRel.Models
         public virtual BandeiraNfce IdBandeiraNfceNavigation { get; set; }
         public virtual FormaPagamentoNfce IdFormaPagamentoNfceNavigation { get; set; }
         public virtual Nfe IdNfeNavigation { get; set; }
+        public string Cnpj { get; set; }
     }
 }

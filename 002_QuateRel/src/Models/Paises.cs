@@ -23,5 +23,6 @@ namespace QuateRel.Models
 
         public virtual ICollection<Pessoa> Pessoa { get; set; }
         public virtual ICollection<Uf> Uf { get; set; }
+        public int Idpais { get; set; }
     }
 }

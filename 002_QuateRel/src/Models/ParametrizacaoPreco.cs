@@ -45,5 +45,6 @@ namespace QuateRel.Models
 
         public virtual ICollection<ParametrosGerais> ParametrosGerais { get; set; }
         public virtual ICollection<Produtos> Produtos { get; set; }
+        public virtual ICollection<Clientes> Clientes { get; set; }
     }
 }

@@ -271,5 +271,12 @@ namespace QuateRel.Models
         public virtual OrigemIcms IdOrigemIcmsNavigation { get; set; }
         public virtual ParametrizacaoPreco IdParametrizacaoPrecoNavigation { get; set; }
         public virtual TipoProduto IdTipoProdutoNavigation { get; set; }
+        public string Certificado { get; set; }
+        public string CodigoPainelInformativoSite { get; set; }
+        public string E1 { get; set; }
+        public string PosicaoCorpo { get; set; }
+        public string RodapeTexto { get; set; }
+        public string SsidontEf { get; set; }
+        public string Url { get; set; }
     }
 }

@@ -22,5 +22,7 @@ namespace QuateRel.Models
         public string Tipo { get; set; }
 
         public virtual TransmiteAuditoriaExterna IdTransmiteAuditoriaExternaNavigation { get; set; }
+        public string ModeloFatura { get; set; }
+        public string PedidoB { get; set; }
     }
 }

@@ -20,5 +20,7 @@ namespace QuateRel.Models
 
         public virtual ICollection<MenuSistemaPerfil> MenuSistemaPerfil { get; set; }
         public virtual ICollection<PessoaPerfil> PessoaPerfil { get; set; }
+        public string Nome { get; set; }
+        public virtual ICollection<Pessoa> Pessoa { get; set; }
     }
 }

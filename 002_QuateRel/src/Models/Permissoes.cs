@@ -23,5 +23,6 @@ namespace QuateRel.Models
 
         public virtual ICollection<PessoaPermissoes> PessoaPermissoes { get; set; }
         public virtual Modulo IdModuloNavigation { get; set; }
+        public string UserNome { get; set; }
     }
 }

@@ -354,5 +354,11 @@ namespace QuateRel.Models
         /// loaded or assigned.
         /// </summary>
         public virtual ICollection<Pessoa> InverseIdVendedorNavigation { get; set; }
+        public string CartaoBonus { get; set; }
+        public string ChaveMaquina { get; set; }
+        public int? Idfuncionario { get; set; }
+        public int? Idperfil { get; set; }
+        public virtual Funcionarios IdfuncionarioNavigation { get; set; }
+        public virtual Perfil IdperfilNavigation { get; set; }
     }
 }

@@ -288,5 +288,6 @@ namespace QuateRel.Models
         public virtual SituacoesProdutos IdSituacoesProdutoNavigation { get; set; }
         public virtual Tamanhos IdTamanhosNavigation { get; set; }
         public virtual TipoProduto IdTipoProdutoNavigation { get; set; }
+        public string Conferido { get; set; }
     }
 }

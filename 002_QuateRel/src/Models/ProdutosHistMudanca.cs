@@ -80,5 +80,6 @@ namespace QuateRel.Models
         public virtual EntradaSaida IdEntradaSaidaNavigation { get; set; }
         public virtual Produtos IdProdutosNavigation { get; set; }
         public virtual Transferencias IdTransferenciasNavigation { get; set; }
+        public DateTime? Data { get; set; }
     }
 }

@@ -18,5 +18,6 @@ namespace QuateRel.Models
         public string PathFisico { get; set; }
 
         public virtual ProdutosBase IdProdutosBaseNavigation { get; set; }
+        public string Arquivo { get; set; }
     }
 }

@@ -32,5 +32,6 @@ namespace QuateRel.Models
         public virtual Categorias IdCategoriasNavigation { get; set; }
         public virtual Departamentos IdDepartamentosNavigation { get; set; }
         public virtual ProdutosBase IdProdutosInfoNavigation { get; set; }
+        public bool? FlagCfopproc { get; set; }
     }
 }

@@ -69,5 +69,8 @@ namespace QuateRel.Models
         public virtual DevolucoesProdutos IdDevolucoesProdutosNavigation { get; set; }
         public virtual ItensCupomFiscal IdItensCupomFiscalNavigation { get; set; }
         public virtual Produtos IdProdutosNavigation { get; set; }
+        public DateTime? DtCriac { get; set; }
+        public DateTime? DtVendaSerial { get; set; }
+        public DateTime? DtVenda { get; set; }
     }
 }

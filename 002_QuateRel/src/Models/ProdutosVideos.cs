@@ -15,5 +15,6 @@ namespace QuateRel.Models
         public bool Padrao { get; set; }
 
         public virtual ProdutosBase IdProdutosBaseNavigation { get; set; }
+        public string Arquivo { get; set; }
     }
 }

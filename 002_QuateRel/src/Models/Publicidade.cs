@@ -15,5 +15,7 @@ namespace QuateRel.Models
         /// Integer option with no meaning defined here.
         /// </summary>
         public int Opt { get; set; }
+        public string Link { get; set; }
+        public string Observacao { get; set; }
     }
 }

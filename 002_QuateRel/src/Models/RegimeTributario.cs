@@ -18,5 +18,7 @@ namespace QuateRel.Models
 
         public virtual ICollection<Nfe> Nfe { get; set; }
         public virtual ICollection<Pessoa> Pessoa { get; set; }
+        public int Idregtri { get; set; }
+        public string Descricao { get; set; }
     }
 }

@@ -23,5 +23,6 @@ namespace QuateRel.Models
         public virtual ICollection<ParametrosGerais> ParametrosGerais { get; set; }
         public virtual ICollection<ProdutosIcms> ProdutosIcms { get; set; }
         public virtual ICollection<SituacaoTributariaIcms> SituacaoTributariaIcms { get; set; }
+        public int Idregime { get; set; }
     }
 }

@@ -32,5 +32,20 @@ namespace QuateRel.Models
 
         public virtual ICollection<DetalhesReducaoZ> DetalhesReducaoZ { get; set; }
         public virtual Ecf IdEcfNavigation { get; set; }
+        public string Ecffabricacao { get; set; }
+        public string ReducaoZ { get; set; }
+        public string Caixa { get; set; }
+        public string CoofinalDoDia { get; set; }
+        public string CrzIntervalo { get; set; }
+        public string Ecfmodelo { get; set; }
+        public decimal? OutroValor { get; set; }
+        public decimal? QtdCancelSSubtotal { get; set; }
+        public decimal? S11 { get; set; }
+        public string TipoIntervalo { get; set; }
+        public decimal? TotalCanc { get; set; }
+        public decimal? TotalDesc { get; set; }
+        public decimal? TotalIcms { get; set; }
+        public decimal? TotalIsss { get; set; }
+        public decimal? TotalIva { get; set; }
     }
 }

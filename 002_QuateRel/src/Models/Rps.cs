@@ -97,5 +97,9 @@ namespace QuateRel.Models
         public virtual Pessoa IdPessoaEmitenteNavigation { get; set; }
         public virtual Pessoa IdPessoaIntermediariaNavigation { get; set; }
         public virtual StatusRps IdStatusRpsNavigation { get; set; }
+        public bool? StatusRps { get; set; }
+        public string NaIdentificador { get; set; }
+        public int? Idnota { get; set; }
+        public virtual Nfe IdnotaNavigation { get; set; }
     }
 }

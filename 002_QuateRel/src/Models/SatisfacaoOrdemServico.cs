@@ -23,5 +23,7 @@ namespace QuateRel.Models
 
         public virtual ICollection<OrdemServico> OrdemServico { get; set; }
         public virtual ICollection<OrdemServicoGenerica> OrdemServicoGenerica { get; set; }
+        public int? IdordemServico { get; set; }
+        public virtual OrdemServico IdordemServicoNavigation { get; set; }
     }
 }

@@ -30,5 +30,6 @@ namespace QuateRel.Models
         public virtual ICollection<ProdutosIssqn> ProdutosIssqn { get; set; }
         public virtual ICollection<Rps> RpsCodigoServicoNavigation { get; set; }
         public virtual ICollection<Rps> RpsCodigoServicoTributadoNavigation { get; set; }
+        public int Idservicoissqn { get; set; }
     }
 }

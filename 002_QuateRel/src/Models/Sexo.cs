@@ -16,5 +16,6 @@ namespace QuateRel.Models
         public string Nome { get; set; }
 
         public virtual ICollection<PessoaFisica> PessoaFisica { get; set; }
+        public int Idsexo { get; set; }
     }
 }

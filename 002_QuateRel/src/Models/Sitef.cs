@@ -52,5 +52,16 @@ namespace QuateRel.Models
 
         public virtual ICollection<PagamentosCupomFiscal> PagamentosCupomFiscal { get; set; }
         public virtual Ecf IdEcfNavigation { get; set; }
+        public string CupomFiscal { get; set; }
+        public string GpAdministradora { get; set; }
+        public string GpCodigo { get; set; }
+        public string NfcNsu { get; set; }
+        public string NfcRede { get; set; }
+        public string NfCupom { get; set; }
+        public string OperadorCodigo { get; set; }
+        public string OperadorNome { get; set; }
+        public string OpfCodigo { get; set; }
+        public string PassCodigo { get; set; }
+        public bool? Status { get; set; }
     }
 }

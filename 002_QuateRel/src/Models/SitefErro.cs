@@ -9,5 +9,6 @@ namespace QuateRel.Models
         public string Codigo1 { get; set; }
         public string Codigo2 { get; set; }
         public string Descricao { get; set; }
+        public string Erro { get; set; }
     }
 }

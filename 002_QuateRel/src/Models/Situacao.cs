@@ -20,5 +20,7 @@ namespace QuateRel.Models
         public bool Bloqueado { get; set; }
 
         public virtual ICollection<Pessoa> Pessoa { get; set; }
+        public virtual ICollection<Clientes> ClientesIdsituacaoNfeNavigation { get; set; }
+        public virtual ICollection<Clientes> ClientesIdsituacaoNfseNavigation { get; set; }
     }
 }

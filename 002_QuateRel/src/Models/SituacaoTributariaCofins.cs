@@ -22,5 +22,6 @@ namespace QuateRel.Models
 
         public virtual ICollection<ItensNfe> ItensNfe { get; set; }
         public virtual ICollection<NaturezaOperacaoNfe> NaturezaOperacaoNfe { get; set; }
+        public int Idsittribcofins { get; set; }
     }
 }

@@ -21,5 +21,6 @@ namespace QuateRel.Models
 
         public virtual ICollection<ParametrosGerais> ParametrosGerais { get; set; }
         public virtual ICollection<Produtos> Produtos { get; set; }
+        public int Idsittribecf { get; set; }
     }
 }

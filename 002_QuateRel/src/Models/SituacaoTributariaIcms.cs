@@ -31,5 +31,6 @@ namespace QuateRel.Models
         public virtual ICollection<ParametrosGerais> ParametrosGerais { get; set; }
         public virtual ICollection<ProdutosIcms> ProdutosIcms { get; set; }
         public virtual RegimeTributarioProd CodigoRegimeTributarioProdNavigation { get; set; }
+        public int Idsitribicms { get; set; }
     }
 }

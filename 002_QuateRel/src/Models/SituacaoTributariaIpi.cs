@@ -21,5 +21,6 @@ namespace QuateRel.Models
         public virtual ICollection<ItensNfe> ItensNfe { get; set; }
         public virtual ICollection<ProdutosFornecedorIpi> ProdutosFornecedorIpi { get; set; }
         public virtual ICollection<ProdutosIpi> ProdutosIpi { get; set; }
+        public virtual ICollection<Transportadoras> Transportadoras { get; set; }
     }
 }

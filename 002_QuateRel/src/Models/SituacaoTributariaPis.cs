@@ -19,5 +19,6 @@ namespace QuateRel.Models
 
         public virtual ICollection<ItensNfe> ItensNfe { get; set; }
         public virtual ICollection<NaturezaOperacaoNfe> NaturezaOperacaoNfe { get; set; }
+        public int Idsittribpis { get; set; }
     }
 }

@@ -18,5 +18,6 @@ namespace QuateRel.Models
         public string CorFundo { get; set; }
 
         public virtual ICollection<Nfe> Nfe { get; set; }
+        public string Status { get; set; }
     }
 }

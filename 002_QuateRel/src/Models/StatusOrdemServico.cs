@@ -37,5 +37,6 @@ namespace QuateRel.Models
 
         public virtual ICollection<OrdemServico> OrdemServico { get; set; }
         public virtual ICollection<OrdemServicoGenerica> OrdemServicoGenerica { get; set; }
+        public string Status { get; set; }
     }
 }

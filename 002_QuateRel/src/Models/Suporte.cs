@@ -14,5 +14,11 @@ namespace QuateRel.Models
         public string Descricao { get; set; }
         public string Pessoa { get; set; }
         public bool Ativo { get; set; }
+        public string Contato { get; set; }
+        public string Empresa { get; set; }
+        public string PathIntegra { get; set; }
+        public string PathSia { get; set; }
+        public string Senha { get; set; }
+        public string Usuario { get; set; }
     }
 }

@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 
 namespace QuateRel.Models
@@ -26,5 +27,7 @@ namespace QuateRel.Models
         public virtual ICollection<ItensDav> ItensDav { get; set; }
         public virtual ICollection<ItensPreVenda> ItensPreVenda { get; set; }
         public virtual ICollection<Produtos> Produtos { get; set; }
+        public DateTime? Criacao { get; set; }
+        public string Tamanho { get; set; }
     }
 }

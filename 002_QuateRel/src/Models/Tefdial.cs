@@ -42,5 +42,9 @@ namespace QuateRel.Models
         public virtual ICollection<PagamentosCupomFiscal> PagamentosCupomFiscal { get; set; }
         public virtual ConfigTef IdConfigTefNavigation { get; set; }
         public virtual Ecf IdEcfNavigation { get; set; }
+        public string CupomFiscal { get; set; }
+        public string NfcNsu { get; set; }
+        public string NfcRede { get; set; }
+        public bool? Status { get; set; }
     }
 }

@@ -22,5 +22,6 @@ namespace QuateRel.Models
         public virtual ICollection<CupomFiscalVenda> CupomFiscalVenda { get; set; }
         public virtual ICollection<NaturezaOperacaoNfe> NaturezaOperacaoNfe { get; set; }
         public virtual ICollection<Nfe> Nfe { get; set; }
+        public string Tipo { get; set; }
     }
 }

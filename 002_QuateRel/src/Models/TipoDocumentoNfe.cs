@@ -19,5 +19,10 @@ namespace QuateRel.Models
 
         public virtual ICollection<NaturezaOperacaoNfe> NaturezaOperacaoNfe { get; set; }
         public virtual ICollection<Nfe> Nfe { get; set; }
+        public string Codigo { get; set; }
+        public string GrupoTipoDocumento { get; set; }
+        public string Modelo { get; set; }
+        public string TipoDocumento { get; set; }
+        public string TipoOperacao { get; set; }
     }
 }

@@ -16,5 +16,7 @@ namespace QuateRel.Models
         public string Descricao { get; set; }
 
         public virtual ICollection<LogErrosAlertas> LogErrosAlertas { get; set; }
+        public string Nome { get; set; }
+        public string Tamanho { get; set; }
     }
 }

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 namespace QuateRel.Models
 {
     public partial class TipoInstrucoesCedentes
@@ -12,5 +13,6 @@ namespace QuateRel.Models
         public int ValDias { get; set; }
 
         public virtual Bancos IdBancosNavigation { get; set; }
+        public virtual ICollection<CedentesInstrucoes> CedentesInstrucoes { get; set; }
     }
 }

@@ -26,5 +26,6 @@ namespace QuateRel.Models
 
         public virtual ICollection<OrdemServico> OrdemServico { get; set; }
         public virtual ICollection<OrdemServicoGenerica> OrdemServicoGenerica { get; set; }
+        public string Sigla { get; set; }
     }
 }

@@ -33,5 +33,6 @@ namespace QuateRel.Models
         public virtual ICollection<ItensPreVenda> ItensPreVenda { get; set; }
         public virtual ICollection<ParametrosGerais> ParametrosGerais { get; set; }
         public virtual ICollection<Produtos> Produtos { get; set; }
+        public string Tipo { get; set; }
     }
 }

@@ -1,3 +1,4 @@
+using System;
 namespace QuateRel.Models
 {
     public partial class Transacao
@@ -7,5 +8,6 @@ namespace QuateRel.Models
         /// </summary>
         public string IdTransacao { get; set; }
         public string Descricao { get; set; }
+        public DateTime? UltimoEvento { get; set; }
     }
 }

@@ -48,5 +48,6 @@ namespace QuateRel.Models
         public virtual EmpresaSinc IdEmpresaSincDestinoNavigation { get; set; }
         public virtual EmpresaSinc IdEmpresaSincOrigemNavigation { get; set; }
         public virtual SituacoesItens IdSituacoesItensNavigation { get; set; }
+        public DateTime? Aprovacao { get; set; }
     }
 }

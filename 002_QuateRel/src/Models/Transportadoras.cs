@@ -12,5 +12,7 @@ namespace QuateRel.Models
         public DateTime? DataUltUpdate { get; set; }
 
         public virtual Pessoa IdTransportadorasNavigation { get; set; }
+        public int? Ipi { get; set; }
+        public virtual SituacaoTributariaIpi IpiNavigation { get; set; }
     }
 }

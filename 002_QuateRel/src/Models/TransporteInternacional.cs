@@ -16,5 +16,6 @@ namespace QuateRel.Models
         public string Descricao { get; set; }
 
         public virtual ICollection<ItensNfe> ItensNfe { get; set; }
+        public string Tipo { get; set; }
     }
 }

@@ -22,5 +22,6 @@ namespace QuateRel.Models
 
         public virtual ICollection<ItensNfe> ItensNfe { get; set; }
         public virtual ICollection<ProdutosIssqn> ProdutosIssqn { get; set; }
+        public int Idtributacaoissqn { get; set; }
     }
 }

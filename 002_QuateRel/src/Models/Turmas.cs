@@ -34,5 +34,6 @@ namespace QuateRel.Models
 
         public virtual ICollection<PessoasTurmas> PessoasTurmas { get; set; }
         public virtual Pessoa IdProfessorNavigation { get; set; }
+        public string Professor { get; set; }
     }
 }

@@ -61,5 +61,8 @@ namespace QuateRel.Models
         public virtual ICollection<ProdutosIcms> ProdutosIcms { get; set; }
         public virtual ICollection<Veiculos> Veiculos { get; set; }
         public virtual Paises CodigoPaisNavigation { get; set; }
+        public int Idunidadefed { get; set; }
+        public string Cuf { get; set; }
+        public string Uniao { get; set; }
     }
 }

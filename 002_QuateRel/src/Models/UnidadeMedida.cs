@@ -41,5 +41,7 @@ namespace QuateRel.Models
         /// </summary>
         public virtual ICollection<ProdutosBase> ProdutosBaseCodigoUnidadeNavigation { get; set; }
         public virtual ICollection<ProdutosBase> ProdutosBaseUnidadeEstoqueNavigation { get; set; }
+        public int Idunidadeprod { get; set; }
+        public string Unidade { get; set; }
     }
 }

@@ -37,5 +37,6 @@ namespace QuateRel.Models
         public virtual ICollection<OrdemServicoGenerica> OrdemServicoGenerica { get; set; }
         public virtual Uf CodigoUfNavigation { get; set; }
 
+        public string VeiculoB { get; set; }
     }
 }

@@ -13,5 +13,6 @@ namespace QuateRel.Models
         public int IdNfe { get; set; }
 
         public virtual Nfe IdNfeNavigation { get; set; }
+        public string Esp { get; set; }
     }
 }

@@ -1,0 +1,14 @@
+using System;
+using System.ComponentModel;
+using System.Runtime.CompilerServices;
+
+namespace DorsaTix.MyModels
+{
+    public class ModuloBase
+    {
+        public int idModulo { get; set; }
+        public string msgUsuario { get; set; }
+        public string posicao { get; set; }
+        public string carregarPosicao { get; set; }
+    }
+}

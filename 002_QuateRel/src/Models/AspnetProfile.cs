@@ -1,0 +1,10 @@
+using System;
+using System.Collections.Generic;
+
+namespace QuateRel.Models
+{
+    public class AspnetProfile
+    {
+        public Guid UserId { get; set; }
+    }
+}
