@@ -8,8 +8,6 @@ using Microsoft.AspNetCore.Mvc;
 using DorsaTix.MyModels;
 using DorsaTix.MyModels.ListaDado;
 using QuateRel;
-using QuateRel.Lib.Auxiliar;
-using QuateRel.Lib.VendaAprazo;
 using QuateRel.Lib.ImpNaoFiscal;
 using QuateRel.Lib.Helpers;
 using QuateRel.Lib.Login;

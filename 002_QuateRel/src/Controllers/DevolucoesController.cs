@@ -7,15 +7,9 @@ using QuateRel.Lib.Helpers;
 using QuateRel.Models;
 using DorsaTix.MyModels;
 using DorsaTix.Helpers;
-using DorsaTix.Modelos;
 using Microsoft.EntityFrameworkCore;
 using QuateRel.Lib.Nota;
-using QuateRel.Lib.Email;
-using DorsaTix.MyModels.Email;
-using DorsaTix.MVC_Client.Lib.Enums;
 using Microsoft.AspNetCore.HttpOverrides;
-using QuateRel.Lib.Configuracoes;
-using QuateRel.Lib.Cliente;
 
 namespace QuateRel.Controllers
 {

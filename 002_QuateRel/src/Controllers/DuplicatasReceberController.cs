@@ -5,25 +5,11 @@ using Microsoft.AspNetCore.Http;
 using Microsoft.AspNetCore.Mvc;
 using Microsoft.Extensions.Configuration;
 using DorsaTix.MyModels;
-using QuateRel.Lib.CaixaDiario;
-using QuateRel.Lib.CaixaDiario.Dados;
-using QuateRel.Lib.Contabil;
-using QuateRel.Lib.Contabil.Dados;
-using QuateRel.Lib.DiagNota;
 using QuateRel.Lib.DupReceber;
-using QuateRel.Lib.Exportar;
-using QuateRel.Lib.Exportar.Dados;
-using QuateRel.Lib.Financeiro;
-using QuateRel.Lib.Financeiro.Dados;
 using QuateRel.Lib.Helpers;
-using QuateRel.Lib.ImportarPln;
 using QuateRel.Lib.Nota;
-using QuateRel.Lib.Nota.Dados;
-using QuateRel.Lib.Tef;
 using QuateRel.Models;
 using DorsaTix.Helpers;
-using QuateRel.Lib.DupReceber.Dados;
-using QuateRel.Lib.CaixaDiario.Dados.Helpers;
 
 namespace QuateRel.Controllers
 {
@@ -63,7 +49,7 @@ namespace QuateRel.Controllers
                 if(listaFiltros.Any(it=>it.chave == "Status"))
                 {
                     List<int> listaIds = listaFiltros.Where(it => it.chave == "Status").Select(it => it.idInfo).Distinct().ToList();
-                    ldup = ldup.Where(it => listaIds.Contains(it.IdStatusDuplicata.Value));
+                    ldup = ldup.Where(it => listaIds.Contains(it.IdStatusDuplicata));
                 }
             }
 

@@ -2,7 +2,6 @@ using Microsoft.AspNetCore.Http;
 using Microsoft.AspNetCore.Mvc;
 using Microsoft.EntityFrameworkCore;
 using QuateRel.Models;
-using QuateRel.Models.Helpers;
 using System;
 using System.Collections.Generic;
 using System.Linq;

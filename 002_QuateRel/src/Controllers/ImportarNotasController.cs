@@ -4,12 +4,10 @@ using System.Linq;
 using Microsoft.AspNetCore.Mvc;
 using Microsoft.EntityFrameworkCore;
 using DorsaTix.MyModels;
-using QuateRel.Lib.CadCli;
 using QuateRel.Models;
 using DorsaTix.MyModels.CadCli;
 using QuateRel.Lib.Helpers;
 using DorsaTix.MyModels.NotasImportadas;
-using QuateRel.Lib.ECFLib;
 using QuateRel.Lib.NotasImportadas;
 
 namespace QuateRel.Controllers

@@ -11,8 +11,6 @@ using Microsoft.EntityFrameworkCore;
 using Newtonsoft.Json;
 using DorsaTix.MyModels;
 using DorsaTix.Helpers;
-using QuateRel.Lib.Pessoa;
-using QuateRel.Lib.Veiculos;
 using QuateRel.Lib.Helpers;
 using QuateRel.Lib.ImpNaoFiscal;
 using DorsaTix.MyModels.MaloteMov;

@@ -8,8 +8,6 @@ using Microsoft.EntityFrameworkCore;
 using Newtonsoft.Json;
 using DorsaTix.MyModels;
 using DorsaTix.Helpers;
-using QuateRel.Lib.Pessoa;
-using QuateRel.Lib.Veiculos;
 using QuateRel.Lib.Helpers;
 using QuateRel.Lib.ImpNaoFiscal;
 using QuateRel.Lib.MemoCash;

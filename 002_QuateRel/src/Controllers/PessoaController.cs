@@ -9,24 +9,14 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Data;
 using Newtonsoft.Json;
-using DorsaTix.Strings;
 using DorsaTix.MyModels;
 using DorsaTix.MyModels.Pessoa;
-using DorsaTix.MyModels.Produto;
-using DorsaTix.MyModels.CaixaFlu;
-using DorsaTix.MyModels.Estoque;
 using DorsaTix.MyModels.OSGenerica;
-using DorsaTix.MyModels.OSMecanica;
 using DorsaTix.Helpers;
-using QuateRel.Lib.CaixaFlu;
 using QuateRel.Lib.OSGenerica;
-using QuateRel.Lib.OSMecanica;
 using QuateRel.Lib.Pessoas;
-using QuateRel.Lib.Empresas;
 using QuateRel.Lib.Estoque;
-using QuateRel.Lib.Cartao;
 using QuateRel.Models;
-using QuateRel.Util;
 using QuateRel.Lib.Helpers;
 
 namespace QuateRel.Controllers

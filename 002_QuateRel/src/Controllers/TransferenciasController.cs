@@ -3,7 +3,6 @@ using Microsoft.AspNetCore.Http;
 using Microsoft.AspNetCore.Mvc;
 using Microsoft.EntityFrameworkCore;
 using DorsaTix.MyModels;
-using QuateRel.Lib.HosHan.Movimentacoes;
 using QuateRel.Models;
 using System;
 using System.Collections.Generic;
@@ -16,20 +15,10 @@ using System.Data.SqlClient;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using System.Net.NetworkInformation;
-using QuateRel.Lib.HosHan;
-using QuateRel.Lib.Vendas;
 using QuateRel.Lib.Estoque;
-using QuateRel.Lib.NFe;
 using DorsaTix.MyModels.ListaDado;
-using QuateRel.Lib.SetorDetalhes.Welmenia;
-using QuateRel.Lib.Financeiro;
-using DorsaTix.Util;
-using QuateRel.Lib.SetorDetalhes.Tabaco;
-using DorsaTix.Controllers.API;
-using QuateRel.Lib.HosHan.Internacoes;
 using QuateRel.Lib;
 using QuateRel.Lib.Helpers;
-using QuateRel.Lib.Util;
 
 namespace QuateRel.Controllers
 {

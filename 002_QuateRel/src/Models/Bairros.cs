@@ -6,5 +6,7 @@ namespace QuateRel.Models
     public class Bairros
     {
         public int Idbairro { get; set; }
+        public string Nome { get; set; }
+        public decimal Taxa1 { get; set; }
     }
 }

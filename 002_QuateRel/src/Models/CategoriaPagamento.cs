@@ -16,6 +16,9 @@ namespace QuateRel.Models
 
         public int Idcategoria { get; set; }
         public string CategoriaConta { get; set; }
+        public int MaxParcelamento { get; set; }
+        public bool UsaParcelaMinima { get; set; }
+        public decimal ValorParcelaMinima { get; set; }
 
         public virtual ICollection<ParametrosGerais> ParametrosGerais { get; set; }
         public virtual ICollection<ItensPreVenda> ItensPreVenda { get; set; }

@@ -5,6 +5,14 @@ namespace QuateRel.Models
     public partial class TipoContaCliente
     {
         /// <summary>
+        /// Rows of TIPO_CONTA_CLIENTE: 0 leaves the person's account unchanged, 1 credits it, 2
+        /// debits it.
+        /// </summary>
+        public const int SEM_INTERAÇÃO = 0;
+        public const int CREDITADA = 1;
+        public const int DEBITADA = 2;
+
+        /// <summary>
         /// Every dependent collection starts empty, so a new account type can be linked to payment
         /// forms, operation natures and movement types before it is saved.
         /// </summary>

@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using System.Data;
 using QuateRel.Models;
-using QuateRel.Helpers;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.AspNetCore.Mvc.Filters;
 using System.ComponentModel.DataAnnotations;

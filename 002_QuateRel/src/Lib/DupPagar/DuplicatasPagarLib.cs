@@ -6,7 +6,6 @@ using Microsoft.AspNetCore.Mvc;
 using DorsaTix.Helpers;
 using DorsaTix.MyModels;
 using QuateRel.Models;
-using QuateRel.Models.Helpers;
 
 using Microsoft.EntityFrameworkCore;
 using DorsaTix.MyModels.DuplicatasPagar;

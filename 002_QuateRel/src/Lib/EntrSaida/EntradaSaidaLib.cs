@@ -11,20 +11,11 @@ using Microsoft.AspNetCore.Http;
 using System.Net.Http;
 using Microsoft.AspNetCore.Hosting;
 using Newtonsoft.Json;
-using DorsaTix.Extensions;
 using DorsaTix.Helpers;
-using DorsaTix.Helpers.TecnoSpeed;
 using DorsaTix.MyModels;
-using DorsaTix.MyModels.ClassificacoesFiscais;
-using DorsaTix.MyModels.Contabil;
-using DorsaTix.MyModels.Empresas;
 using DorsaTix.MyModels.EntradaSaida;
-using DorsaTix.MyModels.Estoque;
 using Microsoft.Extensions.Logging;
-using DorsaTix.MyModels.Financeiro;
 
-using DorsaTix.MyModels.Vendas;
-using DorsaTix.MyModels.Arquivos;
 
 namespace QuateRel.Lib.EntrSaida
 {

@@ -377,7 +377,7 @@ namespace QuateRel.Lib.Estoque
         //ABATE OU INCREMENTA ESTOQUE DE PRODUTO
         public static void AtualizaEstoqueVenda(CupomFiscalVenda cupomFiscalVenda
             , DadosContext ObjectContext
-            , bool removendo)
+            , bool removendo = false)
         {
             //ABATE ESTOQUE = 1
             //INCREMENTA ESTOQUE = 0

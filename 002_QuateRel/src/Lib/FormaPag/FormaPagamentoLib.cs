@@ -63,8 +63,8 @@ namespace QuateRel.Lib.FormaPag
             // Opening cash is the last pouch's TrocoFica plus movements with Suprimento false,
             // minus those with Suprimento true. For example, change of 50, 200 moved in and 80
             // moved out gives 170. If there is no earlier pouch, the default MaloteCuponsFiscais
-            // leaves TrocoFica null, which counts as 0.
-            totalFinal = totalInicialCaixa.total = totalFinal + totalSangria + (ultimoMaloteCf.TrocoFica ?? 0) - totalSuprimento;
+            // leaves TrocoFica 0.
+            totalFinal = totalInicialCaixa.total = totalFinal + totalSangria + ultimoMaloteCf.TrocoFica - totalSuprimento;
             total.Add(totalInicialCaixa);
 
             var listaSitef = new List<Sitef>();

@@ -325,7 +325,7 @@ namespace QuateRel.Lib.ImpNaoFiscal
         /// </summary>
         public static void ImprimirPreVenda(long idPreVendas, int idImpNaoFiscal, int idEmp, DadosContext db)
         {
-            PreVendas dav = db.PreVendas.Include(it => it.ItensPreVenda).FirstOrDefault(it => it.IdPreVendas == idPreVendas);
+            Models.PreVendas dav = db.PreVendas.Include(it => it.ItensPreVenda).FirstOrDefault(it => it.IdPreVendas == idPreVendas);
             // A missing client, seller or partner id becomes 0, which is expected to match no
             // person.
             Pessoa cli = db.Pessoa.FirstOrDefault(it => it.IdPessoa == (dav.IdClientes ?? 0));
@@ -1125,7 +1125,7 @@ namespace QuateRel.Lib.ImpNaoFiscal
         /// </summary>
         public static void ImprimirPreVendasCozinha(long idPreVendas, List<DorsaTix.MyModels.PreVendas.ItemMesaDado> listaItens, DadosContext db, bool reImpressao = false)
         {
-            PreVendas pre = db.PreVendas.Include(it => it.ItensPreVenda).FirstOrDefault(it => it.IdPreVendas == idPreVendas);
+            Models.PreVendas pre = db.PreVendas.Include(it => it.ItensPreVenda).FirstOrDefault(it => it.IdPreVendas == idPreVendas);
             if (pre == null)
             {
                 return;

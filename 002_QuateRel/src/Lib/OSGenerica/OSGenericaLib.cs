@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using DorsaTix.AuxModels;
 using DorsaTix.MyModels;
 using DorsaTix.MyModels.OSGenerica;
 using QuateRel.Models;

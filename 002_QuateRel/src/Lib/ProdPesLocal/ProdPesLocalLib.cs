@@ -1,21 +1,11 @@
 using Microsoft.EntityFrameworkCore;
 using Microsoft.EntityFrameworkCore.Infrastructure;
-using DorsaTix.Produtos;
 using DorsaTix.MyModels.ProdPesLocal;
-using QuateRel.Helpers;
-using QuateRel.Helpers.LinqHelpers;
-using QuateRel.Helpers.Query.Produtos;
-using QuateRel.MyConfigs;
-using QuateRel.MyConfigs.Produtos;
-using QuateRel.MyFuncoes.Produtos;
-using QuateRel.Lib.Produtos;
 using QuateRel.Models;
 using System;
 using Microsoft.AspNetCore.Mvc;
 using DorsaTix.MyModels;
-using DorsaTix.Produtos.FishInfo;
 using DorsaTix.MyModels.ListaDado;
-using DorsaTix.MyModels.ExcecaoJson;
 
 namespace QuateRel.Lib.ProdPesLocal
 {

@@ -1,5 +1,4 @@
 using Microsoft.EntityFrameworkCore;
-using DorsaTix.MyModels.Fiscal.NfeModel.Geral;
 using DorsaTix.MyModels.ListaDado;
 using QuateRel.Models;
 using System;

@@ -1,14 +1,9 @@
 using QuateRel.Models;
-using QuateRel.Models.Basic;
-using QuateRel.Helpers.LinqHelpers;
 using System.Linq;
 using System.Linq.Expressions;
 using System.Collections.Generic;
 using DorsaTix.MyModels;
-using DorsaTix.Relatorios.Resumos;
 using DorsaTix.MyModels.ListaDado;
-using QuateRel.Helpers;
-using QuateRel.Helpers.Query;
 
 namespace QuateRel.Lib.Relatorios
 {

@@ -6,8 +6,6 @@ using Microsoft.EntityFrameworkCore;
 
 using DorsaTix.MyModels;
 
-using QuateRel.Data;
-using QuateRel.Extensions;
 using QuateRel.Models;
 using DorsaTix.MyModels.ListaDado;
 
