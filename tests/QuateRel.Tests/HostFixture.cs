@@ -30,6 +30,13 @@ namespace QuateRel.Tests
             db.SaveChanges();
         }
 
+        /// <summary>Reads the database as the host left it, in a scope of its own.</summary>
+        public T Read<T>(Func<DadosContext, T> read)
+        {
+            using var scope = factory.Services.CreateScope();
+            return read(scope.ServiceProvider.GetRequiredService<DadosContext>());
+        }
+
         public void Dispose() => factory.Dispose();
     }
 }
