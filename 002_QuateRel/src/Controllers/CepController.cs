@@ -1,4 +1,5 @@
 using Microsoft.AspNetCore.Mvc;
+using Microsoft.Extensions.Configuration;
 using Newtonsoft.Json;
 using DorsaTix.MyModels.Cep;
 using System;
@@ -10,6 +11,13 @@ namespace QuateRel.Controllers
     [Route("api/[controller]")]
     public class CepController : Controller
     {
+        IConfiguration config;
+
+        public CepController(IConfiguration _config)
+        {
+            config = _config;
+        }
+
             [HttpGet("GetCep")]
         public async Task<Cep> GetCep(string cep)
         {
@@ -35,7 +43,7 @@ namespace QuateRel.Controllers
             try
             {
                 var client = new HttpClient();
-                client.BaseAddress = new Uri("http://cep.republicavirtual.com.br");
+                client.BaseAddress = new Uri(config["Cep:Endereco"]);
                 var response = await client.GetAsync("web_cep.php?cep=" + cep.Replace("-", "").Trim() + "&formato=json");
                 if (response.IsSuccessStatusCode)
                 {
