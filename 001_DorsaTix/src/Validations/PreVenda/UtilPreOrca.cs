@@ -88,8 +88,6 @@ namespace DorsaTix.Validations.PreVenda
             if (_pre.parcelas <= 0)
                 _pre.parcelas = 1;
 
-            _pre.subTot = _pre.subTot + 1;
-
             return _erros;
         }
     }
