@@ -813,7 +813,7 @@ namespace QuateRel.Lib.ImpNaoFiscal
 
                 // Names containing BALCÃO or BALCAO, with or without the accent, are left out of
                 // the per-table list and summed into one counter line below.
-                var mesaCupomF = db.CupomFiscalVenda.Where(it => it.IdMaloteCuponsFiscais == maloteCupomFiscal.IdMaloteCuponsFiscais && it.IdSituacoesItens == 1 && !it.NomeReferenciaPreVenda.Contains("BALCÃO") && !it.NomeReferenciaPreVenda.Contains("BALCAO"));
+                var mesaCupomF = db.CupomFiscalVenda.Where(it => it.IdMaloteCuponsFiscais == maloteCupomFiscal.IdMaloteCuponsFiscais && it.IdSituacoesItens == 1 && it.NomeReferenciaPreVenda != null && !it.NomeReferenciaPreVenda.Contains("BALCÃO") && !it.NomeReferenciaPreVenda.Contains("BALCAO"));
                 var lisMesa = mesaCupomF.Select(it => it.NomeReferenciaPreVenda).Distinct().ToList();
 
                 foreach (var item in lisMesa)
