@@ -37,7 +37,8 @@ namespace QuateRel.Models
         /// <summary>
         /// The map above names few relationships; the rest follow the names of the entity classes:
         /// a navigation XNavigation uses the foreign key X of its own class, and its inverse is the
-        /// collection {Entity}XNavigation of the other class, or the one named after this entity.
+        /// collection {Entity}XNavigation of the other class, Inverse{XNavigation} on a reference to
+        /// its own class, or the one named after this entity.
         /// An entity that the map gives no key keys on Id{Entity}.
         /// </summary>
         private void OnModelCreatingPartial(ModelBuilder modelBuilder)
@@ -56,7 +57,7 @@ namespace QuateRel.Models
                     if (fkProp == null || (atual != null && !atual.ForeignKey.Properties.Any(p => p.IsShadowProperty())))
                         continue;
                     var alvo = nav.PropertyType;
-                    var inversa = alvo.GetProperty(tipo.Name + fk + "Navigation") ??
+                    var inversa = alvo.GetProperty(tipo.Name + fk + "Navigation") ?? (alvo == tipo ? alvo.GetProperty("Inverse" + nav.Name) : null) ??
                         (tipo.GetProperties().Count(p => p.PropertyType == alvo) == 1 || fk == "Id" + alvo.Name ? alvo.GetProperty(tipo.Name) : null);
                     if (inversa != null && inversa.PropertyType == tipo)
                     {
