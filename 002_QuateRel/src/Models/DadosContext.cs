@@ -2393,9 +2393,7 @@ namespace QuateRel.Models
 
             modelBuilder.Entity<ProdutosEstoque>(entity =>
             {
-                // The table is keyed by Estoque, so each Estoque value appears once in
-                // PRODUTOS_ESTOQUE.
-                entity.HasKey(e => e.Estoque);
+                entity.HasKey(e => e.IdProdutosEstoque);
 
                 entity.ToTable("PRODUTOS_ESTOQUE");
             });
