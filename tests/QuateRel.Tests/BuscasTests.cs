@@ -62,16 +62,6 @@ namespace QuateRel.Tests
         }
     }
 
-    /// <summary>
-    /// The host keeps its connection string in a static (ObjMem.DefaultConnection), so two hosts
-    /// started side by side would share one database: these tests run apart from the others.
-    /// </summary>
-    [CollectionDefinition("Buscas", DisableParallelization = true)]
-    public class BuscasColecao
-    {
-    }
-
-    [Collection("Buscas")]
     public class BuscasTests : IClassFixture<BuscasHost>
     {
         private readonly HostFixture host;

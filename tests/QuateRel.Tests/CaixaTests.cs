@@ -67,16 +67,6 @@ namespace QuateRel.Tests
         }
     }
 
-    /// <summary>
-    /// Every host reads its database through the static ObjMem.DefaultConnection, so this class runs
-    /// while no other host lives.
-    /// </summary>
-    [CollectionDefinition("Caixa", DisableParallelization = true)]
-    public class CaixaCollection
-    {
-    }
-
-    [Collection("Caixa")]
     public class CaixaTests : IClassFixture<CaixaHost>
     {
         private readonly CaixaHost host;

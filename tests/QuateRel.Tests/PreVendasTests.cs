@@ -51,14 +51,6 @@ namespace QuateRel.Tests
         }
     }
 
-    /// <summary>
-    /// Runs alone: the host keeps its connection string in the static ObjMem.DefaultConnection, so
-    /// two hosts started side by side in one test run would share one database file.
-    /// </summary>
-    [CollectionDefinition("PreVendas", DisableParallelization = true)]
-    public class PreVendasColecao { }
-
-    [Collection("PreVendas")]
     public class PreVendasTests : IClassFixture<PreVendasHost>
     {
         private readonly PreVendasHost host;

@@ -68,13 +68,6 @@ namespace QuateRel.Tests
         }
     }
 
-    /// <summary>The host keeps its connection string in a static, so these tests run alone.</summary>
-    [CollectionDefinition("Produtos", DisableParallelization = true)]
-    public class ProdutosColecao
-    {
-    }
-
-    [Collection("Produtos")]
     public class ProdutosTests : IClassFixture<ProdutosHost>
     {
         private readonly ProdutosHost host;
