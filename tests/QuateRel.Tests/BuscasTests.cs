@@ -1,7 +1,5 @@
 using System;
 using System.Linq;
-using System.Net.Http;
-using System.Text;
 using System.Threading.Tasks;
 using Newtonsoft.Json.Linq;
 using QuateRel.Models;
@@ -80,10 +78,7 @@ namespace QuateRel.Tests
 
         private async Task<JObject> Buscar(string rota, string extra, params JObject[] filtros)
         {
-            var corpo = new StringContent(new JArray(filtros).ToString(), Encoding.UTF8, "application/json");
-            var resposta = await host.Client.PostAsync("api/" + rota + "?tipoBusca=0&valor=&idECF=1" + extra, corpo);
-            resposta.EnsureSuccessStatusCode();
-            return JObject.Parse(await resposta.Content.ReadAsStringAsync());
+            return (JObject)await host.Post("api/" + rota + "?tipoBusca=0&valor=&idECF=1" + extra, new JArray(filtros));
         }
 
         private static int[] Ids(JObject r) => r["listaItens"].Select(i => (int)i["id"]).ToArray();

@@ -1,8 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Net.Http;
-using System.Text;
 using System.Threading.Tasks;
 using Microsoft.EntityFrameworkCore;
 using Newtonsoft.Json.Linq;
@@ -76,15 +74,6 @@ namespace QuateRel.Tests
             this.host = host;
         }
 
-        private async Task<JToken> Post(string rota, JToken corpo)
-        {
-            var resposta = await host.Client.PostAsync(rota, new StringContent(corpo.ToString(), Encoding.UTF8, "application/json"));
-            resposta.EnsureSuccessStatusCode();
-            return JToken.Parse(await resposta.Content.ReadAsStringAsync());
-        }
-
-        private async Task<JToken> Get(string rota) => JToken.Parse(await host.Client.GetStringAsync(rota));
-
         private static decimal Total(JToken lista, string chave, string campo = "totais") =>
             (decimal)lista[campo].Single(t => (string)t["chave"] == chave)["total"];
 
@@ -92,7 +81,7 @@ namespace QuateRel.Tests
         public async Task AddMaloteMovimento_records_and_prints_a_cash_out_and_DeleteMaloteMovimento_removes_it()
         {
             var novo = new JObject { ["data"] = DateTime.Now, ["valor"] = 30.5m, ["motivo"] = "banco", ["idForma"] = 0, ["idTipo"] = 2 };
-            int id = (int)(await Post("api/MaloteMovimentos/AddMaloteMovimento?idEcf=1", novo))["entidade"];
+            int id = (int)(await host.Post("api/MaloteMovimentos/AddMaloteMovimento?idEcf=1", novo))["entidade"];
 
             var mov = host.Read(db => db.MaloteMovimentos.Single(m => m.IdMaloteMovimentos == id));
             Assert.False(mov.Suprimento);
@@ -102,7 +91,7 @@ namespace QuateRel.Tests
             var slip = Assert.Single(CaixaHost.Impressos(1));
             Assert.Contains("SANGRIA - RETIRADA", slip);
 
-            Assert.True((bool)(await Get($"api/MaloteMovimentos/DeleteMaloteMovimento?idEcf=1&idMaloteMovimento={id}"))["entidade"]);
+            Assert.True((bool)(await host.Get($"api/MaloteMovimentos/DeleteMaloteMovimento?idEcf=1&idMaloteMovimento={id}"))["entidade"]);
             Assert.False(host.Read(db => db.MaloteMovimentos.Any(m => m.IdMaloteMovimentos == id)));
         }
 
@@ -113,7 +102,7 @@ namespace QuateRel.Tests
             conta.IdTipoContaPessoa = 1;
             host.Seed(conta);
 
-            var r = await Get("api/MaloteMovimentos/DeleteMaloteMovimento?idEcf=1&idMaloteMovimento=11");
+            var r = await host.Get("api/MaloteMovimentos/DeleteMaloteMovimento?idEcf=1&idMaloteMovimento=11");
             Assert.Equal("Malote movimento com integração com pessoas não pode ser removido de dispositivos móveis", (string)r["erros"]);
             Assert.True(host.Read(db => db.MaloteMovimentos.Any(m => m.IdMaloteMovimentos == 11)));
 
@@ -130,7 +119,7 @@ namespace QuateRel.Tests
                 CaixaHost.Mov(53, 5, 2, 7m, new DateTime(2024, 5, 1, 11, 0, 0), situacao: 500),
                 CaixaHost.Mov(54, 5, 2, 9m, new DateTime(2024, 5, 1, 12, 0, 0), malote: 50));
 
-            var lista = await Get("api/MaloteMovimentos/GetMaloteMovimentosByCaixa?idECF=5&orderby=1&skip=0");
+            var lista = await host.Get("api/MaloteMovimentos/GetMaloteMovimentosByCaixa?idECF=5&orderby=1&skip=0");
 
             Assert.Equal(new[] { 51, 52 }, lista["listaItens"].Select(i => (int)i["id"]));
             Assert.Equal("Suplemento", (string)lista["listaItens"][0]["descricao"]);
@@ -150,7 +139,7 @@ namespace QuateRel.Tests
                 CaixaHost.Mov(63, 1, 2, 99m, new DateTime(2025, 3, 12, 9, 0, 0)));
             var filtros = new JArray(new JObject { ["chave"] = "Período", ["sel"] = true, ["data1"] = new DateTime(2025, 3, 10), ["data2"] = new DateTime(2025, 3, 11) });
 
-            var lista = await Post("api/MaloteMovimentos/GetMaloteMovimentosByBusca?idECF=1&orderby=0&skip=0", filtros);
+            var lista = await host.Post("api/MaloteMovimentos/GetMaloteMovimentosByBusca?idECF=1&orderby=0&skip=0", filtros);
 
             Assert.Equal(new[] { 62, 61 }, lista["listaItens"].Select(i => (int)i["id"]));
             var periodo = lista["filtrar"].Single(f => (string)f["chave"] == "Período");
@@ -185,7 +174,7 @@ namespace QuateRel.Tests
                 CaixaHost.Mov(45, 4, 1, 100m, DateTime.Now), CaixaHost.Mov(46, 4, 2, 30.5m, DateTime.Now, forma: null),
                 CaixaHost.Mov(47, 4, 1, 20m, DateTime.Now, forma: 2), CaixaHost.Mov(48, 4, 2, 5m, DateTime.Now, forma: 3));
 
-            var lista = await Get("api/FormaPagamento/GetTotFormaPagamentoByCaixa?idECF=4&orderby=2&skip=0");
+            var lista = await host.Get("api/FormaPagamento/GetTotFormaPagamentoByCaixa?idECF=4&orderby=2&skip=0");
 
             var itens = lista["listaItens"];
             Assert.Equal(new[] { "DEBITO", "CONTA CLIENTE", "DINHEIRO", "CREDITO", "TOTAL DINHEIRO MOVIMENTADO" }, itens.Select(i => (string)i["chave"]));
@@ -210,7 +199,7 @@ namespace QuateRel.Tests
             host.Seed(CaixaHost.Pag(31, 1, 50m), CaixaHost.Pag(32, 2, 60m));
             var contados = new JArray(new JObject { ["IdInfo2"] = "din", ["Valor"] = 110m }, new JObject { ["IdInfo2"] = "cred", ["Valor"] = 60m }, new JObject { ["IdInfo2"] = "pix", ["Valor"] = 1m });
 
-            Assert.True((bool)(await Post("api/MaloteCuponsFiscais/InsertMaloteCuponsFiscais?idECF=3&trocoFica=10&obs=turno", contados))["entidade"]);
+            Assert.True((bool)(await host.Post("api/MaloteCuponsFiscais/InsertMaloteCuponsFiscais?idECF=3&trocoFica=10&obs=turno", contados))["entidade"]);
 
             var m = host.Read(db => db.MaloteCuponsFiscais.Include(x => x.MaloteValoresInformados).Single(x => x.IdEcf == 3));
             Assert.Equal(5, m.Numero);
@@ -240,7 +229,7 @@ namespace QuateRel.Tests
                 CaixaHost.Mov(64, 6, 1, 20m, DateTime.Now, malote: 60), CaixaHost.Mov(65, 6, 2, 25m, DateTime.Now, forma: 3, malote: 60),
                 CaixaHost.Mov(66, 6, 1, 12m, DateTime.Now, forma: 2, malote: 60));
 
-            Assert.True((bool)(await Post("api/MaloteCuponsFiscais/PrintMaloteCuponsFiscais?idECF=6", new JObject()))["entidade"]);
+            Assert.True((bool)(await host.Post("api/MaloteCuponsFiscais/PrintMaloteCuponsFiscais?idECF=6", new JObject()))["entidade"]);
 
             var linhas = Assert.Single(CaixaHost.Impressos(6)).Split('\n');
             string Linha(string nome) => linhas.Single(l => l.StartsWith(nome)).Substring(nome.Length).Trim();

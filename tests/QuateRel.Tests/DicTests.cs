@@ -4,7 +4,6 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Http;
-using System.Text;
 using System.Threading.Tasks;
 using Microsoft.EntityFrameworkCore;
 using Newtonsoft.Json.Linq;
@@ -81,18 +80,6 @@ namespace QuateRel.Tests
             this.host = host;
         }
 
-        private async Task<JToken> Get(string rota) => JToken.Parse(await host.Client.GetStringAsync(rota));
-
-        private async Task<JToken> Send(HttpMethod metodo, string rota, JToken corpo)
-        {
-            var resposta = await host.Client.SendAsync(new HttpRequestMessage(metodo, rota)
-            {
-                Content = new StringContent(corpo.ToString(), Encoding.UTF8, "application/json")
-            });
-            resposta.EnsureSuccessStatusCode();
-            return JToken.Parse(await resposta.Content.ReadAsStringAsync());
-        }
-
         private static string Valores(JToken lista) => string.Join("|", lista.Select(i => (string)i["valor"]));
 
         [Theory]
@@ -114,20 +101,20 @@ namespace QuateRel.Tests
         [InlineData("GetTipoMovimentos?valor=r", "Retirada|Troco")]
         public async Task Dic_lookups_filter_by_valor(string rota, string esperados)
         {
-            Assert.Equal(esperados, Valores(await Get("api/Dic/" + rota)));
+            Assert.Equal(esperados, Valores(await host.Get("api/Dic/" + rota)));
         }
 
         [Fact]
         public async Task Dic_lookups_page_by_skip_times_take_and_carry_their_fields()
         {
-            Assert.Equal("Pizza Grande", Valores(await Get("api/Dic/GetProdutos?valor=Pizza&skip=1&take=1")));
-            Assert.Equal("Cartao Debito", Valores(await Get("api/Dic/GetFormaPag?valor=Cartao&skip=1&take=1")));
-            Assert.Equal(3, (await Get("api/Dic/GetFormaPag?take=0")).Count());
-            var broto = (await Get("api/Dic/GetProdutos?valor=Broto"))[0];
+            Assert.Equal("Pizza Grande", Valores(await host.Get("api/Dic/GetProdutos?valor=Pizza&skip=1&take=1")));
+            Assert.Equal("Cartao Debito", Valores(await host.Get("api/Dic/GetFormaPag?valor=Cartao&skip=1&take=1")));
+            Assert.Equal(3, (await host.Get("api/Dic/GetFormaPag?take=0")).Count());
+            var broto = (await host.Get("api/Dic/GetProdutos?valor=Broto"))[0];
             Assert.Equal(("002", 25m, true), ((string)broto["chave"], (decimal)broto["total"], (bool)broto["sel"]));
-            Assert.Equal("C2", (string)(await Get("api/Dic/GetAtendentes?valor=Bruno"))[0]["img"]);
-            Assert.True((bool)(await Get("api/Dic/GetForn?valor=Norte"))[0]["selUnica"]);
-            Assert.Equal(new[] { "SANGRIA", "SUPRIMENTO" }, (await Get("api/Dic/GetTipoMovimentos?valor=r")).Select(m => (string)m["chave"]));
+            Assert.Equal("C2", (string)(await host.Get("api/Dic/GetAtendentes?valor=Bruno"))[0]["img"]);
+            Assert.True((bool)(await host.Get("api/Dic/GetForn?valor=Norte"))[0]["selUnica"]);
+            Assert.Equal(new[] { "SANGRIA", "SUPRIMENTO" }, (await host.Get("api/Dic/GetTipoMovimentos?valor=r")).Select(m => (string)m["chave"]));
         }
 
         [Theory]
@@ -135,20 +122,20 @@ namespace QuateRel.Tests
         [InlineData("PostModelo"), InlineData("PostFabricante"), InlineData("PostDept")]
         public async Task Dic_post_finds_or_adds_the_entry_in_upper_case(string rota)
         {
-            var novo = await Send(HttpMethod.Post, "api/Dic/" + rota, new JObject { ["valor"] = "novo " + rota });
-            var denovo = await Send(HttpMethod.Post, "api/Dic/" + rota, new JObject { ["valor"] = "NOVO " + rota.ToUpper() });
+            var novo = await host.Send(HttpMethod.Post, "api/Dic/" + rota, new JObject { ["valor"] = "novo " + rota });
+            var denovo = await host.Send(HttpMethod.Post, "api/Dic/" + rota, new JObject { ["valor"] = "NOVO " + rota.ToUpper() });
             Assert.True((int)novo["idInfo"] > 2);
             Assert.Equal((int)novo["idInfo"], (int)denovo["idInfo"]);
-            var lista = await Get("api/Dic/Get" + rota.Substring(4) switch
+            var lista = await host.Get("api/Dic/Get" + rota.Substring(4) switch
             {
                 "Tamanho" => "Tamanhos", "Cor" => "Cores", "Marca" => "Marcas", "Modelo" => "Modelos", "Fabricante" => "Fab", _ => "Dept"
             } + "?valor=NOVO");
             Assert.Equal("NOVO " + rota.ToUpper(), Valores(lista));
-            Assert.Equal("e", (string)(await Send(HttpMethod.Post, "api/Dic/" + rota, new JObject { ["valor"] = null }))["titulo"]);
+            Assert.Equal("e", (string)(await host.Send(HttpMethod.Post, "api/Dic/" + rota, new JObject { ["valor"] = null }))["titulo"]);
         }
 
         private Task<JToken> Sinc(string rota, DateTime agoraRef) =>
-            Get($"api/DicSinc/{rota}?data=2024-01-01T00:00:00&dataAgoraRef={agoraRef:s}&skip=0&take=10");
+            host.Get($"api/DicSinc/{rota}?data=2024-01-01T00:00:00&dataAgoraRef={agoraRef:s}&skip=0&take=10");
 
         [Fact]
         public async Task DicSinc_lists_the_rows_changed_since_the_date()
@@ -172,7 +159,7 @@ namespace QuateRel.Tests
         [Fact]
         public async Task Util_gives_the_app_start_data()
         {
-            var inicio = (await Get("api/Util"))[0];
+            var inicio = (await host.Get("api/Util"))[0];
             Assert.Equal(1, (int)JToken.Parse((string)inicio["pontoVenda"])["id"]);
             Assert.Equal(1, (int)JToken.Parse((string)inicio["ecf"])["id"]);
             Assert.Equal(2, (int)JToken.Parse((string)inicio["parametrosGerais"])["id"]);
@@ -186,11 +173,11 @@ namespace QuateRel.Tests
         [Fact]
         public async Task Empresas_lists_gets_creates_updates_and_deletes()
         {
-            Assert.Equal(4, (int)(await Get("api/Empresas"))[0]["idEmpresa"]);
-            Assert.Equal(10, (int)(await Get("api/Empresas/4"))["diasVencimentoDav"]);
-            await Send(HttpMethod.Post, "api/Empresas", new JObject { ["idEmpresa"] = 6, ["diasVencimentoDav"] = 3 });
-            await Send(HttpMethod.Put, "api/Empresas/6", new JObject { ["idEmpresa"] = 6, ["diasVencimentoDav"] = 7, ["obsRecibo"] = "filial" });
-            Assert.Equal("filial", (string)(await Get("api/Empresas/6"))["obsRecibo"]);
+            Assert.Equal(4, (int)(await host.Get("api/Empresas"))[0]["idEmpresa"]);
+            Assert.Equal(10, (int)(await host.Get("api/Empresas/4"))["diasVencimentoDav"]);
+            await host.Send(HttpMethod.Post, "api/Empresas", new JObject { ["idEmpresa"] = 6, ["diasVencimentoDav"] = 3 });
+            await host.Send(HttpMethod.Put, "api/Empresas/6", new JObject { ["idEmpresa"] = 6, ["diasVencimentoDav"] = 7, ["obsRecibo"] = "filial" });
+            Assert.Equal("filial", (string)(await host.Get("api/Empresas/6"))["obsRecibo"]);
             Assert.Equal(HttpStatusCode.OK, (await host.Client.DeleteAsync("api/Empresas/6")).StatusCode);
             Assert.Equal(HttpStatusCode.NotFound, (await host.Client.DeleteAsync("api/Empresas/6")).StatusCode);
             Assert.Equal(new[] { 4 }, host.Read(db => db.Empresas.Select(e => e.IdEmpresa).ToArray()));
@@ -199,7 +186,7 @@ namespace QuateRel.Tests
         [Fact]
         public async Task FormaPagamento_lists_every_payment_form()
         {
-            var formas = await Get("api/FormaPagamento");
+            var formas = await host.Get("api/FormaPagamento");
             Assert.Equal(new[] { "Dinheiro", "Cartao Debito", "Cartao Credito" }, formas.Select(f => (string)f["descricao"]));
             Assert.True((bool)formas[0]["dinheiro"]);
         }

@@ -1,6 +1,4 @@
 using System.Linq;
-using System.Net.Http;
-using System.Text;
 using System.Threading.Tasks;
 using Newtonsoft.Json.Linq;
 using QuateRel.Models;
@@ -35,13 +33,8 @@ namespace QuateRel.Tests
             this.host = host;
         }
 
-        private async Task<JToken> Login(string usuario, string senha)
-        {
-            var corpo = new StringContent(new JObject { ["usuario"] = usuario, ["senha"] = senha }.ToString(), Encoding.UTF8, "application/json");
-            var resposta = await host.Client.PostAsync("api/Login/Login", corpo);
-            resposta.EnsureSuccessStatusCode();
-            return JToken.Parse(await resposta.Content.ReadAsStringAsync());
-        }
+        private Task<JToken> Login(string usuario, string senha) =>
+            host.Post("api/Login/Login", new JObject { ["usuario"] = usuario, ["senha"] = senha });
 
         [Fact]
         public async Task Login_gives_the_user_with_profiles_and_permissions()

@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using System.Net;
 using System.Net.Http;
-using System.Text;
 using System.Threading.Tasks;
 using DorsaTix.MyModels.CadCli;
 using DorsaTix.Validations.CadCli;
@@ -59,71 +58,58 @@ namespace QuateRel.Tests
             this.host = host;
         }
 
-        private async Task<JToken> Get(string url) => JToken.Parse(await host.Client.GetStringAsync(url));
-
-        private async Task<JToken> Send(HttpMethod metodo, string url, JToken corpo = null)
-        {
-            var pedido = new HttpRequestMessage(metodo, url);
-            if (corpo != null) pedido.Content = new StringContent(corpo.ToString(), Encoding.UTF8, "application/json");
-            var resposta = await host.Client.SendAsync(pedido);
-            resposta.EnsureSuccessStatusCode();
-            return JToken.Parse(await resposta.Content.ReadAsStringAsync());
-        }
-
-        private Task<JToken> Post(string url, object corpo) => Send(HttpMethod.Post, url, JToken.FromObject(corpo));
-
         private static string[] Nomes(JToken lista) => lista["listaItens"].Select(i => (string)i["nome"]).ToArray();
 
         [Fact]
         public async Task GetPessoas_lists_by_situation_and_text_ordered_and_paged()
         {
-            var lista = await Get("api/CadCli/GetPessoas?valor=SILVA");
+            var lista = await host.Get("api/CadCli/GetPessoas?valor=SILVA");
             Assert.Equal(new[] { "Ana Silva", "Beta Silva Ltda", "Carlos Silva" }, Nomes(lista));
             Assert.Equal("ATIVO", (string)lista["listaItens"][0]["situacao"]);
             Assert.Equal("2", (string)lista["listaItens"][1]["imgId"]);
             Assert.Equal("De Z até A", (string)lista["organizar"][1]["valor"]);
-            Assert.Equal(new[] { "Carlos Silva", "Beta Silva Ltda" }, Nomes(await Get("api/CadCli/GetPessoas?valor=silva&orderby=1&take=2")));
-            Assert.Equal(new[] { "Ana Silva" }, Nomes(await Get("api/CadCli/GetPessoas?valor=silva&orderby=1&take=2&skip=1")));
-            Assert.Equal(new[] { "Dora Silva" }, Nomes(await Get("api/CadCli/GetPessoas?valor=silva&situacao=2")));
+            Assert.Equal(new[] { "Carlos Silva", "Beta Silva Ltda" }, Nomes(await host.Get("api/CadCli/GetPessoas?valor=silva&orderby=1&take=2")));
+            Assert.Equal(new[] { "Ana Silva" }, Nomes(await host.Get("api/CadCli/GetPessoas?valor=silva&orderby=1&take=2&skip=1")));
+            Assert.Equal(new[] { "Dora Silva" }, Nomes(await host.Get("api/CadCli/GetPessoas?valor=silva&situacao=2")));
         }
 
         [Fact]
         public async Task VerificarDado_tells_a_registered_document_or_email_and_a_missing_document()
         {
-            Assert.Equal("Documento já cadastrado\n", (string)(await Get("api/CadCli/VerificarDado?verificacao=1&dado=52998224725"))["erros"]);
-            Assert.Equal("Documento já cadastrado\n", (string)(await Get("api/CadCli/VerificarDado?verificacao=1&dado=11222333000181"))["erros"]);
-            Assert.True((bool)await Get("api/CadCli/VerificarDado?verificacao=1&dado=12345678900"));
-            Assert.Equal("Documento não informado\n", (string)(await Get("api/CadCli/VerificarDado?verificacao=1&dado=abc"))["erros"]);
-            Assert.Equal("E-Mail já cadastrado", (string)(await Get("api/CadCli/VerificarDado?verificacao=2&dado=beta@x.com"))["erros"]);
-            Assert.True((bool)await Get("api/CadCli/VerificarDado?verificacao=2&dado=livre@x.com"));
+            Assert.Equal("Documento já cadastrado\n", (string)(await host.Get("api/CadCli/VerificarDado?verificacao=1&dado=52998224725"))["erros"]);
+            Assert.Equal("Documento já cadastrado\n", (string)(await host.Get("api/CadCli/VerificarDado?verificacao=1&dado=11222333000181"))["erros"]);
+            Assert.True((bool)await host.Get("api/CadCli/VerificarDado?verificacao=1&dado=12345678900"));
+            Assert.Equal("Documento não informado\n", (string)(await host.Get("api/CadCli/VerificarDado?verificacao=1&dado=abc"))["erros"]);
+            Assert.Equal("E-Mail já cadastrado", (string)(await host.Get("api/CadCli/VerificarDado?verificacao=2&dado=beta@x.com"))["erros"]);
+            Assert.True((bool)await host.Get("api/CadCli/VerificarDado?verificacao=2&dado=livre@x.com"));
         }
 
         [Fact]
         public async Task PostCadCliGeral_saves_a_new_and_a_changed_record_and_GetCadCli_reads_it_back()
         {
-            var novo = await Post("api/CadCli/PostCadCliGeral", new { docPessoa = 98765432100, nome = "Joana", email = "joana@x.com", senha = "s", confSenha = "s", telefone = "1" });
+            var novo = await host.Post("api/CadCli/PostCadCliGeral", new { docPessoa = 98765432100, nome = "Joana", email = "joana@x.com", senha = "s", confSenha = "s", telefone = "1" });
             int id = (int)novo["idPessoa"];
             Assert.NotEqual(0, id);
-            await Post("api/CadCli/PostCadCliGeral", new { idPessoa = id, docPessoa = 98765432100, nome = "Joana Lima", email = "joana@x.com", celular = "9" });
-            var ficha = await Get("api/CadCli/GetCadCli?id=" + id);
+            await host.Post("api/CadCli/PostCadCliGeral", new { idPessoa = id, docPessoa = 98765432100, nome = "Joana Lima", email = "joana@x.com", celular = "9" });
+            var ficha = await host.Get("api/CadCli/GetCadCli?id=" + id);
             Assert.Equal("Joana Lima", (string)ficha["nome"]);
             Assert.Equal("9", (string)ficha["celular"]);
             Assert.Equal("PESSOA FÍSICA", (string)ficha["tipoPessoa"]);
             Assert.Equal(98765432100, (long)ficha["docPessoa"]);
             Assert.Equal("s", host.Read(db => db.Pessoa.Single(p => p.IdPessoa == id).SenhaAcesso));
 
-            int idPj = (int)(await Post("api/CadCli/PostCadCliGeral", new { pessoaJuridica = true, docPessoa = 11444777000161, nome = "Loja", email = "loja@x.com", senha = "s", confSenha = "s" }))["idPessoa"];
-            var pj = await Get("api/CadCli/GetCadCli?id=" + idPj);
+            int idPj = (int)(await host.Post("api/CadCli/PostCadCliGeral", new { pessoaJuridica = true, docPessoa = 11444777000161, nome = "Loja", email = "loja@x.com", senha = "s", confSenha = "s" }))["idPessoa"];
+            var pj = await host.Get("api/CadCli/GetCadCli?id=" + idPj);
             Assert.Equal("PESSOA JURÍDICA", (string)pj["tipoPessoa"]);
             Assert.True((bool)pj["pessoaJuridica"]);
             Assert.Equal(11444777000161, (long)pj["docPessoa"]);
-            Assert.Equal(0, (int)(await Get("api/CadCli/GetCadCli?id=999"))["idPessoa"]);
+            Assert.Equal(0, (int)(await host.Get("api/CadCli/GetCadCli?id=999"))["idPessoa"]);
         }
 
         [Fact]
         public async Task PostCadCliGeral_answers_the_validation_message_and_saves_nothing()
         {
-            var erro = await Post("api/CadCli/PostCadCliGeral", new { docPessoa = 52998224725, nome = "", email = "beta@x.com", senha = "a", confSenha = "b" });
+            var erro = await host.Post("api/CadCli/PostCadCliGeral", new { docPessoa = 52998224725, nome = "", email = "beta@x.com", senha = "a", confSenha = "b" });
             Assert.Equal("v", (string)erro["titulo"]);
             Assert.Equal("Informe o nome\nInforme senha e confirnma senha iguais\nDocumento já cadastrado\nE-Mail já cadastrado", (string)erro["erros"]);
             Assert.Equal(1, host.Read(db => db.Pessoa.Count(p => p.UsuarioAcesso == "beta@x.com")));
@@ -132,26 +118,26 @@ namespace QuateRel.Tests
         [Fact]
         public async Task Login_finds_the_customer_by_email_cpf_or_cnpj_and_keeps_a_first_password()
         {
-            Assert.Equal("Ana Silva", (string)(await Post("api/CadCli/Login", new { usuario = "ana@x.com", senha = "1" }))["nome"]);
-            Assert.Equal(1, (int)(await Post("api/CadCli/Login", new { usuario = "52998224725", senha = "1" }))["idPessoa"]);
-            Assert.Equal(2, (int)(await Post("api/CadCli/Login", new { usuario = "11222333000181", senha = "2" }))["idPessoa"]);
-            Assert.Equal(3, (int)(await Post("api/CadCli/Login", new { usuario = "carlos@x.com", senha = "primeira" }))["idPessoa"]);
+            Assert.Equal("Ana Silva", (string)(await host.Post("api/CadCli/Login", new { usuario = "ana@x.com", senha = "1" }))["nome"]);
+            Assert.Equal(1, (int)(await host.Post("api/CadCli/Login", new { usuario = "52998224725", senha = "1" }))["idPessoa"]);
+            Assert.Equal(2, (int)(await host.Post("api/CadCli/Login", new { usuario = "11222333000181", senha = "2" }))["idPessoa"]);
+            Assert.Equal(3, (int)(await host.Post("api/CadCli/Login", new { usuario = "carlos@x.com", senha = "primeira" }))["idPessoa"]);
             Assert.Equal("primeira", host.Read(db => db.Pessoa.Single(p => p.IdPessoa == 3).SenhaAcesso));
         }
 
         [Fact]
         public async Task Login_refuses_empty_fields_unknown_user_and_wrong_password()
         {
-            Assert.Equal("Informe um usuário e senha", (string)(await Post("api/CadCli/Login", new { usuario = "ana@x.com", senha = "" }))["erros"]);
-            Assert.Equal("Usuário não cadastrado", (string)(await Post("api/CadCli/Login", new { usuario = "fulano", senha = "1" }))["erros"]);
-            Assert.Equal("Usuário ou senha inválidos", (string)(await Post("api/CadCli/Login", new { usuario = "123", senha = "1" }))["erros"]);
-            Assert.Equal("Usuário ou senha inválidos", (string)(await Post("api/CadCli/Login", new { usuario = "ana@x.com", senha = "errada" }))["erros"]);
+            Assert.Equal("Informe um usuário e senha", (string)(await host.Post("api/CadCli/Login", new { usuario = "ana@x.com", senha = "" }))["erros"]);
+            Assert.Equal("Usuário não cadastrado", (string)(await host.Post("api/CadCli/Login", new { usuario = "fulano", senha = "1" }))["erros"]);
+            Assert.Equal("Usuário ou senha inválidos", (string)(await host.Post("api/CadCli/Login", new { usuario = "123", senha = "1" }))["erros"]);
+            Assert.Equal("Usuário ou senha inválidos", (string)(await host.Post("api/CadCli/Login", new { usuario = "ana@x.com", senha = "errada" }))["erros"]);
         }
 
         [Fact]
         public async Task AlterarSenha_changes_the_password()
         {
-            Assert.True((bool)await Post("api/CadCli/AlterarSenha", new { idPessoa = 5, senhaAtual = "velha", novaSenha = "nova", confirmaSenha = "nova" }));
+            Assert.True((bool)await host.Post("api/CadCli/AlterarSenha", new { idPessoa = 5, senhaAtual = "velha", novaSenha = "nova", confirmaSenha = "nova" }));
             Assert.Equal("nova", host.Read(db => db.Pessoa.Single(p => p.IdPessoa == 5).SenhaAcesso));
         }
 
@@ -159,7 +145,7 @@ namespace QuateRel.Tests
         public async Task AlterarSenha_checks_fields_confirmation_person_and_current_password()
         {
             async Task<string> Erro(int id, string atual, string nova, string conf) =>
-                (string)(await Post("api/CadCli/AlterarSenha", new { idPessoa = id, senhaAtual = atual, novaSenha = nova, confirmaSenha = conf }))["erros"];
+                (string)(await host.Post("api/CadCli/AlterarSenha", new { idPessoa = id, senhaAtual = atual, novaSenha = nova, confirmaSenha = conf }))["erros"];
             Assert.Equal("Informe a senha atual, nova senha e confirmação de senha", await Erro(5, "", "n", "n"));
             Assert.Equal("Nova senha e confirmação de senha precisam ser iguais", await Erro(5, "x", "n", "m"));
             Assert.Equal("Usuário inválido! Id: 99", await Erro(99, "x", "n", "n"));
@@ -169,34 +155,34 @@ namespace QuateRel.Tests
         [Fact]
         public async Task Addresses_are_listed_added_changed_and_removed()
         {
-            var ends = await Get("api/CadCli/GetEnds?id=6");
+            var ends = await host.Get("api/CadCli/GetEnds?id=6");
             Assert.Equal(new[] { "Rua Um", "Rua Dois" }, ends.Select(e => (string)e["logradouro"]));
             Assert.True((bool)ends[0]["principal"]);
             Assert.Equal("Campinas", (string)ends[1]["cidade"]);
 
             var end = new CadCliEnd { idPessoa = 6, cep = "13010001", logradouro = "Rua Tres", numero = "3", bairro = "Centro", cidade = "Campinas", uf = "SP" };
-            await Post("api/CadCli/PostCadCliEnd", end);
+            await host.Post("api/CadCli/PostCadCliEnd", end);
             end.idEndereco = host.Read(db => db.Enderecos.Single(e => e.Logradouro == "Rua Tres").IdEnderecos);
             end.logradouro = "Rua Quatro";
-            await Post("api/CadCli/PostCadCliEnd", end);
-            ends = await Get("api/CadCli/GetEnds?id=6");
+            await host.Post("api/CadCli/PostCadCliEnd", end);
+            ends = await host.Get("api/CadCli/GetEnds?id=6");
             Assert.Equal(new[] { "Rua Um", "Rua Dois", "Rua Quatro" }, ends.Select(e => (string)e["logradouro"]));
             Assert.Equal("3509502", (string)ends[2]["codigoMunicipio"]);
 
             end.principal = true;
-            await Post("api/CadCli/PostCadCliEnd", end);
-            Assert.Equal("Rua Quatro", (string)(await Get("api/CadCli/GetEnds?id=6"))[0]["logradouro"]);
+            await host.Post("api/CadCli/PostCadCliEnd", end);
+            Assert.Equal("Rua Quatro", (string)(await host.Get("api/CadCli/GetEnds?id=6"))[0]["logradouro"]);
 
-            Assert.True((bool)await Send(HttpMethod.Delete, "api/CadCli/DelCadCliEnd?idPessoa=6&idEnd=1"));
-            Assert.True((bool)await Send(HttpMethod.Delete, "api/CadCli/DelCadCliEnd?idPessoa=6&idEnd=0"));
-            Assert.Equal(new[] { "Rua Quatro" }, (await Get("api/CadCli/GetEnds?id=6")).Select(e => (string)e["logradouro"]));
+            Assert.True((bool)await host.Send(HttpMethod.Delete, "api/CadCli/DelCadCliEnd?idPessoa=6&idEnd=1"));
+            Assert.True((bool)await host.Send(HttpMethod.Delete, "api/CadCli/DelCadCliEnd?idPessoa=6&idEnd=0"));
+            Assert.Equal(new[] { "Rua Quatro" }, (await host.Get("api/CadCli/GetEnds?id=6")).Select(e => (string)e["logradouro"]));
         }
 
         [Fact]
         public async Task PostCadCliEnd_makes_the_first_address_the_main_one()
         {
-            await Post("api/CadCli/PostCadCliEnd", new CadCliEnd { idPessoa = 8, cep = "01001000", logradouro = "Praça", numero = "5", bairro = "Sé", cidade = "São Paulo", uf = "SP" });
-            var end = Assert.Single(await Get("api/CadCli/GetEnds?id=8"));
+            await host.Post("api/CadCli/PostCadCliEnd", new CadCliEnd { idPessoa = 8, cep = "01001000", logradouro = "Praça", numero = "5", bairro = "Sé", cidade = "São Paulo", uf = "SP" });
+            var end = Assert.Single(await host.Get("api/CadCli/GetEnds?id=8"));
             Assert.True((bool)end["principal"]);
             Assert.Equal("São Paulo", (string)end["cidade"]);
         }
@@ -204,11 +190,11 @@ namespace QuateRel.Tests
         [Fact]
         public async Task Address_jobs_answer_invalid_data_and_unknown_person_or_address()
         {
-            Assert.Equal("Informe um cep\n", (string)(await Post("api/CadCli/PostCadCliEnd", new CadCliEnd { idPessoa = 6 }))["erros"]);
+            Assert.Equal("Informe um cep\n", (string)(await host.Post("api/CadCli/PostCadCliEnd", new CadCliEnd { idPessoa = 6 }))["erros"]);
             var semPessoa = new CadCliEnd { idPessoa = 99, cep = "1", logradouro = "R", numero = "1", bairro = "B", cidade = "C", uf = "SP" };
-            Assert.Equal("PESSOA NÃO LOCALIZADA. ID:99", (string)(await Post("api/CadCli/PostCadCliEnd", semPessoa))["erros"]);
-            Assert.Equal("ENDEREÇO NÃO LOCALIZADA. ID: 77", (string)(await Send(HttpMethod.Delete, "api/CadCli/DelCadCliEnd?idPessoa=6&idEnd=77"))["erros"]);
-            Assert.Equal("PESSOA NÃO LOCALIZADA. ID: 77", (string)(await Send(HttpMethod.Delete, "api/CadCli/DelCadCliEnd?idPessoa=77&idEnd=0"))["erros"]);
+            Assert.Equal("PESSOA NÃO LOCALIZADA. ID:99", (string)(await host.Post("api/CadCli/PostCadCliEnd", semPessoa))["erros"]);
+            Assert.Equal("ENDEREÇO NÃO LOCALIZADA. ID: 77", (string)(await host.Send(HttpMethod.Delete, "api/CadCli/DelCadCliEnd?idPessoa=6&idEnd=77"))["erros"]);
+            Assert.Equal("PESSOA NÃO LOCALIZADA. ID: 77", (string)(await host.Send(HttpMethod.Delete, "api/CadCli/DelCadCliEnd?idPessoa=77&idEnd=0"))["erros"]);
         }
 
         private static JArray Periodo(int diaI, int diaF) => new JArray(new JObject
@@ -220,19 +206,19 @@ namespace QuateRel.Tests
         [Fact]
         public async Task GetNiverByBusca_lists_birthdays_of_the_period_by_kind_ordered()
         {
-            var lista = await Send(HttpMethod.Post, "api/Pessoa/GetNiverByBusca", Periodo(1, 15));
+            var lista = await host.Send(HttpMethod.Post, "api/Pessoa/GetNiverByBusca", Periodo(1, 15));
             Assert.Equal(new[] { "Ana Silva", "Carlos Silva" }, Nomes(lista));
             Assert.Equal("ATIVO", (string)lista["listaItens"][0]["situacao"]);
             Assert.True((bool)lista["filtrar"][0]["sel"]);
-            Assert.Equal(new[] { "Carlos Silva" }, Nomes(await Send(HttpMethod.Post, "api/Pessoa/GetNiverByBusca?tipoBusca=1", Periodo(1, 28))));
-            Assert.Equal(new[] { "Dora Silva", "Ana Silva" }, Nomes(await Send(HttpMethod.Post, "api/Pessoa/GetNiverByBusca?tipoBusca=2&orderby=1", Periodo(1, 28))));
-            Assert.Equal(new[] { "Carlos Silva" }, Nomes(await Send(HttpMethod.Post, "api/Pessoa/GetNiverByBusca?orderby=1&take=1", Periodo(1, 15))));
+            Assert.Equal(new[] { "Carlos Silva" }, Nomes(await host.Send(HttpMethod.Post, "api/Pessoa/GetNiverByBusca?tipoBusca=1", Periodo(1, 28))));
+            Assert.Equal(new[] { "Dora Silva", "Ana Silva" }, Nomes(await host.Send(HttpMethod.Post, "api/Pessoa/GetNiverByBusca?tipoBusca=2&orderby=1", Periodo(1, 28))));
+            Assert.Equal(new[] { "Carlos Silva" }, Nomes(await host.Send(HttpMethod.Post, "api/Pessoa/GetNiverByBusca?orderby=1&take=1", Periodo(1, 15))));
         }
 
         [Fact]
         public async Task GetNiverByBusca_without_a_period_takes_this_month_until_today()
         {
-            var lista = await Send(HttpMethod.Post, "api/Pessoa/GetNiverByBusca", new JArray());
+            var lista = await host.Send(HttpMethod.Post, "api/Pessoa/GetNiverByBusca", new JArray());
             var item = Assert.Single(lista["listaItens"]);
             Assert.Equal("Hoje", (string)item["nome"]);
             Assert.Equal("30 ano(s)", (string)item["idade"]);
@@ -243,13 +229,13 @@ namespace QuateRel.Tests
         [Fact]
         public async Task GetPessoaConta_gives_the_open_account_or_opens_one()
         {
-            var conta = await Get("api/PessoaConta/GetPessoaConta?idPessoa=1");
+            var conta = await host.Get("api/PessoaConta/GetPessoaConta?idPessoa=1");
             Assert.Equal(2, (int)conta["idPessoaConta"]);
             Assert.Equal(69.5m, (decimal)conta["saldo"]);
             Assert.Equal(100m, (decimal)conta["totalCreditos"]);
             Assert.Equal(30.5m, (decimal)conta["totalDebitos"]);
 
-            var nova = await Get("api/PessoaConta/GetPessoaConta?idPessoa=2");
+            var nova = await host.Get("api/PessoaConta/GetPessoaConta?idPessoa=2");
             Assert.Equal(0m, (decimal)nova["saldo"]);
             Assert.True(host.Read(db => db.PessoaConta.Any(c => c.IdPessoa == 2 && c.DataFechamento == null)));
 

@@ -2,9 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Net;
-using System.Net.Http;
 using System.Net.Sockets;
-using System.Text;
 using System.Threading.Tasks;
 using Microsoft.EntityFrameworkCore;
 using Newtonsoft.Json.Linq;
@@ -60,18 +58,8 @@ namespace QuateRel.Tests
             this.host = host;
         }
 
-        private async Task<JToken> Post(string url, JToken corpo)
-        {
-            var resposta = await host.Client.PostAsync(url, new StringContent(corpo.ToString(), Encoding.UTF8, "application/json"));
-            resposta.EnsureSuccessStatusCode();
-            string texto = await resposta.Content.ReadAsStringAsync();
-            return texto == "" ? null : JToken.Parse(texto);
-        }
-
-        private async Task<JToken> Get(string url) => JToken.Parse(await host.Client.GetStringAsync(url));
-
         private Task<JToken> AddItem(long idPreVenda, int idProdutos, decimal quant, string referencia, decimal totAtual = 0, int idVend = 0, int idECF = 1) =>
-            Post("api/PreVendas/AddItemMesaDado", new JObject
+            host.Post("api/PreVendas/AddItemMesaDado", new JObject
             {
                 ["idPreVenda"] = idPreVenda, ["idProdutos"] = idProdutos, ["quant"] = quant, ["referencia"] = referencia,
                 ["totLiquidoPreVenda"] = totAtual, ["idVend"] = idVend, ["idECF"] = idECF, ["composicaoStr"] = "SEM SAL"
@@ -109,7 +97,7 @@ namespace QuateRel.Tests
             Assert.Equal(47m, (decimal)mesa["valorTotalLiquido"]);
             Assert.Equal("Carlos", (string)mesa["nomeVend"]);
             Assert.Equal(new[] { "CERVEJA", "PORCAO" }, mesa["lista"].Select(i => (string)i["descricao"]));
-            Assert.Contains(await Get("api/PreVendas/GetNumeroPrevendaDado"), n => (string)n["id"] == "30" && (long)n["idPreVenda"] == id);
+            Assert.Contains(await host.Get("api/PreVendas/GetNumeroPrevendaDado"), n => (string)n["id"] == "30" && (long)n["idPreVenda"] == id);
 
             Assert.Equal("31", await host.Client.GetStringAsync("api/PreVendas/GetAlterarNomeMesa?nomeAtual=30&nomeNovo=031"));
             Assert.Equal(id, (long)Mesa("31")["idPreVenda"]);
@@ -126,16 +114,16 @@ namespace QuateRel.Tests
             int porcao = (int)(await AddItem(id, 2, 1, "40", 25.5m))["idItensPreVenda"];
             int cerveja = (int)Mesa("40")["lista"][0]["idItensPreVenda"];
 
-            Assert.Null(await Post("api/PreVendas/PostDelItemMesaDado", new JObject { ["idPreVenda"] = id, ["idItensPreVenda"] = cerveja, ["quant"] = 1, ["motivo"] = "erro" }));
+            Assert.Null(await host.Post("api/PreVendas/PostDelItemMesaDado", new JObject { ["idPreVenda"] = id, ["idItensPreVenda"] = cerveja, ["quant"] = 1, ["motivo"] = "erro" }));
             Assert.Equal(47m, (decimal)Mesa("40")["valorTotalLiquido"]);
-            await Post("api/PreVendas/PostDelItemMesaDado", new JObject { ["idPreVenda"] = id, ["idItensPreVenda"] = porcao, ["motivo"] = "erro", ["usuario"] = "ana" });
+            await host.Post("api/PreVendas/PostDelItemMesaDado", new JObject { ["idPreVenda"] = id, ["idItensPreVenda"] = porcao, ["motivo"] = "erro", ["usuario"] = "ana" });
 
             var mesa = Mesa("40");
             Assert.Equal(17m, (decimal)mesa["valorTotalLiquido"]);
             Assert.Equal(2m, (decimal)mesa["lista"].Single()["quant"]);
             var removido = host.Read(db => db.ItensPreVenda.Single(i => i.IdItensPreVenda == porcao));
             Assert.Equal((0, "erro", "ana"), (removido.IdSituacoesItens, removido.MotivoExclusao, removido.UsuarioExclusao));
-            var naoAchado = await Post("api/PreVendas/PostDelItemMesaDado", new JObject { ["idPreVenda"] = id, ["idItensPreVenda"] = 9999 });
+            var naoAchado = await host.Post("api/PreVendas/PostDelItemMesaDado", new JObject { ["idPreVenda"] = id, ["idItensPreVenda"] = 9999 });
             Assert.Equal("Item da Pré-Venda não localizado", (string)naoAchado["erros"]);
         }
 
@@ -146,8 +134,8 @@ namespace QuateRel.Tests
             await AddItem(0, 1, 1, "51");
 
             Assert.StartsWith("Nome de referência já cadastrado para outra pré-venda.", (string)(await AddItem(0, 2, 1, "050"))["erros"]);
-            Assert.Equal("JÁ EXISTE UMA PRÉ-VENDA COM O NOME", (string)(await Get("api/PreVendas/GetAlterarNomeMesa?nomeAtual=50&nomeNovo=51"))["erros"]);
-            Assert.Equal("PRÉ-VENDA NÃO LOCALIZADA", (string)(await Get("api/PreVendas/GetAlterarNomeMesa?nomeAtual=nenhuma&nomeNovo=52"))["erros"]);
+            Assert.Equal("JÁ EXISTE UMA PRÉ-VENDA COM O NOME", (string)(await host.Get("api/PreVendas/GetAlterarNomeMesa?nomeAtual=50&nomeNovo=51"))["erros"]);
+            Assert.Equal("PRÉ-VENDA NÃO LOCALIZADA", (string)(await host.Get("api/PreVendas/GetAlterarNomeMesa?nomeAtual=nenhuma&nomeNovo=52"))["erros"]);
             Assert.Equal("Quantidade precisa ser maior que zero", (string)(await AddItem(0, 1, 0, "53"))["erros"]);
         }
 
@@ -159,7 +147,7 @@ namespace QuateRel.Tests
             var filtros = new JArray(new JObject { ["chave"] = "Referência", ["valor"] = "B1", ["sel"] = true },
                 new JObject { ["chave"] = "Referência", ["valor"] = "B2", ["sel"] = true });
 
-            var lista = await Post("api/PreVendas/GetPreVendasByBusca?orderby=2&skip=0", filtros);
+            var lista = await host.Post("api/PreVendas/GetPreVendasByBusca?orderby=2&skip=0", filtros);
             Assert.Equal(new[] { b2, b1 }, lista["listaItens"].Select(i => (long)i["id"]));
             Assert.Equal("PENDENTE", (string)lista["listaItens"][1]["status"]);
             Assert.Equal("Carlos", (string)lista["listaItens"][1]["vendedor"]);
@@ -169,7 +157,7 @@ namespace QuateRel.Tests
             Assert.Contains(lista["filtrar"], f => (string)f["chave"] == "Período" && (bool)f["sel"]);
 
             filtros.Add(new JObject { ["chave"] = "Vendedor", ["idInfo"] = 2, ["sel"] = true });
-            var doVendedor = await Post("api/PreVendas/GetPreVendasByBusca?orderby=0&skip=0", filtros);
+            var doVendedor = await host.Post("api/PreVendas/GetPreVendasByBusca?orderby=0&skip=0", filtros);
             Assert.Equal(b1, (long)doVendedor["listaItens"].Single()["id"]);
         }
 
@@ -186,7 +174,7 @@ namespace QuateRel.Tests
             Assert.Contains("RESUMO MESA 60", (string)recibo["texto"]);
             Assert.Contains("QUANTIDADE ITENS: 3.000", (string)recibo["texto"]);
 
-            await Post("api/PreVendas/PostImprimirPreVendasCozinha", new JArray(new JObject { ["idPreVenda"] = id, ["idItensPreVenda"] = porcao, ["tagImp"] = 0 }));
+            await host.Post("api/PreVendas/PostImprimirPreVendasCozinha", new JArray(new JObject { ["idPreVenda"] = id, ["idItensPreVenda"] = porcao, ["tagImp"] = 0 }));
             var cozinha = LerImpressao().Single();
             Assert.True((bool)cozinha["cozinha"]);
             Assert.Contains("* 1  PORCAO(20)\n=> SEM SAL", (string)cozinha["texto"]);
@@ -225,17 +213,17 @@ namespace QuateRel.Tests
         public async Task PreVendas_pre_quote_is_saved_changed_and_read_back()
         {
             var ficha = PreOrca(0, 1, 3, (0, 1, 2, 8.5m, 0), (0, 2, 1, 30m, 0));
-            var salvo = await Post("api/PreVendas/PostPreOrcaDado", ficha);
+            var salvo = await host.Post("api/PreVendas/PostPreOrcaDado", ficha);
             long id = (long)salvo["id"];
             Assert.True(id > 0);
 
-            var lido = await Get("api/PreVendas/GetPreOrcaDado?id=" + id);
+            var lido = await host.Get("api/PreVendas/GetPreOrcaDado?id=" + id);
             Assert.Equal((47m, 48m, 3m, 1), ((decimal)lido["subTot"], (decimal)lido["tot"], (decimal)lido["quant"], (int)lido["tipo"]));
             Assert.Equal(new[] { "CERVEJA", "PORCAO" }, lido["listaItens"].Select(i => (string)i["descricao"]));
 
             var mudado = PreOrca(id, 1, 3, ((long)lido["listaItens"][0]["id"], 1, 3, 8.5m, 0.5m));
-            await Post("api/PreVendas/PostPreOrcaDado", mudado);
-            lido = await Get("api/PreVendas/GetPreOrcaDado?id=" + id);
+            await host.Post("api/PreVendas/PostPreOrcaDado", mudado);
+            lido = await host.Get("api/PreVendas/GetPreOrcaDado?id=" + id);
             Assert.Equal(25m, (decimal)lido["listaItens"].Single()["tot"]);
             Assert.Equal(26m, (decimal)lido["tot"]);
         }
@@ -243,15 +231,15 @@ namespace QuateRel.Tests
         [Fact]
         public async Task Orcamentos_quote_is_saved_read_back_and_searched()
         {
-            long q3 = (long)(await Post("api/Orcamentos/PostPreOrcaDado", PreOrca(0, 2, 3, (0, 1, 2, 8.5m, 0), (0, 2, 1, 30m, 0))))["id"];
-            long q4 = (long)(await Post("api/Orcamentos/PostPreOrcaDado", PreOrca(0, 2, 4, (0, 2, 2, 30m, 0))))["id"];
+            long q3 = (long)(await host.Post("api/Orcamentos/PostPreOrcaDado", PreOrca(0, 2, 3, (0, 1, 2, 8.5m, 0), (0, 2, 1, 30m, 0))))["id"];
+            long q4 = (long)(await host.Post("api/Orcamentos/PostPreOrcaDado", PreOrca(0, 2, 4, (0, 2, 2, 30m, 0))))["id"];
 
-            var lido = await Get("api/Orcamentos/GetPreOrcaDado?id=" + q3);
+            var lido = await host.Get("api/Orcamentos/GetPreOrcaDado?id=" + q3);
             Assert.Equal((48m, 2, 3), ((decimal)lido["tot"], (int)lido["tipo"], (int)lido["idCli"]));
             Assert.Equal(new[] { 17m, 30m }, lido["listaItens"].Select(i => (decimal)i["tot"]));
 
             var filtros = new JArray(new JObject { ["chave"] = "Cliente", ["idInfo"] = 3, ["sel"] = true }, new JObject { ["chave"] = "Cliente", ["idInfo"] = 4, ["sel"] = true });
-            var lista = await Post("api/Orcamentos/GetOrcamentosByBusca?orderby=3&skip=0", filtros);
+            var lista = await host.Post("api/Orcamentos/GetOrcamentosByBusca?orderby=3&skip=0", filtros);
             Assert.Equal(new[] { q4, q3 }, lista["listaItens"].Select(i => (long)i["id"]));
             Assert.Equal(("Edu", "Orçamento"), ((string)lista["listaItens"][0]["cliente"], (string)lista["listaItens"][0]["tipo"]));
             Assert.Equal(109m, (decimal)lista["totais"].Single(t => (string)t["chave"] == "Total")["total"]);
@@ -262,28 +250,28 @@ namespace QuateRel.Tests
         public async Task Pre_quotes_recompute_totals_from_items_and_refuse_what_validation_refuses()
         {
             var ficha = PreOrca(0, 1, null, (0, 1, 2, 8.5m, 0.5m));
-            var salvo = await Post("api/PreVendas/PostPreOrcaDado", ficha);
+            var salvo = await host.Post("api/PreVendas/PostPreOrcaDado", ficha);
             Assert.Equal(47m, (decimal)salvo["subTot"]);
             var gravado = host.Read(db => db.PreVendas.Include(p => p.ItensPreVenda).Single(p => p.IdPreVendas == (long)salvo["id"]));
             Assert.Equal((17m, 17.5m, 16.5m), (gravado.Subtotal, gravado.ValorTotalLiquido, gravado.ItensPreVenda.Single().ValorTotalLiquido));
 
-            Assert.Equal("Inclua ao menos um item\n", (string)(await Post("api/PreVendas/PostPreOrcaDado", PreOrca(0, 1, 3)))["erros"]);
-            Assert.Equal("Informe o cliente\n", (string)(await Post("api/Orcamentos/PostPreOrcaDado", PreOrca(0, 2, null, (0, 1, 1, 8.5m, 0))))["erros"]);
+            Assert.Equal("Inclua ao menos um item\n", (string)(await host.Post("api/PreVendas/PostPreOrcaDado", PreOrca(0, 1, 3)))["erros"]);
+            Assert.Equal("Informe o cliente\n", (string)(await host.Post("api/Orcamentos/PostPreOrcaDado", PreOrca(0, 2, null, (0, 1, 1, 8.5m, 0))))["erros"]);
             var repetida = PreOrca(0, 1, 3, (0, 1, 1, 8.5m, 0));
             repetida["referencia"] = ficha["referencia"];
-            Assert.StartsWith("Nome de referência já cadastrado", (string)(await Post("api/PreVendas/PostPreOrcaDado", repetida))["erros"]);
+            Assert.StartsWith("Nome de referência já cadastrado", (string)(await host.Post("api/PreVendas/PostPreOrcaDado", repetida))["erros"]);
         }
 
         [Fact]
         public async Task MemoCash_adds_to_a_table_prints_and_reports_it_open()
         {
-            Assert.False((bool)await Get("api/MemoCash/GetMesaAberta?referencia=80&idPDV=1"));
+            Assert.False((bool)await host.Get("api/MemoCash/GetMesaAberta?referencia=80&idPDV=1"));
             var pedido = new JArray(new JObject { ["chave"] = "acao", ["valor"] = "0" }, new JObject { ["chave"] = "mesa", ["valor"] = "080" },
                 new JObject { ["chave"] = "vend", ["valor"] = "77" }, new JObject { ["chave"] = "pdv", ["valor"] = "1" },
                 new JObject { ["chave"] = "prod", ["valor"] = "10", ["info"] = "2", ["quant"] = 1 }, new JObject { ["chave"] = "comp", ["valor"] = "5", ["quant"] = 1 },
                 new JObject { ["chave"] = "comp", ["valor"] = "LIMAO", ["quant"] = 1 }, new JObject { ["chave"] = "prod", ["valor"] = "20", ["quant"] = 2 });
 
-            var resposta = await Post("api/MemoCash/PostMesa", pedido);
+            var resposta = await host.Post("api/MemoCash/PostMesa", pedido);
             Assert.Equal("80", (string)resposta[1]["valor"]);
             var impressos = Directory.GetFiles(host.Pasta, "*.json").Select(f => (JObject)JArray.Parse(File.ReadAllText(f)).Single()).ToList();
             foreach (var f in Directory.GetFiles(host.Pasta)) File.Delete(f);
@@ -292,9 +280,9 @@ namespace QuateRel.Tests
 
             var mesa = Mesa("80");
             Assert.Equal((47m, "Carlos"), ((decimal)mesa["valorTotalLiquido"], (string)mesa["nomeVend"]));
-            Assert.True((bool)await Get("api/MemoCash/GetMesaAberta?referencia=080&idPDV=1"));
+            Assert.True((bool)await host.Get("api/MemoCash/GetMesaAberta?referencia=080&idPDV=1"));
 
-            Assert.Equal((long)mesa["idPreVenda"], (long)await Get("api/MemoCash/GetImprimirMesa?referencia=80&idPDV=1"));
+            Assert.Equal((long)mesa["idPreVenda"], (long)await host.Get("api/MemoCash/GetImprimirMesa?referencia=80&idPDV=1"));
             Assert.Contains("RESUMO MESA 80", (string)LerImpressao().Single()["texto"]);
         }
 
@@ -307,16 +295,16 @@ namespace QuateRel.Tests
             var juntar = new JArray(new JObject { ["chave"] = "acao", ["valor"] = "2" }, new JObject { ["chave"] = "mesa1", ["valor"] = "90" },
                 new JObject { ["chave"] = "mesa2", ["valor"] = "91" }, new JObject { ["chave"] = "pdv", ["valor"] = "1" }, new JObject { ["chave"] = "prod", ["valor"] = "20" });
 
-            await Post("api/MemoCash/PostMesa", juntar);
+            await host.Post("api/MemoCash/PostMesa", juntar);
             Assert.Equal((8.5m, 47m), ((decimal)Mesa("90")["valorTotalLiquido"], (decimal)Mesa("91")["valorTotalLiquido"]));
             Assert.Equal(destino, (long)Mesa("91")["idPreVenda"]);
 
             string Erro(JToken r) => (string)r["erros"];
-            Assert.Equal("AÇÃO NÃO INFORMADA", Erro(await Post("api/MemoCash/PostMesa", new JArray())));
-            Assert.Equal("AÇÃO INVÁLIDA", Erro(await Post("api/MemoCash/PostMesa", new JArray(new JObject { ["chave"] = "acao", ["valor"] = "9" }))));
-            Assert.Equal("ATENDENTE 99 NÃO EXISTE", Erro(await Post("api/MemoCash/PostMesa", new JArray(new JObject { ["chave"] = "acao", ["valor"] = "0" },
+            Assert.Equal("AÇÃO NÃO INFORMADA", Erro(await host.Post("api/MemoCash/PostMesa", new JArray())));
+            Assert.Equal("AÇÃO INVÁLIDA", Erro(await host.Post("api/MemoCash/PostMesa", new JArray(new JObject { ["chave"] = "acao", ["valor"] = "9" }))));
+            Assert.Equal("ATENDENTE 99 NÃO EXISTE", Erro(await host.Post("api/MemoCash/PostMesa", new JArray(new JObject { ["chave"] = "acao", ["valor"] = "0" },
                 new JObject { ["chave"] = "mesa", ["valor"] = "92" }, new JObject { ["chave"] = "vend", ["valor"] = "99" }))));
-            Assert.Equal("MESA NÃO LOCALIZADA", Erro(await Get("api/MemoCash/GetImprimirMesa?referencia=nenhuma&idPDV=1")));
+            Assert.Equal("MESA NÃO LOCALIZADA", Erro(await host.Get("api/MemoCash/GetImprimirMesa?referencia=nenhuma&idPDV=1")));
         }
     }
 }

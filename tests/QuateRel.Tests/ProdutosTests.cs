@@ -1,7 +1,5 @@
 using System;
 using System.Linq;
-using System.Net.Http;
-using System.Text;
 using System.Threading.Tasks;
 using Microsoft.EntityFrameworkCore;
 using Newtonsoft.Json.Linq;
@@ -77,16 +75,6 @@ namespace QuateRel.Tests
             this.host = host;
         }
 
-        private async Task<JToken> Post(string rota, JToken corpo)
-        {
-            var resposta = await host.Client.PostAsync(rota, new StringContent(corpo.ToString(), Encoding.UTF8, "application/json"));
-            resposta.EnsureSuccessStatusCode();
-            string texto = await resposta.Content.ReadAsStringAsync();
-            return texto.Length == 0 ? null : JToken.Parse(texto);
-        }
-
-        private async Task<JToken> Get(string rota) => JToken.Parse(await host.Client.GetStringAsync(rota));
-
         private static JArray Filtro(string chave, int idInfo, bool sel) => new JArray(new JObject { ["chave"] = chave, ["idInfo"] = idInfo, ["sel"] = sel });
 
         private static int[] Ids(JToken lista) => lista.Select(p => (int)p["id"]).ToArray();
@@ -94,7 +82,7 @@ namespace QuateRel.Tests
         [Fact]
         public async Task CadProd_GetProd_lists_active_products_by_description_with_supplier_and_image()
         {
-            var r = await Post("api/CadProd/GetProd?orderby=0&skip=0", new JArray());
+            var r = await host.Post("api/CadProd/GetProd?orderby=0&skip=0", new JArray());
             Assert.Equal(new[] { 2, 1 }, Ids(r["listaProdutos"]));
             var camisa = r["listaProdutos"][1];
             Assert.Equal("Fornecedor X", (string)camisa["fornecedor"]);
@@ -107,18 +95,18 @@ namespace QuateRel.Tests
         [Fact]
         public async Task CadProd_GetProd_narrows_by_department_text_and_selected_filters_and_pages_by_price()
         {
-            Assert.Equal(new[] { 1 }, Ids((await Post("api/CadProd/GetProd?depts=1", new JArray()))["listaProdutos"]));
-            Assert.Equal(new[] { 2 }, Ids((await Post("api/CadProd/GetProd?valor=BOTA", new JArray()))["listaProdutos"]));
-            Assert.Equal(new[] { 2 }, Ids((await Post("api/CadProd/GetProd", Filtro("Cores", 2, true)))["listaProdutos"]));
-            Assert.Equal(2, (await Post("api/CadProd/GetProd", Filtro("Cores", 2, false)))["listaProdutos"].Count());
-            Assert.Equal(new[] { 1, 2 }, Ids((await Post("api/CadProd/GetProd?orderby=4", new JArray()))["listaProdutos"]));
-            Assert.Equal(new[] { 1 }, Ids((await Post("api/CadProd/GetProd?orderby=3&skip=1&take=1", new JArray()))["listaProdutos"]));
+            Assert.Equal(new[] { 1 }, Ids((await host.Post("api/CadProd/GetProd?depts=1", new JArray()))["listaProdutos"]));
+            Assert.Equal(new[] { 2 }, Ids((await host.Post("api/CadProd/GetProd?valor=BOTA", new JArray()))["listaProdutos"]));
+            Assert.Equal(new[] { 2 }, Ids((await host.Post("api/CadProd/GetProd", Filtro("Cores", 2, true)))["listaProdutos"]));
+            Assert.Equal(2, (await host.Post("api/CadProd/GetProd", Filtro("Cores", 2, false)))["listaProdutos"].Count());
+            Assert.Equal(new[] { 1, 2 }, Ids((await host.Post("api/CadProd/GetProd?orderby=4", new JArray()))["listaProdutos"]));
+            Assert.Equal(new[] { 1 }, Ids((await host.Post("api/CadProd/GetProd?orderby=3&skip=1&take=1", new JArray()))["listaProdutos"]));
         }
 
         [Fact]
         public async Task GetCadProdSimplificado_reads_the_record_with_supplier_ncm_and_classifications()
         {
-            var m = await Get("api/CadProd/GetCadProdSimplificado?id=1");
+            var m = await host.Get("api/CadProd/GetCadProdSimplificado?id=1");
             Assert.Equal("Camisa Azul", (string)m["descricao"]);
             Assert.Equal("789001", (string)m["codigoEAN"]);
             Assert.Equal(10, (int)m["idForn"]);
@@ -128,20 +116,20 @@ namespace QuateRel.Tests
             Assert.Equal("Azul", (string)m["descCor"]);
             Assert.Equal("P", (string)m["descTam"]);
             Assert.Equal("Marca", (string)m["descMarca"]);
-            Assert.Equal(0, (int)(await Get("api/CadProd/GetCadProdSimplificado?id=99"))["id"]);
+            Assert.Equal(0, (int)(await host.Get("api/CadProd/GetCadProdSimplificado?id=99"))["id"]);
         }
 
         [Fact]
         public async Task PostCadProdSimplificado_adds_a_new_product_and_changes_an_existing_one()
         {
-            var novo = await Post("api/CadProd/PostCadProdSimplificado", new JObject { ["descricao"] = "Meia", ["codigoEAN"] = "789777", ["valorVenda"] = 9.9m, ["idDept"] = 2 });
+            var novo = await host.Post("api/CadProd/PostCadProdSimplificado", new JObject { ["descricao"] = "Meia", ["codigoEAN"] = "789777", ["valorVenda"] = 9.9m, ["idDept"] = 2 });
             int id = (int)novo["id"];
             var lido = host.Read(db => db.Produtos.Include(p => p.IdProdutosBaseNavigation).Single(p => p.IdProdutos == id));
             Assert.Equal("Meia", lido.IdProdutosBaseNavigation.Descricao);
             Assert.Equal(9.9m, lido.ValorVenda);
             Assert.Equal(2, lido.IdDepartamentos);
 
-            await Post("api/CadProd/PostCadProdSimplificado", new JObject { ["id"] = 4, ["descricao"] = "Cinto Largo", ["valorVenda"] = 15m, ["idDept"] = 0, ["idCor"] = 2 });
+            await host.Post("api/CadProd/PostCadProdSimplificado", new JObject { ["id"] = 4, ["descricao"] = "Cinto Largo", ["valorVenda"] = 15m, ["idDept"] = 0, ["idCor"] = 2 });
             var cinto = host.Read(db => db.Produtos.Include(p => p.IdProdutosBaseNavigation).Single(p => p.IdProdutos == 4));
             Assert.Equal("Cinto Largo", cinto.IdProdutosBaseNavigation.Descricao);
             Assert.Equal(15m, cinto.ValorVenda);
@@ -153,7 +141,7 @@ namespace QuateRel.Tests
         public async Task PostCadProdSimplificado_refuses_a_record_without_description()
         {
             int antes = host.Read(db => db.Produtos.Count());
-            var erro = await Post("api/CadProd/PostCadProdSimplificado", new JObject { ["descricao"] = "", ["valorVenda"] = 5m });
+            var erro = await host.Post("api/CadProd/PostCadProdSimplificado", new JObject { ["descricao"] = "", ["valorVenda"] = 5m });
             Assert.Equal("v", (string)erro["titulo"]);
             Assert.Equal("Informe a descrição\n", (string)erro["erros"]);
             Assert.Equal(antes, host.Read(db => db.Produtos.Count()));
@@ -173,10 +161,10 @@ namespace QuateRel.Tests
         public async Task GetProximoCodigoProduto_gives_the_first_free_code_above_the_counter_and_stores_five_below()
         {
             Contador(null, true);
-            Assert.Equal(3, (int)await Get("api/CadProd/GetProximoCodigoProduto"));
+            Assert.Equal(3, (int)await host.Get("api/CadProd/GetProximoCodigoProduto"));
             Assert.Equal(1, Contador(null, false));
             Contador(3, true);
-            Assert.Equal(5, (int)await Get("api/CadProd/GetProximoCodigoProduto"));
+            Assert.Equal(5, (int)await host.Get("api/CadProd/GetProximoCodigoProduto"));
             Assert.Equal(1, Contador(null, false));
         }
 
@@ -186,7 +174,7 @@ namespace QuateRel.Tests
             host.Seed(new EmpresaSinc { IdEmpresaSinc = 1 });
             try
             {
-                var erro = await Get("api/CadProd/GetProximoCodigoProduto");
+                var erro = await host.Get("api/CadProd/GetProximoCodigoProduto");
                 Assert.Equal("v", (string)erro["titulo"]);
                 Assert.Contains("MULTIEMPRESA NÃO IMPLEMENTADA", (string)erro["erros"]);
             }
@@ -199,7 +187,7 @@ namespace QuateRel.Tests
         [Fact]
         public async Task Vitrine_GetProd_rebuilds_the_filters_keeps_the_selection_and_shows_installments_and_discount()
         {
-            var r = await Post("api/VitrineProd/GetProd?orderby=0", Filtro("Cores", 1, true));
+            var r = await host.Post("api/VitrineProd/GetProd?orderby=0", Filtro("Cores", 1, true));
             var camisa = Assert.Single(r["listaProdutos"]);
             Assert.Equal(1, (int)camisa["id"]);
             Assert.StartsWith("5x de ", (string)camisa["formaPagamento"]);
@@ -216,25 +204,25 @@ namespace QuateRel.Tests
         [Fact]
         public async Task Vitrine_GetProd2_GetProdByDept_and_GetProdDept_list_the_showcase()
         {
-            var doDept2 = await Get("api/VitrineProd/GetProd2?depts=2");
+            var doDept2 = await host.Get("api/VitrineProd/GetProd2?depts=2");
             Assert.Equal(new[] { 2 }, Ids(doDept2));
             Assert.Null((string)doDept2[0]["formaPagamento"]);
-            var porPreco = await Get("api/VitrineProd/GetProdByDept?order=3");
+            var porPreco = await host.Get("api/VitrineProd/GetProdByDept?order=3");
             Assert.Equal(new[] { 2, 1 }, Ids(porPreco));
             Assert.Equal("1", (string)porPreco[1]["imgId"]);
-            var depts = await Get("api/VitrineProd/GetProdDept");
+            var depts = await host.Get("api/VitrineProd/GetProdDept");
             Assert.Equal(new[] { "Calçados", "Roupas" }, depts.Select(d => (string)d["descricao"]));
         }
 
         [Fact]
         public async Task Vitrine_GetProdVitrine_and_GetDeptVitrine_show_the_most_liked_viewed_and_all_departments()
         {
-            var vitrines = await Get("api/VitrineProd/GetProdVitrine?tipoVitrine=0");
+            var vitrines = await host.Get("api/VitrineProd/GetProdVitrine?tipoVitrine=0");
             Assert.Equal(new[] { "mais desejados nesta semana", "mais vistos nesta semana" }, vitrines.Select(v => (string)v["descricao"]));
             Assert.All(vitrines, v => Assert.Equal(new[] { 1, 2 }, Ids(v["listaProdutos"]).OrderBy(i => i)));
-            Assert.Empty(await Get("api/VitrineProd/GetProdVitrine?tipoVitrine=1"));
+            Assert.Empty(await host.Get("api/VitrineProd/GetProdVitrine?tipoVitrine=1"));
 
-            var depts = await Get("api/VitrineProd/GetDeptVitrine");
+            var depts = await host.Get("api/VitrineProd/GetDeptVitrine");
             Assert.Equal(new[] { "Mais acessados", "Todos os departamentos" }, depts.Select(v => (string)v["descricao"]));
             Assert.Equal(new[] { 1, 2 }, Ids(depts[0]["listaDepartamentos"]).OrderBy(i => i));
             Assert.Equal(new[] { 2, 1 }, Ids(depts[1]["listaDepartamentos"]));
@@ -244,14 +232,14 @@ namespace QuateRel.Tests
         [Fact]
         public async Task Vitrine_GetProdId_gives_details_specifications_family_colours_sizes_and_images()
         {
-            var p = await Get("api/VitrineProd/GetProdId?id=1");
+            var p = await host.Get("api/VitrineProd/GetProdId?id=1");
             Assert.Equal("Camisa curta", (string)p["descricaoCurta"]);
             Assert.Equal(new[] { "Fabricante", "Modelo", "Marca", "Dimensões (AxLxP cm)", "Peso (kg)", "Tecido" }, p["listaEspecificacoes"].Select(e => (string)e["chave"]));
             Assert.Equal(new[] { "1", "2" }, p["listaCores"].Select(c => (string)c["chave"]).OrderBy(c => c));
             Assert.Equal(new[] { "P", "M" }, p["listaTamanhos"].Select(c => (string)c["valor"]).OrderByDescending(c => c));
             Assert.Equal(new[] { "1", "2" }, p["listaImagens"].Select(i => (string)i["idImg"]));
             Assert.Equal("1", (string)p["imgId"]);
-            Assert.Equal(0, (int)(await Get("api/VitrineProd/GetProdId?id=99"))["id"]);
+            Assert.Equal(0, (int)(await host.Get("api/VitrineProd/GetProdId?id=99"))["id"]);
         }
 
         [Fact]
@@ -268,10 +256,10 @@ namespace QuateRel.Tests
             var hoje = DateTime.Now.Date;
             (long, long) Contagem(int id) => host.Read(db => db.ProdutosViews.Where(v => v.IdProdutos == id && v.DataView == hoje).Select(v => ValueTuple.Create(v.Views, v.Likes)).SingleOrDefault());
             var antes = Contagem(2);
-            await Post("api/VitrineProd/AddViewLike?tipo=1", new JValue(2));
-            await Post("api/VitrineProd/AddViewLike?tipo=2", new JValue(2));
+            await host.Post("api/VitrineProd/AddViewLike?tipo=1", new JValue(2));
+            await host.Post("api/VitrineProd/AddViewLike?tipo=2", new JValue(2));
             Assert.Equal((antes.Item1 + 1, antes.Item2 + 1), Contagem(2));
-            await Post("api/VitrineProd/AddViewLike?tipo=2", new JValue(3));
+            await host.Post("api/VitrineProd/AddViewLike?tipo=2", new JValue(3));
             Assert.Equal((0L, 1L), Contagem(3));
         }
     }

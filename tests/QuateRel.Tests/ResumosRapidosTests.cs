@@ -1,7 +1,5 @@
 using System;
 using System.Linq;
-using System.Net.Http;
-using System.Text;
 using System.Threading.Tasks;
 using Newtonsoft.Json.Linq;
 using Xunit;
@@ -120,10 +118,7 @@ namespace QuateRel.Tests
                 filtros.Add(new JObject { ["chave"] = "Período", ["sel"] = true, ["data1"] = new DateTime(2024, 3, 1), ["data2"] = new DateTime(2024, 3, ate) });
                 filtros.Add(new JObject { ["chave"] = "Tipo Relatório", ["sel"] = true, ["idInfo"] = tipo });
             }
-            var corpo = new StringContent(filtros.ToString(), Encoding.UTF8, "application/json");
-            var resposta = await host.Client.PostAsync("api/ResumosRapidos/GetResumosRapidos?orderby=" + orderby, corpo);
-            resposta.EnsureSuccessStatusCode();
-            return JObject.Parse(await resposta.Content.ReadAsStringAsync());
+            return (JObject)await host.Post("api/ResumosRapidos/GetResumosRapidos?orderby=" + orderby, filtros);
         }
 
         /// <summary>Description and value of each item, in the order returned.</summary>

@@ -1,8 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Net.Http;
-using System.Text;
 using System.Threading.Tasks;
 using Microsoft.EntityFrameworkCore;
 using Newtonsoft.Json.Linq;
@@ -97,23 +95,15 @@ namespace QuateRel.Tests
             this.host = host;
         }
 
-        private async Task<JToken> Post(string rota, string corpo)
-        {
-            var resposta = await host.Client.PostAsync(rota, new StringContent(corpo, Encoding.UTF8, "application/json"));
-            resposta.EnsureSuccessStatusCode();
-            string texto = await resposta.Content.ReadAsStringAsync();
-            return texto == "" ? null : JToken.Parse(texto);
-        }
-
         private Task<JToken> Busca(string rota, string filtros, int orderby = 0) =>
-            Post(rota + "?tipoBusca=0&valor=&idECF=2&orderby=" + orderby + "&skip=0", filtros);
+            host.Post(rota + "?tipoBusca=0&valor=&idECF=2&orderby=" + orderby + "&skip=0", filtros);
 
         private static decimal Total(JToken lista, string chave) => (decimal)lista["totais"].First(t => (string)t["chave"] == chave)["total"];
 
         private decimal Estoque(int produto) => host.Read(db => db.ProdutosEstoque.Single(it => it.IdProdutosEstoque == produto).Estoque);
 
         private Task<JToken> Vender(string referencia, string pagamentos) =>
-            Post("api/CupomFiscalVenda/GerarVendaByPreVenda?referencia=" + referencia + "&idECF=1", pagamentos);
+            host.Post("api/CupomFiscalVenda/GerarVendaByPreVenda?referencia=" + referencia + "&idECF=1", pagamentos);
 
         private CupomFiscalVenda VendaDa(long preVenda) => host.Read(db => db.CupomFiscalVenda.Include(it => it.ItensCupomFiscal).Include(it => it.PagamentosCupomFiscal).Single(it => it.IdPreVendas == preVenda));
 
