@@ -30,7 +30,7 @@ namespace QuateRel.Tests
                 new Cores { IdCores = 1, Descricao = "Azul" }, new Cores { IdCores = 2, Descricao = "Preto" },
                 new Fabricantes { IdFabricantes = 1, Descricao = "Fab" }, new Marcas { IdMarcas = 1, Descricao = "Marca" },
                 new Modelos { IdModelos = 1, Descricao = "Modelo" }, new Ncm { CodigoNcm = "61091000" },
-                new ParametrosGerais { IdParametrosGerais = 1, Padrao = true },
+                new ParametrosGerais { IdParametrosGerais = 1, Padrao = true, IdTipoProduto = 1, IdFinalidadeProdutos = 1, IdCategoriasPagamento = 2 },
                 new Pessoa { IdPessoa = 10, Nome = "Fornecedor X", IdSituacao = 1 });
             Seed(new Fornecedores { IdFornecedores = 10 },
                 new ProdutosBase { IdProdutosBase = 1, Descricao = "Camisa Azul", Codigo = "1", CodigoEan = "789001", IdFornecedores = 10, CodigoNcm = "61091000", CodigoFornecedor = "CF1" },
@@ -49,9 +49,6 @@ namespace QuateRel.Tests
                 new EspecificaProdutos { IdProdutos = 1, Ativo = false, Info1 = "Oculto" },
                 new ProdutosViews { IdProdutos = 1, DataView = DateTime.Now.Date, Views = 5, Likes = 2 },
                 new ProdutosViews { IdProdutos = 2, DataView = DateTime.Now.Date, Views = 9, Likes = 1 });
-            // A new product keeps 0 in its required type, purpose and payment category links.
-            Read(db => db.Database.ExecuteSqlRaw("INSERT INTO TIPO_PRODUTO (IdTipoProduto) VALUES (0); INSERT INTO FINALIDADE_PRODUTOS (IdFinalidadeProdutos) VALUES (0); " +
-                "INSERT INTO CATEGORIA_PAGAMENTO (Idcategoria, MaxParcelamento, UsaParcelaMinima, ValorParcelaMinima) VALUES (0, 1, 0, '0')"));
         }
 
         private static Produtos Produto(int id, int situacao, int categoria, decimal venda, int dept, int? tamanho, int? cor, Action<Produtos> mais)
@@ -99,8 +96,8 @@ namespace QuateRel.Tests
             Assert.Equal(new[] { 2 }, Ids((await host.Post("api/CadProd/GetProd?valor=BOTA", new JArray()))["listaProdutos"]));
             Assert.Equal(new[] { 2 }, Ids((await host.Post("api/CadProd/GetProd", Filtro("Cores", 2, true)))["listaProdutos"]));
             Assert.Equal(2, (await host.Post("api/CadProd/GetProd", Filtro("Cores", 2, false)))["listaProdutos"].Count());
-            Assert.Equal(new[] { 1, 2 }, Ids((await host.Post("api/CadProd/GetProd?orderby=4", new JArray()))["listaProdutos"]));
-            Assert.Equal(new[] { 1 }, Ids((await host.Post("api/CadProd/GetProd?orderby=3&skip=1&take=1", new JArray()))["listaProdutos"]));
+            Assert.Equal(new[] { 1, 2 }, Ids((await host.Post("api/CadProd/GetProd?orderby=3", new JArray()))["listaProdutos"]));
+            Assert.Equal(new[] { 1 }, Ids((await host.Post("api/CadProd/GetProd?orderby=2&skip=1&take=1", new JArray()))["listaProdutos"]));
         }
 
         [Fact]
@@ -128,6 +125,7 @@ namespace QuateRel.Tests
             Assert.Equal("Meia", lido.IdProdutosBaseNavigation.Descricao);
             Assert.Equal(9.9m, lido.ValorVenda);
             Assert.Equal(2, lido.IdDepartamentos);
+            Assert.Equal((1, 1, 2), (lido.IdTipoProduto, lido.IdFinalidadeProdutos, lido.IdCategoriasPagamento));
 
             await host.Post("api/CadProd/PostCadProdSimplificado", new JObject { ["id"] = 4, ["descricao"] = "Cinto Largo", ["valorVenda"] = 15m, ["idDept"] = 0, ["idCor"] = 2 });
             var cinto = host.Read(db => db.Produtos.Include(p => p.IdProdutosBaseNavigation).Single(p => p.IdProdutos == 4));
@@ -199,6 +197,15 @@ namespace QuateRel.Tests
             Assert.Equal(1, (int)cor["quant"]);
             Assert.Equal(new[] { "Tamanhos", "Cores", "Fabricantes", "Marcas", "Modelos", "Departamentos" }, r["filtrar"].Select(f => (string)f["chave"]));
             Assert.Equal(5, r["organizar"].Count());
+        }
+
+        [Fact]
+        public async Task Vitrine_GetProd_and_GetProd2_sort_cheapest_first_on_2_and_dearest_first_on_3()
+        {
+            Assert.Equal(new[] { 2, 1 }, Ids((await host.Post("api/VitrineProd/GetProd?orderby=2", new JArray()))["listaProdutos"]));
+            Assert.Equal(new[] { 1 }, Ids((await host.Post("api/VitrineProd/GetProd?orderby=3&take=1", new JArray()))["listaProdutos"]));
+            Assert.Equal(new[] { 2 }, Ids(await host.Get("api/VitrineProd/GetProd2?orderby=2&take=1")));
+            Assert.Equal(new[] { 1, 2 }, Ids(await host.Get("api/VitrineProd/GetProd2?orderby=3")));
         }
 
         [Fact]

@@ -94,19 +94,19 @@ namespace QuateRel.Controllers
             if (orderby==0)
             {
                 // Paging is page-based: skip is a page index multiplied by take, so skip 2 with
-                // take 50 returns rows 101 to 150. An orderby value of 2 or outside 0 to 5 applies
+                // take 50 returns rows 101 to 150. An orderby value outside 0 to 4 applies
                 // no sorting and no paging, and every matching row is returned.
                 x = x.OrderBy(it => it.IdProdutosBaseNavigation.Descricao).Skip(skip * take).Take(take);
             } else if (orderby==1)
             {
                 x = x.OrderByDescending(it => it.IdProdutosBaseNavigation.Descricao).Skip(skip * take).Take(take);
-            } else if (orderby==3)
+            } else if (orderby==2)
             {
                 x = x.OrderBy(it => it.ValorVenda).Skip(skip * take).Take(take);
-            } else if (orderby==4)
+            } else if (orderby==3)
             {
                 x = x.OrderByDescending(it => it.ValorVenda).Skip(skip * take).Take(take);
-            } else if (orderby==5)
+            } else if (orderby==4)
             {
                 x = x.OrderByDescending(it => it.ValorDescontoRef).Skip(skip * take).Take(take);
             }

@@ -124,19 +124,19 @@ namespace QuateRel.Controllers
                             .Skip(skip * take)
                             .Take(take);
             }
-            else if (orderby == 3)
+            else if (orderby == 2)
             {
                 produtos = produtos.OrderBy(it => it.ValorVenda)
                             .Skip(skip * take)
                             .Take(take);
             }
-            else if (orderby == 4)
+            else if (orderby == 3)
             {
                 produtos = produtos.OrderByDescending(it => it.ValorVenda)
                             .Skip(skip * take)
                             .Take(take);
             }
-            else if (orderby == 5)
+            else if (orderby == 4)
             {
                 produtos = produtos.OrderByDescending(it => it.ValorDescontoRef)
                             .Skip(skip * take)
@@ -189,19 +189,19 @@ namespace QuateRel.Controllers
                             .Skip(skip * take)
                             .Take(take);
             }
-            else if (orderby == 3)
+            else if (orderby == 2)
             {
                 produtos = produtos.OrderBy(it => it.ValorVenda)
                             .Skip(skip * take)
                             .Take(take);
             }
-            else if (orderby == 4)
+            else if (orderby == 3)
             {
                 produtos = produtos.OrderByDescending(it => it.ValorVenda)
                             .Skip(skip * take)
                             .Take(take);
             }
-            else if (orderby == 5)
+            else if (orderby == 4)
             {
                 produtos = produtos.OrderByDescending(it => it.ValorDescontoRef)
                             .Skip(skip * take)

@@ -108,6 +108,10 @@ namespace QuateRel.Lib
                 if (prod == null)
                 {
                     prod = new Produtos { IdProdutosBaseNavigation = new ProdutosBase() };
+                    var param = db.ParametrosGerais.FirstOrDefault(it => it.Padrao);
+                    prod.IdTipoProduto = param?.IdTipoProduto ?? 0;
+                    prod.IdFinalidadeProdutos = param?.IdFinalidadeProdutos ?? 0;
+                    prod.IdCategoriasPagamento = param?.IdCategoriasPagamento ?? 0;
                     db.Produtos.Add(prod);
                 }
 
