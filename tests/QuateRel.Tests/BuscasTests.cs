@@ -241,11 +241,18 @@ namespace QuateRel.Tests
         public async Task A_selected_entry_the_narrowed_list_no_longer_offers_is_kept_as_sent()
         {
             var r = await Buscar("DuplicatasReceber/GetDuplicatasByBusca", "", Janeiro(), Filtro("Status", 2), Filtro("Cliente", 1, "Ana"));
-            Assert.Equal(new[] { 2 }, Ids(r));
+            Assert.Empty(Ids(r));
             var ana = Opcao(r, "Cliente", 1);
             Assert.True((bool)ana["sel"]);
             Assert.Equal("Ana", (string)ana["valor"]);
-            Assert.False((bool)Opcao(r, "Cliente", 2)["sel"]);
+        }
+
+        [Fact]
+        public async Task DuplicatasReceber_narrows_by_customer_and_totals_only_theirs()
+        {
+            var bruno = await Buscar("DuplicatasReceber/GetDuplicatasByBusca", "", Janeiro(), Filtro("Cliente", 2));
+            Assert.Equal(new[] { 3, 2 }, Ids(bruno));
+            Assert.Equal((50m, 0m, 50m), (Total(bruno, "Total"), Total(bruno, "Em aberto"), Total(bruno, "Pago")));
         }
     }
 }

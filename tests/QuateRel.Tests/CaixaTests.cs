@@ -96,6 +96,18 @@ namespace QuateRel.Tests
         }
 
         [Fact]
+        public async Task AddMaloteMovimento_stores_the_sent_payment_form_and_it_is_counted_there()
+        {
+            var novo = new JObject { ["data"] = DateTime.Now, ["valor"] = 18m, ["motivo"] = "cartão", ["idForma"] = 3, ["idTipo"] = 2 };
+            int id = (int)(await host.Post("api/MaloteMovimentos/AddMaloteMovimento?idEcf=1", novo))["entidade"];
+            CaixaHost.Impressos(1);
+
+            Assert.Equal(3, host.Read(db => db.MaloteMovimentos.Single(m => m.IdMaloteMovimentos == id).IdFormaPagamento));
+            var lista = await host.Get("api/FormaPagamento/GetTotFormaPagamentoByCaixa?idECF=1&orderby=2&skip=0");
+            Assert.Equal(-18m, Total(lista, "DEBITO", "listaItens"));
+        }
+
+        [Fact]
         public async Task DeleteMaloteMovimento_refuses_a_movement_tied_to_a_customer_account_and_an_unknown_slip_prints_nothing()
         {
             var conta = CaixaHost.Mov(11, 1, 3, 20m, DateTime.Now);

@@ -128,6 +128,16 @@ namespace QuateRel.Tests
         }
 
         [Fact]
+        public async Task Adding_over_a_stale_total_or_to_a_deleted_table_is_refused()
+        {
+            long id = (long)(await AddItem(0, 1, 1, "95"))["idPreVenda"];
+            Assert.StartsWith("Conflito na Pré-Venda", (string)(await AddItem(id, 2, 1, "95", 0))["erros"]);
+            await host.Client.GetStringAsync("api/PreVendas/GetDelMesaDado?idPreVenda=" + id);
+            Assert.StartsWith("Pré-Venda não esta ativa", (string)(await AddItem(id, 2, 1, "95", 8.5m))["erros"]);
+            Assert.Equal(1, host.Read(db => db.ItensPreVenda.Count(i => i.IdPreVendas == id)));
+        }
+
+        [Fact]
         public async Task A_reference_in_use_is_refused_for_a_new_table_and_for_a_rename()
         {
             await AddItem(0, 1, 1, "50");

@@ -131,6 +131,13 @@ namespace QuateRel.Tests
         }
 
         [Fact]
+        public async Task GerarVendaByPreVenda_tells_why_it_refuses()
+        {
+            Assert.Equal("MESA NÃO INFORMADA", (string)(await Vender("", "[]"))["erros"]);
+            Assert.Equal("Mesa não localizada", (string)(await Vender("77", "[]"))["erros"]);
+        }
+
+        [Fact]
         public async Task DelVenda_cancels_the_sale_and_gives_the_stock_back_once()
         {
             decimal antes = Estoque(3);
@@ -177,6 +184,15 @@ namespace QuateRel.Tests
             Assert.Equal(50m, Total(itens, "Total"));
             Assert.Equal(9m, Total(itens, "Quantidade"));
             Assert.Contains(itens["filtrar"], f => (string)f["chave"] == "Departamentos" && (string)f["valor"] == "Bebidas");
+        }
+
+        [Fact]
+        public async Task A_sale_without_an_invoice_key_counts_and_filters_as_without_invoice()
+        {
+            var semNota = await Busca("api/CupomFiscalVenda/GetCupomFiscalVendaByCaixa", "[{\"chave\":\"Nota\",\"idInfo\":2,\"sel\":true}]");
+            Assert.Equal(new[] { 102, 101 }, semNota["listaItens"].Select(it => (int)it["id"]));
+            Assert.Equal(0m, Total(semNota, "Notas"));
+            Assert.Empty((await Busca("api/CupomFiscalVenda/GetCupomFiscalVendaByCaixa", "[{\"chave\":\"Nota\",\"idInfo\":1,\"sel\":true}]"))["listaItens"]);
         }
 
         [Fact]

@@ -419,12 +419,12 @@ namespace QuateRel.Controllers
                     List<int> listaIds = listaFiltros.Where(it => it.chave == "Nota").Select(it => it.idInfo).Distinct().ToList();
                     if(listaIds.Any(it => it == 1))
                     {
-                        cfvs = cfvs.Where(it => (it.ChaveNfe != "" && it.ChaveNfe != "0"));
+                        cfvs = cfvs.Where(it => (!string.IsNullOrEmpty(it.ChaveNfe) && it.ChaveNfe != "0"));
                     }
 
                     if (listaIds.Any(it => it == 2))
                     {
-                        cfvs = cfvs.Where(it => (it.ChaveNfe == "" || it.ChaveNfe == "0"));
+                        cfvs = cfvs.Where(it => (string.IsNullOrEmpty(it.ChaveNfe) || it.ChaveNfe == "0"));
                     }
                 }
             }
@@ -476,8 +476,8 @@ namespace QuateRel.Controllers
             });
 
             // Counts a receipt as a note when it has a COO above zero or a NF-e key that is
-            // neither empty nor "0"; only receipts in situation 1 enter this sum.
-            decimal total8 = cfvs.Where(it => it.IdSituacoesItens == 1 && (it.Coo > 0 || (it.ChaveNfe != "" && it.ChaveNfe != "0"))).Sum(it => it.ValorTotalLiquido);
+            // neither null, empty nor "0"; only receipts in situation 1 enter this sum.
+            decimal total8 = cfvs.Where(it => it.IdSituacoesItens == 1 && (it.Coo > 0 || (!string.IsNullOrEmpty(it.ChaveNfe) && it.ChaveNfe != "0"))).Sum(it => it.ValorTotalLiquido);
             tots.Add(new ChaveValorDado()
             {
                 chave = "Notas",

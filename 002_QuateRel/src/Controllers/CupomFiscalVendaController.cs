@@ -41,8 +41,8 @@ namespace QuateRel.Controllers
         public ActionResult GerarVendaByPreVenda(string referencia, int idECF, [FromBody] List<ListaDado> listaPag)
         {
             try { 
-                CupomFiscalVendaLib.GerarVendaByPreVenda(referencia, idECF, listaPag, db);
-                return Ok();
+                var retorno = CupomFiscalVendaLib.GerarVendaByPreVenda(referencia, idECF, listaPag, db);
+                return retorno == null ? Ok() : Ok(retorno);
             }
             catch (Exception erro)
             {
@@ -220,11 +220,11 @@ namespace QuateRel.Controllers
                     var listaIds = listaFiltros.Where(it => it.chave == "Nota").Select(it => it.idInfo).Distinct().ToList();
                     if (listaIds.Any(it => it == 1))
                     {
-                        vendas = vendas.Where(it => it.ChaveNfe != "" && it.ChaveNfe != "0");
+                        vendas = vendas.Where(it => !string.IsNullOrEmpty(it.ChaveNfe) && it.ChaveNfe != "0");
                     }
                     if (listaIds.Any(it => it == 2))
                     {
-                        vendas = vendas.Where(it => it.ChaveNfe == "" || it.ChaveNfe == "0");
+                        vendas = vendas.Where(it => string.IsNullOrEmpty(it.ChaveNfe) || it.ChaveNfe == "0");
                     }
                 }
             }
@@ -253,7 +253,7 @@ namespace QuateRel.Controllers
 
             var totalNotas = vendas.Where(it =>
                 it.IdSituacoesItens == 1 &&
-                (it.Coo > 0 || (it.ChaveNfe != "" && it.ChaveNfe != "0")))
+                (it.Coo > 0 || (!string.IsNullOrEmpty(it.ChaveNfe) && it.ChaveNfe != "0")))
                 .Sum(it => it.ValorTotalLiquido);
             listaTotais.Add(new ChaveValorDado() { chave = "Notas", valor = totalNotas.ToString("c2"), total = totalNotas, corFonte = "Black" });
 

@@ -87,9 +87,9 @@ namespace QuateRel.Controllers
                     // Both Nota options may be present; then the two conditions are ANDed and no
                     // row can satisfy both, so the result is empty.
                     if (pv.Any(it => it == 1))
-                        lista = lista.Where(it => it.ChaveNotaDevolucao != "" && it.ChaveNotaDevolucao != "0");
+                        lista = lista.Where(it => !string.IsNullOrEmpty(it.ChaveNotaDevolucao) && it.ChaveNotaDevolucao != "0");
                     if (pv.Any(it => it == 2))
-                        lista = lista.Where(it => it.ChaveNotaDevolucao == "" || it.ChaveNotaDevolucao == "0");
+                        lista = lista.Where(it => string.IsNullOrEmpty(it.ChaveNotaDevolucao) || it.ChaveNotaDevolucao == "0");
                 }
             }
 

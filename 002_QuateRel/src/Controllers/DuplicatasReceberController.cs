@@ -51,6 +51,11 @@ namespace QuateRel.Controllers
                     List<int> listaIds = listaFiltros.Where(it => it.chave == "Status").Select(it => it.idInfo).Distinct().ToList();
                     ldup = ldup.Where(it => listaIds.Contains(it.IdStatusDuplicata));
                 }
+                if(listaFiltros.Any(it=>it.chave == "Cliente"))
+                {
+                    List<int> listaIds = listaFiltros.Where(it => it.chave == "Cliente").Select(it => it.idInfo).Distinct().ToList();
+                    ldup = ldup.Where(it => listaIds.Contains(it.IdPessoa));
+                }
             }
 
             var listaFiltrosEst = DuplicatasReceberLib.GetFiltrosDuplicatasRecebimento(ldup, true, db);

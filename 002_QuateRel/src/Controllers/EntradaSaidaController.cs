@@ -83,15 +83,15 @@ namespace QuateRel.Controllers
                 {
                     List<int> listaIds = listaFiltros.Where(it => (it.chave == "Nota")).Select(it => it.idInfo).Distinct().ToList();
                     // Id 1 keeps rows that have an invoice key and id 2 keeps rows without one,
-                    // where an empty key and "0" both count as none. When both are present the two
+                    // where a null or empty key and "0" all count as none. When both are present the two
                     // conditions cancel out and the result is empty.
                     if (listaIds.Any(it => it == 1))
                     {
-                        listaEntradaSaida = listaEntradaSaida.Where(it => it.ChaveNotaEntradaSaida != "" && it.ChaveNotaEntradaSaida != "0");
+                        listaEntradaSaida = listaEntradaSaida.Where(it => !string.IsNullOrEmpty(it.ChaveNotaEntradaSaida) && it.ChaveNotaEntradaSaida != "0");
                     }
                     if (listaIds.Any(it => it == 2))
                     {
-                        listaEntradaSaida = listaEntradaSaida.Where(it => it.ChaveNotaEntradaSaida == "" || it.ChaveNotaEntradaSaida == "0");
+                        listaEntradaSaida = listaEntradaSaida.Where(it => string.IsNullOrEmpty(it.ChaveNotaEntradaSaida) || it.ChaveNotaEntradaSaida == "0");
                     }
                 }
                 if (listaFiltros.Any(it => it.chave == "Tipo"))

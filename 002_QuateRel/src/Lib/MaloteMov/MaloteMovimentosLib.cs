@@ -165,6 +165,8 @@ namespace QuateRel.Lib.MaloteMov
                 FormaPagamento pagD = ObjectContext.FormaPagamento.Where(it => it.Dinheiro).FirstOrDefault();
                 item.IdFormaPagamento = pagD.IdFormaPagamento;
             }
+            else
+                item.IdFormaPagamento = obj.idForma;
 
 
             TipoMovimento tipo = ObjectContext.TipoMovimento.Where(it => it.IdTipoMovimento == obj.idTipo).FirstOrDefault();

@@ -171,6 +171,7 @@ namespace QuateRel.Lib.MemoCash
                             novoItem.valorUnitProd = item.ValorUnitario;
                         }
 
+                        novoItem.totLiquidoPreVenda = db.PreVendas.Find(novoItem.idPreVenda)?.ValorTotalLiquido ?? 0;
                         erro = PreVendasLib.PostAddItemMesaDado(novoItem, db);
                         if (erro.entidade == null)
                         {
@@ -232,6 +233,7 @@ namespace QuateRel.Lib.MemoCash
                                 novoItem.valorUnitProd = item.ValorUnitario;
                             }
 
+                            novoItem.totLiquidoPreVenda = db.PreVendas.Find(novoItem.idPreVenda)?.ValorTotalLiquido ?? 0;
                             erro = PreVendasLib.PostAddItemMesaDado(novoItem, db);
                             if (erro.entidade == null)
                             {
@@ -416,6 +418,7 @@ namespace QuateRel.Lib.MemoCash
                             novoItem.valorUnitProd = preco;
                         }
 
+                        novoItem.totLiquidoPreVenda = db.PreVendas.Find(novoItem.idPreVenda)?.ValorTotalLiquido ?? 0;
                         erro = PreVendasLib.PostAddItemMesaDado(novoItem, db);
                         if (erro.entidade == null)
                         {

@@ -270,6 +270,8 @@ namespace QuateRel.Lib.PreVendas
                 {
                     erro += "Conflito na Pré-Venda COMPARAÇÃO DE TOTAL LIQUIDO não confere\n";
                 }
+                if (erro != "")
+                    return new ErroValidacaoDado() { titulo = "v", erros = erro };
 
             }
             else
