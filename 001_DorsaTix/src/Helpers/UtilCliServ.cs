@@ -381,7 +381,7 @@ namespace DorsaTix.Helpers
 
       // Requires a leading letter or digit, single separators between letter or digit runs, and a
       // final domain part of at least two letters.
-      Regex regex = new Regex(@"^[A-Za-z0-9](([_\.\-]?[a-zA-Z0-9]+)*)@([A-Za-z0-9]+)(([\.\-]?[a-zA-Z0-9]+)*)\.([A-Za-z]{2,})$");
+      Regex regex = new Regex(@"^[A-Za-z0-9]+([_\.\-][a-zA-Z0-9]+)*@[A-Za-z0-9]+([\.\-][a-zA-Z0-9]+)*\.([A-Za-z]{2,})$");
       return regex.IsMatch(email);
     }
 
