@@ -152,7 +152,7 @@ namespace DorsaTix.MyModels
 
         /// <summary>
         /// Returns false for null and for anything that is not a ChaveValorDado. The parameter
-        /// shadows the chave field, so both branches compare against the object passed in.
+        /// shadows the chave field, so the field is reached through this.
         /// </summary>
         public override bool Equals(object chave)
         {
@@ -165,9 +165,9 @@ namespace DorsaTix.MyModels
 
             if (prod != null)
             {
-                // When idOrigem is 0 the text branch calls ToUpper on prod.chave, which throws if
-                // that key is null.
-                retorno = (prod.idOrigem == 0 ? prod.chave.ToUpper().Equals(chave.ToString().ToUpper()) : prod.idOrigem.Equals(chave));
+                // When idOrigem is 0 the keys are compared as text, ignoring case; a null key
+                // matches only a null key.
+                retorno = (prod.idOrigem == 0 ? this.idOrigem == 0 && string.Equals(prod.chave?.ToUpper(), this.chave?.ToUpper()) : prod.idOrigem.Equals(this.idOrigem));
             }
 
             return retorno;
