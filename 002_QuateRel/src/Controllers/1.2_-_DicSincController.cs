@@ -89,6 +89,7 @@ namespace QuateRel.Controllers
                                      .Include(it=>it.PessoaFisica)
                                      .Include(it=>it.PessoaJuridica)
                           where it.DataUltUpdate == null || it.DataUltUpdate > data
+                          orderby it.IdPessoa
                           select it;
 
             foreach (var it in queryIt.Skip(skip * take).Take(take))
