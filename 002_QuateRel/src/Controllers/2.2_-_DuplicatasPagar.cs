@@ -44,9 +44,9 @@ namespace QuateRel.Controllers
 
             if (listaFiltros.Any(it => it.sel))
             {
-                if (listaFiltros.Any(it => it.chave == "Status"))
+                if (listaFiltros.Any(it => it.sel && it.chave == "Status"))
                 {
-                    List<int> listaIds = listaFiltros.Where(it => it.chave == "Status").Select(it => it.idInfo).Distinct().ToList();
+                    List<int> listaIds = listaFiltros.Where(it => it.sel && it.chave == "Status").Select(it => it.idInfo).Distinct().ToList();
 
                     query = query.Where(it => listaIds.Contains(it.IdStatusDuplicata ?? 0));
                 }
