@@ -47,46 +47,46 @@ namespace QuateRel.Controllers
                 x = x.Where(it => it.IdProdutosBaseNavigation.Descricao.ToLower().Contains(valor.ToLower()) );
             }
 
-            // Category filters apply only when at least one entry is marked sel, but once that
-            // holds every entry of a key counts, selected or not. Entries of the same key are
+            // Category filters apply only when at least one entry is marked sel, and then only
+            // the selected entries of a key count. Entries of the same key are
             // OR-ed, different keys are AND-ed.
             if (listaFiltros.Any(it => it.sel) )
             {
-                if (listaFiltros.Any(it => it.chave == "Tamanhos"))
+                if (listaFiltros.Any(it => it.chave == "Tamanhos" && it.sel))
                 {
-                    var listaIds = listaFiltros.Where(it => it.chave == "Tamanhos").Select(it => it.idInfo).Distinct().ToList();
+                    var listaIds = listaFiltros.Where(it => it.chave == "Tamanhos" && it.sel).Select(it => it.idInfo).Distinct().ToList();
                     // A product with no size is compared as id 0, so it matches only when 0 is in
                     // the list; the same holds for each filter below.
                     x = x.Where(it => listaIds.Contains(it.IdTamanhos ?? 0) );
                 }
 
-                if (listaFiltros.Any(it => it.chave == "Cores"))
+                if (listaFiltros.Any(it => it.chave == "Cores" && it.sel))
                 {
-                    var listaIds = listaFiltros.Where(it => it.chave == "Cores").Select(it => it.idInfo).Distinct().ToList();
+                    var listaIds = listaFiltros.Where(it => it.chave == "Cores" && it.sel).Select(it => it.idInfo).Distinct().ToList();
                     x = x.Where(it => listaIds.Contains(it.IdCores ?? 0));
                 }
 
-                if (listaFiltros.Any(it => it.chave == "Fabricantes"))
+                if (listaFiltros.Any(it => it.chave == "Fabricantes" && it.sel))
                 {
-                    var listaIds = listaFiltros.Where(it => it.chave == "Fabricantes").Select(it => it.idInfo).Distinct().ToList();
+                    var listaIds = listaFiltros.Where(it => it.chave == "Fabricantes" && it.sel).Select(it => it.idInfo).Distinct().ToList();
                     x = x.Where(it => listaIds.Contains(it.IdFabricantes ?? 0));
                 }
 
-                if (listaFiltros.Any(it => it.chave == "Marcas"))
+                if (listaFiltros.Any(it => it.chave == "Marcas" && it.sel))
                 {
-                    var listaIds = listaFiltros.Where(it => it.chave == "Marcas").Select(it => it.idInfo).Distinct().ToList();
+                    var listaIds = listaFiltros.Where(it => it.chave == "Marcas" && it.sel).Select(it => it.idInfo).Distinct().ToList();
                     x = x.Where(it => listaIds.Contains(it.IdMarcas ?? 0) );
                 }
 
-                if (listaFiltros.Any(it => it.chave == "Modelos"))
+                if (listaFiltros.Any(it => it.chave == "Modelos" && it.sel))
                 {
-                    var listaIds = listaFiltros.Where(it => it.chave == "Modelos").Select(it => it.idInfo).Distinct().ToList();
+                    var listaIds = listaFiltros.Where(it => it.chave == "Modelos" && it.sel).Select(it => it.idInfo).Distinct().ToList();
                     x = x.Where(it => listaIds.Contains(it.IdModelos ?? 0));
                 }
 
-                if (listaFiltros.Any(it => it.chave == "Departamentos"))
+                if (listaFiltros.Any(it => it.chave == "Departamentos" && it.sel))
                 {
-                    var listaIds = listaFiltros.Where(it => it.chave == "Departamentos").Select(it => it.idInfo).Distinct().ToList();
+                    var listaIds = listaFiltros.Where(it => it.chave == "Departamentos" && it.sel).Select(it => it.idInfo).Distinct().ToList();
                     x = x.Where(it => listaIds.Contains(it.IdDepartamentos ?? 0));
                 }
             }
@@ -133,9 +133,9 @@ namespace QuateRel.Controllers
                     codigoForn = x.IdProdutosBaseNavigation.CodigoFornecedor, descricaoForn = x.IdProdutosBaseNavigation.DescricaoFornecedor,
                     margemAtacado = x.MargemAtacado, margemVenda = x.MargemVenda };
 
-                // The NCM code belongs to the base product, yet it is copied only when a supplier
+                // The NCM code belongs to the base product and is copied whether or not a supplier
                 // is linked.
-                if (x.IdProdutosBaseNavigation.IdFornecedoresNavigation != null)
+                if (x.IdProdutosBaseNavigation != null)
                 {
                     m.codNCM = x.IdProdutosBaseNavigation.CodigoNcm;
                 }
