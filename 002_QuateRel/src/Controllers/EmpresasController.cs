@@ -78,6 +78,7 @@ namespace QuateRel.Controllers
             catch(Exception exc)
             {
                 var dt = exc.Message;
+                throw;
             }
 
             return Ok(value);
