@@ -29,23 +29,23 @@ namespace QuateRel.Controllers
 				///Separar por grupo
 				if (listaFiltros.Any (it => it.chave == "Situação")) {
 					List<int> listaIds = listaFiltros
-						.Where (it => it.chave == "Situação")
+						.Where (it => it.chave == "Situação" && it.sel)
 						.Select (it => it.idInfo)
 						.Distinct().ToList ();
 					
-					if (listaIds.Any (it => it == 1)) {
+					if (listaIds.Any (it => it == 1) && !listaIds.Any (it => it == 2)) {
 						///Ok critica
 						query = query.Where (it =>it.Ok ==  true);
 					}
-					if (listaIds.Any (it => it == 2)) {
+					if (listaIds.Any (it => it == 2) && !listaIds.Any (it => it == 1)) {
 						///Ok critica
 						query = query.Where (it =>it.Ok == false);
 					}				
 				}
-                if (listaFiltros.Any(it => it.chave == "Emitente"))
+                if (listaFiltros.Any(it => it.sel && it.chave == "Emitente"))
                 {
                     List<int> listaIds = listaFiltros
-                        .Where(it => it.chave == "Emitente")
+                        .Where(it => it.sel && it.chave == "Emitente")
                         .Select(it => it.idInfo)
                         .Distinct().ToList();
 
@@ -59,10 +59,10 @@ namespace QuateRel.Controllers
                         query = query.Where(it => listaIds.Contains(it.IdNfeNavigation.IdPessoaEmitente ?? 0));
                     }
                 }
-                if (listaFiltros.Any(it => it.chave == "Natureza Operação"))
+                if (listaFiltros.Any(it => it.sel && it.chave == "Natureza Operação"))
                 {
                     List<string> listaIds = listaFiltros
-                        .Where(it => it.chave == "Natureza Operação")
+                        .Where(it => it.sel && it.chave == "Natureza Operação")
                         .Select(it => it.valor)
                         .Distinct().ToList();
 
