@@ -588,7 +588,7 @@ namespace QuateRel.Controllers
                     {
                         //Há formas de pagamentos nesses malotes, senão somente soma ao item já existente.
                         item_.Valor -= valorx;
-                        if (item_.Valor == 0)
+                        if (item_.Valor == 0 && item_.listaDescricao != listaDescricao)
                             pagsResultC.Remove(item_);
                     }
                     else
