@@ -45,13 +45,13 @@ namespace QuateRel.Controllers
 
             res = NotaLib.GetNotaByBusca(dti, dtf, tipoBusca, valor, idECF, db);
 
-            // The entity filters below test only the key, not sel, so once any entry is selected
-            // every entry with a matching key narrows the result, selected or not.
+            // The entity filters below use only the selected entries of each key, so an
+            // unselected entry with a matching key does not narrow the result.
             if (listaFiltros.Any(it => it.sel))
             {
-                if (listaFiltros.Any(it => it.chave == "Destinatário"))
+                if (listaFiltros.Any(it => it.sel && it.chave == "Destinatário"))
                 {
-                    var listaIds = listaFiltros.Where(it => it.chave == "Destinatário").Select(it => (int)it.idInfo).Distinct().ToList();
+                    var listaIds = listaFiltros.Where(it => it.sel && it.chave == "Destinatário").Select(it => (int)it.idInfo).Distinct().ToList();
 
                     // An id of 0 among the chosen recipients also matches invoices with no
                     // recipient, since a null id is folded to 0 by the ?? operator.
@@ -61,9 +61,9 @@ namespace QuateRel.Controllers
                         res = res.Where(it => listaIds.Contains(it.IdPessoaDestinatario ?? 0));
                 }
 
-                if (listaFiltros.Any(it => it.chave == "Emitente"))
+                if (listaFiltros.Any(it => it.sel && it.chave == "Emitente"))
                 {
-                    var listaIds = listaFiltros.Where(it => it.chave == "Emitente").Select(it => (int)it.idInfo).Distinct().ToList();
+                    var listaIds = listaFiltros.Where(it => it.sel && it.chave == "Emitente").Select(it => (int)it.idInfo).Distinct().ToList();
 
                     if (listaIds.Any(it => it == 0))
                         res = res.Where(it => listaIds.Contains(it.IdPessoaEmitente ?? 0) || it.IdPessoaEmitente == null);
@@ -71,9 +71,9 @@ namespace QuateRel.Controllers
                         res = res.Where(it => listaIds.Contains(it.IdPessoaEmitente ?? 0));
                 }
 
-                if (listaFiltros.Any(it => it.chave == "Transportadora"))
+                if (listaFiltros.Any(it => it.sel && it.chave == "Transportadora"))
                 {
-                    var listaIds = listaFiltros.Where(it => it.chave == "Transportadora").Select(it => (int)it.idInfo).Distinct().ToList();
+                    var listaIds = listaFiltros.Where(it => it.sel && it.chave == "Transportadora").Select(it => (int)it.idInfo).Distinct().ToList();
 
                     if (listaIds.Any(it => it == 0))
                         res = res.Where(it => listaIds.Contains(it.IdPessoaTransportadora ?? 0) || it.IdPessoaTransportadora == null);
@@ -81,41 +81,41 @@ namespace QuateRel.Controllers
                         res = res.Where(it => listaIds.Contains(it.IdPessoaTransportadora ?? 0));
                 }
 
-                if (listaFiltros.Any(it => it.chave == "Forma emissão"))
+                if (listaFiltros.Any(it => it.sel && it.chave == "Forma emissão"))
                 {
-                    var listaIds = listaFiltros.Where(it => it.chave == "Forma emissão").Select(it => (int)it.idInfo).Distinct().ToList();
+                    var listaIds = listaFiltros.Where(it => it.sel && it.chave == "Forma emissão").Select(it => (int)it.idInfo).Distinct().ToList();
 
                     // Unlike the person filters, a null emission form becomes 0 and so matches
                     // only when 0 is among the chosen ids.
                     res = res.Where(it => listaIds.Contains(it.IdFormaEmissaoNfe ?? 0));
                 }
 
-                if (listaFiltros.Any(it => it.chave == "Tipo documento"))
+                if (listaFiltros.Any(it => it.sel && it.chave == "Tipo documento"))
                 {
-                    var listaIds = listaFiltros.Where(it => it.chave == "Tipo documento").Select(it => (int)it.idInfo).Distinct().ToList();
+                    var listaIds = listaFiltros.Where(it => it.sel && it.chave == "Tipo documento").Select(it => (int)it.idInfo).Distinct().ToList();
 
                     res = res.Where(it => listaIds.Contains(it.IdTipoDocumentoNfe ?? 0));
                 }
 
-                if (listaFiltros.Any(it => it.chave == "Status"))
+                if (listaFiltros.Any(it => it.sel && it.chave == "Status"))
                 {
-                    var listaIds = listaFiltros.Where(it => it.chave == "Status").Select(it => (int)it.idInfo).Distinct().ToList();
+                    var listaIds = listaFiltros.Where(it => it.sel && it.chave == "Status").Select(it => (int)it.idInfo).Distinct().ToList();
 
                     res = res.Where(it => listaIds.Contains(it.IdStatusNfe));
                 }
 
-                if (listaFiltros.Any(it => it.chave == "Modelo"))
+                if (listaFiltros.Any(it => it.sel && it.chave == "Modelo"))
                 {
                     // Model and nature of operation are matched by their text value, not by
                     // idInfo.
-                    var listaIds = listaFiltros.Where(it => it.chave == "Modelo").Select(it => it.valor).Distinct().ToList();
+                    var listaIds = listaFiltros.Where(it => it.sel && it.chave == "Modelo").Select(it => it.valor).Distinct().ToList();
 
                     res = res.Where(it => listaIds.Contains(it.Modelo));
                 }
 
-                if (listaFiltros.Any(it => it.chave == "Natureza Operação"))
+                if (listaFiltros.Any(it => it.sel && it.chave == "Natureza Operação"))
                 {
-                    var listaIds = listaFiltros.Where(it => it.chave == "Natureza Operação").Select(it => it.valor).Distinct().ToList();
+                    var listaIds = listaFiltros.Where(it => it.sel && it.chave == "Natureza Operação").Select(it => it.valor).Distinct().ToList();
 
                     res = res.Where(it => listaIds.Contains(it.DescricaoNatureza));
                 }
