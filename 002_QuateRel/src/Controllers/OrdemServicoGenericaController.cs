@@ -47,8 +47,8 @@ namespace QuateRel.Controllers
             }
             dados = OSGenericaLib.GetOrdemServicoGenericaByBusca(data1, data2, tipoBusca, valor, idECF, db);
             if(listaFiltros.Any(it => it.sel)){
-              if(listaFiltros.Any(it => it.chave == "Destinatário")){
-                List<int> listaIds = listaFiltros.Where(it => it.chave == "Destinatário").Select(it => it.idInfo).Distinct().ToList();
+              if(listaFiltros.Any(it => it.sel && it.chave == "Destinatário")){
+                List<int> listaIds = listaFiltros.Where(it => it.sel && it.chave == "Destinatário").Select(it => it.idInfo).Distinct().ToList();
                 if(listaIds.Any(it => it == 0)){
                     dados = dados.Where(it => listaIds.Contains(it.IdDestinatario ?? 0) || it.IdDestinatario == null);
                 }
@@ -56,8 +56,8 @@ namespace QuateRel.Controllers
                     dados = dados.Where(it => listaIds.Contains(it.IdDestinatario ?? 0));
                 }
               }
-              if(listaFiltros.Any(it => it.chave == "Analista inicial")){
-                List<int> listaIds = listaFiltros.Where(it => it.chave == "Analista inicial").Select(it => it.idInfo).Distinct().ToList();
+              if(listaFiltros.Any(it => it.sel && it.chave == "Analista inicial")){
+                List<int> listaIds = listaFiltros.Where(it => it.sel && it.chave == "Analista inicial").Select(it => it.idInfo).Distinct().ToList();
                 if(listaIds.Any(it => it == 0)){
                     dados = dados.Where(it => listaIds.Contains(it.IdAnalistaInicial ?? 0) || it.IdAnalistaInicial == null);
                 }
@@ -65,8 +65,8 @@ namespace QuateRel.Controllers
                     dados = dados.Where(it => listaIds.Contains(it.IdAnalistaInicial ?? 0));
                 }
               }
-              if(listaFiltros.Any(it => it.chave == "Pessoa recebeu")){
-                List<int> listaIds = listaFiltros.Where(it => it.chave == "Pessoa recebeu").Select(it => it.idInfo).Distinct().ToList();
+              if(listaFiltros.Any(it => it.sel && it.chave == "Pessoa recebeu")){
+                List<int> listaIds = listaFiltros.Where(it => it.sel && it.chave == "Pessoa recebeu").Select(it => it.idInfo).Distinct().ToList();
                 if(listaIds.Any(it => it == 0)){
                     dados = dados.Where(it => listaIds.Contains(it.IdPessoaRecebeu ?? 0) || it.IdPessoaRecebeu == null);
                 }
@@ -74,8 +74,8 @@ namespace QuateRel.Controllers
                     dados = dados.Where(it => listaIds.Contains(it.IdPessoaRecebeu ?? 0));
                 }
               }
-              if(listaFiltros.Any(it => it.chave == "Status")){
-                List<int> listaIds = listaFiltros.Where(it => it.chave == "Status").Select(it => it.idInfo).Distinct().ToList();
+              if(listaFiltros.Any(it => it.sel && it.chave == "Status")){
+                List<int> listaIds = listaFiltros.Where(it => it.sel && it.chave == "Status").Select(it => it.idInfo).Distinct().ToList();
                   dados = dados.Where(it => listaIds.Contains(it.IdStatusOrdemServico));
               }
             }
