@@ -231,9 +231,9 @@ namespace QuateRel.Controllers
             if(listaFiltros.Any(it => it.sel))
             {
                 #region Filtros
-                if (listaFiltros.Any(it => it.chave == "Vendedor"))
+                if (listaFiltros.Any(it => it.sel && it.chave == "Vendedor"))
                 {
-                    List<int> listaIds = listaFiltros.Where(it => it.chave == "Vendedor").Select(it => it.idInfo).Distinct().ToList();
+                    List<int> listaIds = listaFiltros.Where(it => it.sel && it.chave == "Vendedor").Select(it => it.idInfo).Distinct().ToList();
                     if (listaIds.Any(it => it == 0))
                     {
                         linq = linq.Where(it => listaIds.Contains(it.IdVendedor ?? 0) || (it.IdVendedor==null));
@@ -245,9 +245,9 @@ namespace QuateRel.Controllers
 
                     }
                 }
-                if (listaFiltros.Any(it => it.chave == "Cliente"))
+                if (listaFiltros.Any(it => it.sel && it.chave == "Cliente"))
                 {
-                    List<int> listaIds = listaFiltros.Where(it => it.chave == "Cliente").Select(it => it.idInfo).Distinct().ToList();
+                    List<int> listaIds = listaFiltros.Where(it => it.sel && it.chave == "Cliente").Select(it => it.idInfo).Distinct().ToList();
                     if (listaIds.Any(it => it == 0))
                     {
                         linq = linq.Where(it => listaIds.Contains(it.IdClientes??0) || (it.IdClientes == null));
@@ -260,9 +260,9 @@ namespace QuateRel.Controllers
                     }
                 }
 
-                if (listaFiltros.Any(it => it.chave == "Referência"))
+                if (listaFiltros.Any(it => it.sel && it.chave == "Referência"))
                 {
-                    List<string> listaIds = listaFiltros.Where(it => it.chave == "Referência").Select(it => it.valor).Distinct().ToList();
+                    List<string> listaIds = listaFiltros.Where(it => it.sel && it.chave == "Referência").Select(it => it.valor).Distinct().ToList();
                     if (listaIds.Any(it => it == "Sem referência"))
                     {
                         linq = linq.Where(it => listaIds.Contains(it.NomeReferencia) || (it.NomeReferencia == null || it.NomeReferencia ==""));
@@ -274,14 +274,14 @@ namespace QuateRel.Controllers
 
                     }
                 }
-                if (listaFiltros.Any(it => it.chave == "Forma pagamento"))
+                if (listaFiltros.Any(it => it.sel && it.chave == "Forma pagamento"))
                 {
-                    List<int> listaIds = listaFiltros.Where(it => it.chave == "Forma pagamento").Select(it => it.idInfo).Distinct().ToList();                    
+                    List<int> listaIds = listaFiltros.Where(it => it.sel && it.chave == "Forma pagamento").Select(it => it.idInfo).Distinct().ToList();                    
                     linq = linq.Where(it => listaIds.Contains(it.IdFormaPagamento ?? 0));                    
                 }
-                if (listaFiltros.Any(it => it.chave == "Situação"))
+                if (listaFiltros.Any(it => it.sel && it.chave == "Situação"))
                 {
-                    List<int> listaIds = listaFiltros.Where(it => it.chave == "Situação").Select(it => it.idInfo).Distinct().ToList();
+                    List<int> listaIds = listaFiltros.Where(it => it.sel && it.chave == "Situação").Select(it => it.idInfo).Distinct().ToList();
                     linq = linq.Where(it => listaIds.Contains(it.IdSituacoesItens));
                 }
                 #endregion
