@@ -80,24 +80,24 @@ namespace QuateRel.Controllers
 
 
             // Any selected filter turns on filtering by key. Inside this block, entries for
-            // Origem, Destino or Situação are applied whether or not they are selected themselves.
+            // Origem, Destino or Situação are applied only when they are selected themselves.
             // Ids from the same key are combined with OR, and different keys are combined with
             // AND.
             if (listaFiltros.Any(it => it.sel))
             {
-                if (listaFiltros.Any(it => it.chave == "Origem"))
+                if (listaFiltros.Any(it => it.sel && it.chave == "Origem"))
                 {
-                    List<int> listaIds = listaFiltros.Where(it => it.chave == "Origem").Select(it => it.idInfo).Distinct().ToList();
+                    List<int> listaIds = listaFiltros.Where(it => it.sel && it.chave == "Origem").Select(it => it.idInfo).Distinct().ToList();
                     registros = registros.Where(it => listaIds.Contains(it.IdEmpresaSincOrigem));
                 }
-                if (listaFiltros.Any(it => it.chave == "Destino"))
+                if (listaFiltros.Any(it => it.sel && it.chave == "Destino"))
                 {
-                    List<int> listaIds = listaFiltros.Where(it => it.chave == "Destino").Select(it => it.idInfo).Distinct().ToList();
+                    List<int> listaIds = listaFiltros.Where(it => it.sel && it.chave == "Destino").Select(it => it.idInfo).Distinct().ToList();
                     registros = registros.Where(it => listaIds.Contains(it.IdEmpresaSincDestino));
                 }
-                if (listaFiltros.Any(it => it.chave == "Situação"))
+                if (listaFiltros.Any(it => it.sel && it.chave == "Situação"))
                 {
-                    List<int> listaIds = listaFiltros.Where(it => it.chave == "Situação").Select(it => it.idInfo).Distinct().ToList();
+                    List<int> listaIds = listaFiltros.Where(it => it.sel && it.chave == "Situação").Select(it => it.idInfo).Distinct().ToList();
                     registros = registros.Where(it => listaIds.Contains(it.IdSituacoesItens));
                 }
             }
