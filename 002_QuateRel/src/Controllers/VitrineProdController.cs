@@ -64,44 +64,44 @@ namespace QuateRel.Controllers
 
             if (listaFiltros.Any(it => it.sel))
             {
-                if (listaFiltros.Any(it => it.chave == "Tamanhos"))
+                if (listaFiltros.Any(it => it.chave == "Tamanhos" && it.sel))
                 {
-                    var listaIds = listaFiltros.Where(it => it.chave == "Tamanhos").Select(it => it.idInfo).Distinct().ToList();
+                    var listaIds = listaFiltros.Where(it => it.chave == "Tamanhos" && it.sel).Select(it => it.idInfo).Distinct().ToList();
 
                     produtos = produtos.Where(it => listaIds.Contains(it.IdTamanhos ?? 0));
                 }
 
-                if (listaFiltros.Any(it => it.chave == "Cores"))
+                if (listaFiltros.Any(it => it.chave == "Cores" && it.sel))
                 {
-                    var listaIds = listaFiltros.Where(it => it.chave == "Cores").Select(it => it.idInfo).Distinct().ToList();
+                    var listaIds = listaFiltros.Where(it => it.chave == "Cores" && it.sel).Select(it => it.idInfo).Distinct().ToList();
 
                     produtos = produtos.Where(it => listaIds.Contains(it.IdCores ?? 0));
                 }
 
-                if (listaFiltros.Any(it => it.chave == "Fabricantes"))
+                if (listaFiltros.Any(it => it.chave == "Fabricantes" && it.sel))
                 {
-                    var listaIds = listaFiltros.Where(it => it.chave == "Fabricantes").Select(it => it.idInfo).Distinct().ToList();
+                    var listaIds = listaFiltros.Where(it => it.chave == "Fabricantes" && it.sel).Select(it => it.idInfo).Distinct().ToList();
 
                     produtos = produtos.Where(it => listaIds.Contains(it.IdFabricantes ?? 0));
                 }
 
-                if (listaFiltros.Any(it => it.chave == "Marcas"))
+                if (listaFiltros.Any(it => it.chave == "Marcas" && it.sel))
                 {
-                    var listaIds = listaFiltros.Where(it => it.chave == "Marcas").Select(it => it.idInfo).Distinct().ToList();
+                    var listaIds = listaFiltros.Where(it => it.chave == "Marcas" && it.sel).Select(it => it.idInfo).Distinct().ToList();
 
                     produtos = produtos.Where(it => listaIds.Contains(it.IdMarcas ?? 0));
                 }
 
-                if (listaFiltros.Any(it => it.chave == "Modelos"))
+                if (listaFiltros.Any(it => it.chave == "Modelos" && it.sel))
                 {
-                    var listaIds = listaFiltros.Where(it => it.chave == "Modelos").Select(it => it.idInfo).Distinct().ToList();
+                    var listaIds = listaFiltros.Where(it => it.chave == "Modelos" && it.sel).Select(it => it.idInfo).Distinct().ToList();
 
                     produtos = produtos.Where(it => listaIds.Contains(it.IdModelos ?? 0));
                 }
 
-                if (listaFiltros.Any(it => it.chave == "Departamentos"))
+                if (listaFiltros.Any(it => it.chave == "Departamentos" && it.sel))
                 {
-                    var listaIds = listaFiltros.Where(it => it.chave == "Departamentos").Select(it => it.idInfo).Distinct().ToList();
+                    var listaIds = listaFiltros.Where(it => it.chave == "Departamentos" && it.sel).Select(it => it.idInfo).Distinct().ToList();
 
                     produtos = produtos.Where(it => listaIds.Contains(it.IdDepartamentos ?? 0));
                 }
