@@ -122,6 +122,8 @@ namespace QuateRel.Lib
                         if (cidade != null)
                             pessoa.CodigoMunicipio = cidade.CodigoMunicipio;
                     }
+                    else
+                        pessoa.CodigoMunicipio = end.codigoMunicipio;
                 }
                 else
                 {
@@ -147,6 +149,8 @@ namespace QuateRel.Lib
                         if (cidade != null)
                             endPessoa.CodigoMunicipio = cidade.CodigoMunicipio;
                     }
+                    else
+                        endPessoa.CodigoMunicipio = end.codigoMunicipio;
                 }
 
                 await db.SaveChangesAsync();
