@@ -20,7 +20,7 @@ namespace QuateRel.Lib.Estoque
                 // has CodigoUf "BA". If no such product exists, the result is null.
                 if(p != null && p.CodigoUf == "BA")
                 {
-                    return ObjectContext.Produtos.Include("ProdutosBase").Include("ProdutosEstoque")
+                    return ObjectContext.Produtos.Include("IdProdutosBaseNavigation").Include("ProdutosEstoque")
                         .FirstOrDefault(it=>it.IdProdutosBaseNavigation.Codigo == "1006");
                 }
                 else
@@ -463,7 +463,7 @@ namespace QuateRel.Lib.Estoque
                                 decimal quantidadeMovimentar = comp.Quantidade * quantidade;
                                 // The history text names the code of the product actually moved.
                                 // In the branch below it names the composed product sold.
-                                AlterarEstoqueVenda(cupomFiscalVenda, ObjectContext, abaterEstoque, quantidadeMovimentar, prodMovimentar, " (COMPOSICAO " + prodMovimentar.IdProdutosBaseNavigation.Codigo + ")");                                
+                                AlterarEstoqueVenda(cupomFiscalVenda, ObjectContext, abaterEstoque, quantidadeMovimentar, prodMovimentar, " (COMPOSICAO " + prodMovimentar?.IdProdutosBaseNavigation.Codigo + ")");                                
                             }
                             else
                             {
