@@ -69,6 +69,7 @@ namespace QuateRel.Lib.FormaPag
 
             var listaSitef = new List<Sitef>();
             var listaTefDial = new List<Tefdial>();
+            var totaisCartao = new List<ChaveValorDado>();
 
             // A payment method with a TEF configuration gets no row of its own. Its payments are
             // merged into card groups instead, and the method is then skipped with continue.
@@ -175,6 +176,7 @@ namespace QuateRel.Lib.FormaPag
                 if (!total.Contains(chavaValorItem))
                 {
                     total.Add(chavaValorItem);
+                    totaisCartao.Add(chavaValorItem);
                 }
             }
             foreach (var itemListaTefDial in listaTefDial.ToList())
@@ -199,6 +201,7 @@ namespace QuateRel.Lib.FormaPag
                 if (!total.Contains(chavaValorItem))
                 {
                     total.Add(chavaValorItem);
+                    totaisCartao.Add(chavaValorItem);
                 }
             }
             // This covers non-cash movements with Suprimento true. They are subtracted from the
@@ -219,9 +222,9 @@ namespace QuateRel.Lib.FormaPag
                     {
                         valoritem = movItem.Sum(it => it.Valor);
                     }
-                    // The row is matched by idInfo only. A card-group row whose modality number or
-                    // IdTefdial equals this payment method id would be adjusted in its place.
-                    var totalJaContem = total.FirstOrDefault(it => it.idInfo == item);
+                    // The row is matched by idInfo, skipping card-group rows whose modality number
+                    // or IdTefdial could equal this payment method id.
+                    var totalJaContem = total.FirstOrDefault(it => it.idInfo == item && !totaisCartao.Contains(it));
                     if (totalJaContem != null)
                     {
                         totalJaContem.total += valoritem;
@@ -264,7 +267,7 @@ namespace QuateRel.Lib.FormaPag
                         valoritem = movItem.Sum(it => it.Valor);
 
                     }
-                    var totalJaContem = total.FirstOrDefault(it => it.idInfo == item);
+                    var totalJaContem = total.FirstOrDefault(it => it.idInfo == item && !totaisCartao.Contains(it));
                     if (totalJaContem != null)
                     {
                         // Non-cash movements with Suprimento false are added to the method's row.
