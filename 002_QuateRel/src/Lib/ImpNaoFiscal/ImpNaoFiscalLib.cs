@@ -522,8 +522,8 @@ namespace QuateRel.Lib.ImpNaoFiscal
             List<ItensPreVenda> listItensCupom = new List<ItensPreVenda>();
 
             // When grouping is on, lines with the same product id are merged into the first one
-            // found. Quantity, net total, discount and surcharge are summed onto that entity, so
-            // the grouped values are what is printed.
+            // found. Quantity, net total, discount and surcharge are summed onto a detached copy of
+            // that entity, so the grouped values are what is printed.
             if (impNaoFiscal != null && impNaoFiscal.AgruparItensIguais)
             {
                 foreach (var item in itensCupom)
@@ -531,7 +531,7 @@ namespace QuateRel.Lib.ImpNaoFiscal
                     ItensPreVenda itemRet = listItensCupom.FirstOrDefault(it => it.IdProdutos == item.IdProdutos);
                     if (itemRet == null)
                     {
-                        listItensCupom.Add(item);
+                        listItensCupom.Add((ItensPreVenda)db.Entry(item).CurrentValues.ToObject());
                     }
                     else
                     {
