@@ -111,7 +111,7 @@ namespace QuateRel.Lib.MaloteMov
                         m.pessoaVeiculo = "(" + p.IdVeiculosNavigation.Placa + ") " + p.IdVeiculosNavigation.Nome;
                         m.visivelPessoaVeiculo = true;
                     }
-                    else
+                    else if (p.IdPessoaNavigation == null)
                     {
                         m.visivelPessoaVeiculo = false;
                     }
@@ -194,6 +194,10 @@ namespace QuateRel.Lib.MaloteMov
         public static ErroValidacaoDado DeleteMaloteMovimento(int idMaloteMovimento, int idEcf, DadosContext ObjectContext)
         {
             MaloteMovimentos p = ObjectContext.MaloteMovimentos.Where(it => it.IdMaloteMovimentos == idMaloteMovimento).FirstOrDefault();
+            if (p == null)
+            {
+                return new ErroValidacaoDado() { erros = "Malote movimento não encontrado" };
+            }
 
             if (p.IdTipoContaPessoa > 0 || p.InteragirDuplicataRecebimento || p.IdPessoa != null || p.IdVeiculos != null)
             {
