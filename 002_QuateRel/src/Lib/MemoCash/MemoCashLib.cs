@@ -123,6 +123,15 @@ namespace QuateRel.Lib.MemoCash
                 // With no "prod" entries the whole source table is moved. Otherwise only the
                 // listed product codes are moved.
                 var prods = lista.Where(it => it.chave == "prod");
+                if (!prods.Any() && mesa2Obj != null && mesa2Obj.IdPreVendas == mesa1Obj.IdPreVendas)
+                {
+                    erro = new ErroValidacaoDado()
+                    {
+                        titulo = "v",
+                        erros = "MESA DESTINO IGUAL À MESA ORIGEM: " + m2.valor
+                    };
+                    return erro;
+                }
                 // Every item is copied to the destination before any source item is deleted. A
                 // product lookup failure midway returns without commit, so the source stays
                 // intact.
