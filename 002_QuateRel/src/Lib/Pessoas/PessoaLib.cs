@@ -21,6 +21,9 @@ namespace QuateRel.Lib.Pessoas
             int mesI = dI.Date.Month;
             int diaF = dF.Date.Day;
             int mesF = dF.Date.Month;
+            int chaveI = mesI * 100 + diaI;
+            int chaveF = mesF * 100 + diaF;
+            bool viraAno = chaveI > chaveF;
             // tipo 1 keeps staff, tipo 2 keeps non-staff, any other value returns everyone;
             // valorBusca and idECF are not applied.
             if (tipo == 1) //Funcionarios
@@ -29,7 +32,7 @@ namespace QuateRel.Lib.Pessoas
                 .Include(it => it.Funcionarios)
                 .Include(it => it.IdSituacaoNavigation)
                 .Include(it => it.PessoaFisica)
-                .Where(it => it.PessoaFisica.DiaNascimento >= diaI && it.PessoaFisica.DiaNascimento <= diaF && it.PessoaFisica.MesNascimento >= mesI && it.PessoaFisica.MesNascimento <= mesF && it.Funcionarios != null
+                .Where(it => ((!viraAno && it.PessoaFisica.MesNascimento * 100 + it.PessoaFisica.DiaNascimento >= chaveI && it.PessoaFisica.MesNascimento * 100 + it.PessoaFisica.DiaNascimento <= chaveF) || (viraAno && (it.PessoaFisica.MesNascimento * 100 + it.PessoaFisica.DiaNascimento >= chaveI || it.PessoaFisica.MesNascimento * 100 + it.PessoaFisica.DiaNascimento <= chaveF))) && it.Funcionarios != null
                 );
                 return queryConsulta;
             }
@@ -39,7 +42,7 @@ namespace QuateRel.Lib.Pessoas
                 .Include(it => it.Funcionarios)
                 .Include(it => it.IdSituacaoNavigation)
                 .Include(it => it.PessoaFisica)
-                .Where(it => it.PessoaFisica.DiaNascimento >= diaI && it.PessoaFisica.DiaNascimento <= diaF && it.PessoaFisica.MesNascimento >= mesI && it.PessoaFisica.MesNascimento <= mesF && it.Funcionarios == null
+                .Where(it => ((!viraAno && it.PessoaFisica.MesNascimento * 100 + it.PessoaFisica.DiaNascimento >= chaveI && it.PessoaFisica.MesNascimento * 100 + it.PessoaFisica.DiaNascimento <= chaveF) || (viraAno && (it.PessoaFisica.MesNascimento * 100 + it.PessoaFisica.DiaNascimento >= chaveI || it.PessoaFisica.MesNascimento * 100 + it.PessoaFisica.DiaNascimento <= chaveF))) && it.Funcionarios == null
                 );
                 return queryConsulta;
             }
@@ -48,7 +51,7 @@ namespace QuateRel.Lib.Pessoas
                 var queryConsulta = ObjectContext.Pessoa
                 .Include(it => it.IdSituacaoNavigation)
                 .Include(it => it.PessoaFisica)
-                .Where(it => it.PessoaFisica.DiaNascimento >= diaI && it.PessoaFisica.DiaNascimento <= diaF && it.PessoaFisica.MesNascimento >= mesI && it.PessoaFisica.MesNascimento <= mesF
+                .Where(it => (!viraAno && it.PessoaFisica.MesNascimento * 100 + it.PessoaFisica.DiaNascimento >= chaveI && it.PessoaFisica.MesNascimento * 100 + it.PessoaFisica.DiaNascimento <= chaveF) || (viraAno && (it.PessoaFisica.MesNascimento * 100 + it.PessoaFisica.DiaNascimento >= chaveI || it.PessoaFisica.MesNascimento * 100 + it.PessoaFisica.DiaNascimento <= chaveF))
                 );
                 return queryConsulta;
             }
