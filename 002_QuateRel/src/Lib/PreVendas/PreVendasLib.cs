@@ -111,20 +111,22 @@ namespace QuateRel.Lib.PreVendas
 
             query = query.Where(it => it.NomeReferencia == referencia && it.Coo == null && it.IdSituacoesItens == 1);
 
-            foreach (var it in query)
+            var lista = query.ToList();
+            foreach (var it in lista)
             {
                 foreach (var item in it.ItensPreVenda.ToList())
                 {
                     if (item.IdSituacoesItens != 1)
                     {
                         it.ItensPreVenda.Remove(item);
+                        db.Entry(item).State = EntityState.Detached;
                     }
                 }
             }
 
 
 
-            return query.ToList();
+            return lista;
         }
 
         public static ChaveValorDado GetProximaSenhaRestaurante(DadosContext db, int idECF = 0)
@@ -549,7 +551,11 @@ namespace QuateRel.Lib.PreVendas
             if (quant > 0 && quant < det.Quantidade)
             {
                 det.Quantidade = det.Quantidade - quant;
-                det.ValorTotalLiquido = det.Quantidade * det.ValorUnitario;
+                det.ValorTotalLiquido = Math.Round(det.Quantidade * det.ValorUnitario + det.Acrescimo - det.Desconto, 2);
+                if (det.ImpostoIbpt != null)
+                {
+                    det.VTotTrib = Math.Round(det.Quantidade * det.ValorUnitario * (det.ImpostoIbpt ?? 0) / 100, 2);
+                }
                 det.DataExclusao = DateTime.Now;
                 det.MotivoExclusao = motivo;
                 det.UsuarioExclusao = usuario;
