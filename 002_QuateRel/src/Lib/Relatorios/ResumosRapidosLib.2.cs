@@ -95,7 +95,7 @@ namespace QuateRel.Lib.Relatorios
 				foreach (var itemTiposDistintos in
 					(from it in itensPeriodo
 					 where it.AliquotaStr == item.CodigoSituacaoTributariaEcf
-					 select it.IdTipoProduto).Distinct())
+					 select it.IdTipoProduto).Distinct().ToList())
 				{
 					ListaDado ld = new ListaDado();
 					ld.Id = idDado;
