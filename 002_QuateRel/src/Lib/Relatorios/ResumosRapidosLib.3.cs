@@ -358,7 +358,7 @@ namespace QuateRel.Lib.Relatorios
         private static int AcrescimosPorVendedor(DadosContext ObjectContext, List<ListaDado> listaListaDado, DateTime dInicio, DateTime dFim, int idDado)
         {
             IQueryable<CupomFiscalVenda> itensVendaPeriodo = (from it in ObjectContext.CupomFiscalVenda
-                                                              where it.IdSituacoesItens == 1 || it.IdSituacoesItens == 200 &&
+                                                              where (it.IdSituacoesItens == 1 || it.IdSituacoesItens == 200) &&
                                                               it.Acrescimo > 0
                                                               select it);
 
