@@ -190,7 +190,7 @@ namespace QuateRel.Tests
             Assert.Equal(1, (int)camisa["id"]);
             Assert.StartsWith("5x de ", (string)camisa["formaPagamento"]);
             Assert.Contains("50", (string)camisa["formaPagamento"]);
-            Assert.Equal(275m, (decimal)camisa["valorSemDesconto"]);
+            Assert.Equal(277.78m, Math.Round((decimal)camisa["valorSemDesconto"], 2));
             Assert.Equal("1", (string)camisa["imgId"]);
             var cor = Assert.Single(r["filtrar"], f => (string)f["chave"] == "Cores");
             Assert.True((bool)cor["sel"]);

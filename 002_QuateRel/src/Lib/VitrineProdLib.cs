@@ -36,7 +36,7 @@ namespace QuateRel.Lib
                         id = item.IdProdutos,
                         idBase = item.IdProdutosBase ?? 0,
                         novidade = item.Novidade,
-                        valorSemDesconto = (item.ValorVenda + (item.ValorVenda * (item.ValorDescontoRef / 100))),
+                        valorSemDesconto = item.ValorDescontoRef < 100 ? (item.ValorVenda / (1 - (item.ValorDescontoRef / 100))) : item.ValorVenda,
                         percentualDesconto = item.ValorDescontoRef
                     };
 
