@@ -43,44 +43,44 @@ namespace QuateRel.Controllers
 
             cfvs = CupomFiscalBuscaLib.GetItensCupomFiscalVendaByBusca(data1, data2, tipoBusca, valor, idECF, db);
 
-            // Same rule as the receipt search: any selected filter turns on every
-            // product-attribute group present. A null attribute id is coalesced to 0, so it
+            // Same rule as the receipt search: any selected filter turns on the
+            // product-attribute groups, each with its selected entries. A null attribute id is coalesced to 0, so it
             // matches only when 0 is among the ids.
             if (listaFiltros.Any(it => it.sel))
             {
-                if (listaFiltros.Any(it => it.chave == "Tamanhos"))
+                if (listaFiltros.Any(it => it.sel && it.chave == "Tamanhos"))
                 {
-                    List<int> listaIds = listaFiltros.Where(it => it.chave == "Tamanhos").Select(it => it.idInfo).Distinct().ToList();
+                    List<int> listaIds = listaFiltros.Where(it => it.sel && it.chave == "Tamanhos").Select(it => it.idInfo).Distinct().ToList();
                     cfvs = cfvs.Where(it => listaIds.Contains(it.IdTamanhos ?? 0));
                 }
 
-                if (listaFiltros.Any(it => it.chave == "Cores"))
+                if (listaFiltros.Any(it => it.sel && it.chave == "Cores"))
                 {
-                    List<int> listaIds = listaFiltros.Where(it => it.chave == "Cores").Select(it => it.idInfo).Distinct().ToList();
+                    List<int> listaIds = listaFiltros.Where(it => it.sel && it.chave == "Cores").Select(it => it.idInfo).Distinct().ToList();
                     cfvs = cfvs.Where(it => listaIds.Contains(it.IdCores ?? 0));
                 }
 
-                if (listaFiltros.Any(it => it.chave == "Fabricantes"))
+                if (listaFiltros.Any(it => it.sel && it.chave == "Fabricantes"))
                 {
-                    List<int> listaIds = listaFiltros.Where(it => it.chave == "Fabricantes").Select(it => it.idInfo).Distinct().ToList();
+                    List<int> listaIds = listaFiltros.Where(it => it.sel && it.chave == "Fabricantes").Select(it => it.idInfo).Distinct().ToList();
                     cfvs = cfvs.Where(it => listaIds.Contains(it.IdProdutosNavigation.IdFabricantes ?? 0));
                 }
 
-                if (listaFiltros.Any(it => it.chave == "Marcas"))
+                if (listaFiltros.Any(it => it.sel && it.chave == "Marcas"))
                 {
-                    List<int> listaIds = listaFiltros.Where(it => it.chave == "Marcas").Select(it => it.idInfo).Distinct().ToList();
+                    List<int> listaIds = listaFiltros.Where(it => it.sel && it.chave == "Marcas").Select(it => it.idInfo).Distinct().ToList();
                     cfvs = cfvs.Where(it => listaIds.Contains(it.IdProdutosNavigation.IdMarcas ?? 0));
                 }
 
-                if (listaFiltros.Any(it => it.chave == "Modelos"))
+                if (listaFiltros.Any(it => it.sel && it.chave == "Modelos"))
                 {
-                    List<int> listaIds = listaFiltros.Where(it => it.chave == "Modelos").Select(it => it.idInfo).Distinct().ToList();
+                    List<int> listaIds = listaFiltros.Where(it => it.sel && it.chave == "Modelos").Select(it => it.idInfo).Distinct().ToList();
                     cfvs = cfvs.Where(it => listaIds.Contains(it.IdProdutosNavigation.IdModelos ?? 0));
                 }
 
-                if (listaFiltros.Any(it => it.chave == "Departamentos"))
+                if (listaFiltros.Any(it => it.sel && it.chave == "Departamentos"))
                 {
-                    List<int> listaIds = listaFiltros.Where(it => it.chave == "Departamentos").Select(it => it.idInfo).Distinct().ToList();
+                    List<int> listaIds = listaFiltros.Where(it => it.sel && it.chave == "Departamentos").Select(it => it.idInfo).Distinct().ToList();
                     cfvs = cfvs.Where(it => listaIds.Contains(it.IdProdutosNavigation.IdDepartamentos ?? 0));
                 }
             }
@@ -345,13 +345,13 @@ namespace QuateRel.Controllers
 
             cfvs = CupomFiscalBuscaLib.GetCupomFiscalVendaByBusca(data1, data2, tipoBusca, valor, idECF, db);
 
-            // Once any filter is selected, every group below is applied by its chave alone,
-            // whether or not its own entries are marked sel.
+            // Once any filter is selected, each group below is applied with its own selected
+            // entries.
             if (listaFiltros.Any(it => it.sel))
             {
-                if (listaFiltros.Any(it => it.chave == "Vendedor"))
+                if (listaFiltros.Any(it => it.sel && it.chave == "Vendedor"))
                 {
-                    List<int> listaIds = listaFiltros.Where(it => it.chave == "Vendedor").Select(it => it.idInfo).Distinct().ToList();
+                    List<int> listaIds = listaFiltros.Where(it => it.sel && it.chave == "Vendedor").Select(it => it.idInfo).Distinct().ToList();
                     if (listaIds.Any(it => it == 0))
                     {
                         // An id of 0 selects sales with no seller: IdVendedor null is coalesced to
@@ -365,9 +365,9 @@ namespace QuateRel.Controllers
                     }
                 }
 
-                if (listaFiltros.Any(it => it.chave == "Cliente"))
+                if (listaFiltros.Any(it => it.sel && it.chave == "Cliente"))
                 {
-                    List<int> listaIds = listaFiltros.Where(it => it.chave == "Cliente").Select(it => it.idInfo).Distinct().ToList();
+                    List<int> listaIds = listaFiltros.Where(it => it.sel && it.chave == "Cliente").Select(it => it.idInfo).Distinct().ToList();
                     if (listaIds.Any(it => it == 0))
                     {
                         // Same rule as the seller filter: 0 in the list also keeps receipts with
@@ -381,9 +381,9 @@ namespace QuateRel.Controllers
 
                 }
 
-                if (listaFiltros.Any(it => it.chave == "Referência"))
+                if (listaFiltros.Any(it => it.sel && it.chave == "Referência"))
                 {
-                    List<string> listaIds = listaFiltros.Where(it => it.chave == "Referência").Select(it => it.valor).Distinct().ToList();
+                    List<string> listaIds = listaFiltros.Where(it => it.sel && it.chave == "Referência").Select(it => it.valor).Distinct().ToList();
                     // The label "Sem referência" stands for receipts whose reference is null or
                     // empty; any other selected names still match exactly.
                     if (listaIds.Any(it => it == "Sem referência"))
@@ -396,9 +396,9 @@ namespace QuateRel.Controllers
                     }
                 }
 
-                if (listaFiltros.Any(it => it.chave == "Forma pagamento"))
+                if (listaFiltros.Any(it => it.sel && it.chave == "Forma pagamento"))
                 {
-                    List<int> listaIds = listaFiltros.Where(it => it.chave == "Forma pagamento").Select(it => it.idInfo).Distinct().ToList();
+                    List<int> listaIds = listaFiltros.Where(it => it.sel && it.chave == "Forma pagamento").Select(it => it.idInfo).Distinct().ToList();
                     // Payment filter runs as a separate query over PagamentosCupomFiscal and is
                     // materialized to a list of receipt ids first; only receipts with no
                     // IdMaloteCuponsFiscais and in situation 1 or 200 are taken, so a matching
@@ -407,22 +407,22 @@ namespace QuateRel.Controllers
                     cfvs = cfvs.Where(it => listaIdsVendas.Contains(it.IdCupomFiscalVenda));
                 }
 
-                if (listaFiltros.Any(it => it.chave == "Situação"))
+                if (listaFiltros.Any(it => it.sel && it.chave == "Situação"))
                 {
-                    List<int> listaIds = listaFiltros.Where(it => it.chave == "Situação").Select(it => it.idInfo).Distinct().ToList();
+                    List<int> listaIds = listaFiltros.Where(it => it.sel && it.chave == "Situação").Select(it => it.idInfo).Distinct().ToList();
                     cfvs = cfvs.Where(it => listaIds.Contains(it.IdSituacoesItens));
                 }
 
-                // Ids 1 and 2 are applied one after the other, so choosing both leaves only rows
-                // that satisfy both conditions on ChaveNfe at once.
-                if(listaFiltros.Any(it => it.chave == "Nota")) {
-                    List<int> listaIds = listaFiltros.Where(it => it.chave == "Nota").Select(it => it.idInfo).Distinct().ToList();
-                    if(listaIds.Any(it => it == 1))
+                // Id 1 keeps rows with a ChaveNfe and id 2 rows without one; choosing both keeps
+                // every row.
+                if(listaFiltros.Any(it => it.sel && it.chave == "Nota")) {
+                    List<int> listaIds = listaFiltros.Where(it => it.sel && it.chave == "Nota").Select(it => it.idInfo).Distinct().ToList();
+                    if(listaIds.Any(it => it == 1) && !listaIds.Any(it => it == 2))
                     {
                         cfvs = cfvs.Where(it => (!string.IsNullOrEmpty(it.ChaveNfe) && it.ChaveNfe != "0"));
                     }
 
-                    if (listaIds.Any(it => it == 2))
+                    if (listaIds.Any(it => it == 2) && !listaIds.Any(it => it == 1))
                     {
                         cfvs = cfvs.Where(it => (string.IsNullOrEmpty(it.ChaveNfe) || it.ChaveNfe == "0"));
                     }

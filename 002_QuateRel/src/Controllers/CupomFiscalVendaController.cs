@@ -72,39 +72,39 @@ namespace QuateRel.Controllers
             if (listaFiltros.Any(it => it.sel == true))
             {
 
-                if (listaFiltros.Any(it => it.chave == "Tamanhos"))
+                if (listaFiltros.Any(it => it.sel && it.chave == "Tamanhos"))
                 {
-                    var listaIds = listaFiltros.Where(it => it.chave == "Tamanhos").Select(it => it.idInfo).Distinct().ToList();
+                    var listaIds = listaFiltros.Where(it => it.sel && it.chave == "Tamanhos").Select(it => it.idInfo).Distinct().ToList();
                     vendas = vendas.Where(it => listaIds.Contains(it.IdTamanhos ?? 0));
                 }
 
-                if (listaFiltros.Any(it => it.chave == "Cores"))
+                if (listaFiltros.Any(it => it.sel && it.chave == "Cores"))
                 {
-                    var listaIds = listaFiltros.Where(it => it.chave == "Cores").Select(it => it.idInfo).Distinct().ToList();
+                    var listaIds = listaFiltros.Where(it => it.sel && it.chave == "Cores").Select(it => it.idInfo).Distinct().ToList();
                     vendas = vendas.Where(it => listaIds.Contains(it.IdCores ?? 0));
                 }
 
-                if (listaFiltros.Any(it => it.chave == "Fabricantes"))
+                if (listaFiltros.Any(it => it.sel && it.chave == "Fabricantes"))
                 {
-                    var listaIds = listaFiltros.Where(it => it.chave == "Fabricantes").Select(it => it.idInfo).Distinct().ToList();
+                    var listaIds = listaFiltros.Where(it => it.sel && it.chave == "Fabricantes").Select(it => it.idInfo).Distinct().ToList();
                     vendas = vendas.Where(it => listaIds.Contains(it.IdProdutosNavigation.IdFabricantes ?? 0));
                 }
 
-                if (listaFiltros.Any(it => it.chave == "Marcas"))
+                if (listaFiltros.Any(it => it.sel && it.chave == "Marcas"))
                 {
-                    var listaIds = listaFiltros.Where(it => it.chave == "Marcas").Select(it => it.idInfo).Distinct().ToList();
+                    var listaIds = listaFiltros.Where(it => it.sel && it.chave == "Marcas").Select(it => it.idInfo).Distinct().ToList();
                     vendas = vendas.Where(it => listaIds.Contains(it.IdProdutosNavigation.IdMarcas ?? 0));
                 }
 
-                if (listaFiltros.Any(it => it.chave == "Modelos"))
+                if (listaFiltros.Any(it => it.sel && it.chave == "Modelos"))
                 {
-                    var listaIds = listaFiltros.Where(it => it.chave == "Modelos").Select(it => it.idInfo).Distinct().ToList();
+                    var listaIds = listaFiltros.Where(it => it.sel && it.chave == "Modelos").Select(it => it.idInfo).Distinct().ToList();
                     vendas = vendas.Where(it => listaIds.Contains(it.IdProdutosNavigation.IdModelos ?? 0));
                 }
 
-                if (listaFiltros.Any(it => it.chave == "Departamentos"))
+                if (listaFiltros.Any(it => it.sel && it.chave == "Departamentos"))
                 {
-                    var listaIds = listaFiltros.Where(it => it.chave == "Departamentos").Select(it => it.idInfo).Distinct().ToList();
+                    var listaIds = listaFiltros.Where(it => it.sel && it.chave == "Departamentos").Select(it => it.idInfo).Distinct().ToList();
                     vendas = vendas.Where(it => listaIds.Contains(it.IdProdutosNavigation.IdDepartamentos ?? 0));
                 }
 
@@ -155,9 +155,9 @@ namespace QuateRel.Controllers
             if (listaFiltros.Any(it => it.sel == true))
             {
 
-                if (listaFiltros.Any(it => it.chave == "Vendedor"))
+                if (listaFiltros.Any(it => it.sel && it.chave == "Vendedor"))
                 {
-                    var listaIds = listaFiltros.Where(it => it.chave == "Vendedor").Select(it => it.idInfo).Distinct().ToList();
+                    var listaIds = listaFiltros.Where(it => it.sel && it.chave == "Vendedor").Select(it => it.idInfo).Distinct().ToList();
                     if (listaIds.Any(it => it == 0))
                     {
                         vendas = vendas.Where(it => listaIds.Contains(it.IdVendedor ?? 0) || it.IdVendedor == null);
@@ -168,9 +168,9 @@ namespace QuateRel.Controllers
                     }
                 }
 
-                if (listaFiltros.Any(it => it.chave == "Cliente"))
+                if (listaFiltros.Any(it => it.sel && it.chave == "Cliente"))
                 {
-                    var listaIds = listaFiltros.Where(it => it.chave == "Cliente").Select(it => it.idInfo).Distinct().ToList();
+                    var listaIds = listaFiltros.Where(it => it.sel && it.chave == "Cliente").Select(it => it.idInfo).Distinct().ToList();
                     if (listaIds.Any(it => it == 0))
                     {
                         vendas = vendas.Where(it => listaIds.Contains(it.IdClientes ?? 0) || it.IdClientes == null);
@@ -181,9 +181,9 @@ namespace QuateRel.Controllers
                     }
                 }
 
-                if (listaFiltros.Any(it => it.chave == "Referência"))
+                if (listaFiltros.Any(it => it.sel && it.chave == "Referência"))
                 {
-                    var listaIds = listaFiltros.Where(it => it.chave == "Referência").Select(it => it.valor).Distinct().ToList();
+                    var listaIds = listaFiltros.Where(it => it.sel && it.chave == "Referência").Select(it => it.valor).Distinct().ToList();
                     if (listaIds.Any(it => it == "Sem referência"))
                     {
                         vendas = vendas.Where(it => listaIds.Contains(it.NomeReferenciaPreVenda) || it.NomeReferenciaPreVenda == null || it.NomeReferenciaPreVenda == "");
@@ -194,9 +194,9 @@ namespace QuateRel.Controllers
                     }
                 }
 
-                if (listaFiltros.Any(it => it.chave == "Forma pagamento"))
+                if (listaFiltros.Any(it => it.sel && it.chave == "Forma pagamento"))
                 {
-                    var listaIds = listaFiltros.Where(it => it.chave == "Forma pagamento").Select(it => it.idInfo).Distinct().ToList();
+                    var listaIds = listaFiltros.Where(it => it.sel && it.chave == "Forma pagamento").Select(it => it.idInfo).Distinct().ToList();
                     var listaIdsVendas = db.PagamentosCupomFiscal
                         .Where(it =>
                             it.IdCupomFiscalVendaNavigation.IdMaloteCuponsFiscais == null &&
@@ -209,20 +209,20 @@ namespace QuateRel.Controllers
                     vendas = vendas.Where(it => listaIdsVendas.Contains(it.IdCupomFiscalVenda));
                 }
 
-                if (listaFiltros.Any(it => it.chave == "Situação"))
+                if (listaFiltros.Any(it => it.sel && it.chave == "Situação"))
                 {
-                    var listaIds = listaFiltros.Where(it => it.chave == "Situação").Select(it => it.idInfo).Distinct().ToList();
+                    var listaIds = listaFiltros.Where(it => it.sel && it.chave == "Situação").Select(it => it.idInfo).Distinct().ToList();
                     vendas = vendas.Where(it => listaIds.Contains(it.IdSituacoesItens ));
                 }
 
-                if (listaFiltros.Any(it => it.chave == "Nota"))
+                if (listaFiltros.Any(it => it.sel && it.chave == "Nota"))
                 {
-                    var listaIds = listaFiltros.Where(it => it.chave == "Nota").Select(it => it.idInfo).Distinct().ToList();
-                    if (listaIds.Any(it => it == 1))
+                    var listaIds = listaFiltros.Where(it => it.sel && it.chave == "Nota").Select(it => it.idInfo).Distinct().ToList();
+                    if (listaIds.Any(it => it == 1) && !listaIds.Any(it => it == 2))
                     {
                         vendas = vendas.Where(it => !string.IsNullOrEmpty(it.ChaveNfe) && it.ChaveNfe != "0");
                     }
-                    if (listaIds.Any(it => it == 2))
+                    if (listaIds.Any(it => it == 2) && !listaIds.Any(it => it == 1))
                     {
                         vendas = vendas.Where(it => string.IsNullOrEmpty(it.ChaveNfe) || it.ChaveNfe == "0");
                     }

@@ -43,14 +43,13 @@ namespace QuateRel.Controllers
             }
             lista = DevolucoesLib.GetDevolucoesByBusca(data1, data2, tipoBusca, valor, idECF, db);
 
-            // Narrowing runs only when at least one filter is selected, but each block below tests
-            // the key alone, so once any filter is selected every entry under that key applies,
-            // selected or not.
+            // Narrowing runs only when at least one filter is selected, and each block below uses
+            // only the selected entries of its key.
             if (listaFiltros.Any(it => it.sel))
             {
-                if (listaFiltros.Any(it => it.chave == "Vendedor"))
+                if (listaFiltros.Any(it => it.sel && it.chave == "Vendedor"))
                 {
-                    var listaIds = listaFiltros.Where(it => it.chave == "Vendedor").Select(it => it.idInfo).Distinct().ToList();
+                    var listaIds = listaFiltros.Where(it => it.sel && it.chave == "Vendedor").Select(it => it.idInfo).Distinct().ToList();
                     // An idInfo of 0 among the seller ids also keeps returns with no seller, since
                     // a null IdFuncionario is mapped to 0 and matched explicitly.
                     if (listaIds.Any(it => it == 0))
@@ -60,9 +59,9 @@ namespace QuateRel.Controllers
                     else
                         lista = lista.Where(it => listaIds.Contains(it.IdFuncionario ?? 0));
                 }
-                if (listaFiltros.Any(it => it.chave == "Cliente"))
+                if (listaFiltros.Any(it => it.sel && it.chave == "Cliente"))
                 {
-                    var listaIds = listaFiltros.Where(it => it.chave == "Cliente").Select(it => it.idInfo).Distinct().ToList();
+                    var listaIds = listaFiltros.Where(it => it.sel && it.chave == "Cliente").Select(it => it.idInfo).Distinct().ToList();
                     if (listaIds.Any(it => it == 0))
                     {
                         lista = lista.Where(it => listaIds.Contains(it.IdCliente??0) || it.IdCliente == null);
@@ -70,25 +69,24 @@ namespace QuateRel.Controllers
                     else
                         lista = lista.Where(it => listaIds.Contains(it.IdCliente ?? 0));
                 }
-                if (listaFiltros.Any(it => it.chave == "Situação"))
+                if (listaFiltros.Any(it => it.sel && it.chave == "Situação"))
                 {
-                    var listaIds = listaFiltros.Where(it => it.chave == "Situação").Select(it => it.idInfo).Distinct().ToList();
+                    var listaIds = listaFiltros.Where(it => it.sel && it.chave == "Situação").Select(it => it.idInfo).Distinct().ToList();
                     lista = lista.Where(it => listaIds.Contains(it.IdSituacoesItens));
                 }
-                if (listaFiltros.Any(it => it.chave == "Tipo"))
+                if (listaFiltros.Any(it => it.sel && it.chave == "Tipo"))
                 {
-                    var listaIds = listaFiltros.Where(it => it.chave == "Tipo").Select(it => it.idInfo).Distinct().ToList();
+                    var listaIds = listaFiltros.Where(it => it.sel && it.chave == "Tipo").Select(it => it.idInfo).Distinct().ToList();
                     lista = lista.Where(it => listaIds.Contains(it.IdTipoDevolucoes));
                 }
 
-                if (listaFiltros.Any(it => it.chave == "Nota"))
+                if (listaFiltros.Any(it => it.sel && it.chave == "Nota"))
                 {
-                    var pv = listaFiltros.Where(it => it.chave == "Nota").Select(it => it.idInfo).Distinct().ToList();
-                    // Both Nota options may be present; then the two conditions are ANDed and no
-                    // row can satisfy both, so the result is empty.
-                    if (pv.Any(it => it == 1))
+                    var pv = listaFiltros.Where(it => it.sel && it.chave == "Nota").Select(it => it.idInfo).Distinct().ToList();
+                    // With both Nota options selected every row is kept.
+                    if (pv.Any(it => it == 1) && !pv.Any(it => it == 2))
                         lista = lista.Where(it => !string.IsNullOrEmpty(it.ChaveNotaDevolucao) && it.ChaveNotaDevolucao != "0");
-                    if (pv.Any(it => it == 2))
+                    if (pv.Any(it => it == 2) && !pv.Any(it => it == 1))
                         lista = lista.Where(it => string.IsNullOrEmpty(it.ChaveNotaDevolucao) || it.ChaveNotaDevolucao == "0");
                 }
             }

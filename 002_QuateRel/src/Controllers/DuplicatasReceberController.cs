@@ -46,14 +46,14 @@ namespace QuateRel.Controllers
 
             if(listaFiltros.Any(it=>it.sel))
             {
-                if(listaFiltros.Any(it=>it.chave == "Status"))
+                if(listaFiltros.Any(it => it.sel && it.chave == "Status"))
                 {
-                    List<int> listaIds = listaFiltros.Where(it => it.chave == "Status").Select(it => it.idInfo).Distinct().ToList();
+                    List<int> listaIds = listaFiltros.Where(it => it.sel && it.chave == "Status").Select(it => it.idInfo).Distinct().ToList();
                     ldup = ldup.Where(it => listaIds.Contains(it.IdStatusDuplicata));
                 }
-                if(listaFiltros.Any(it=>it.chave == "Cliente"))
+                if(listaFiltros.Any(it => it.sel && it.chave == "Cliente"))
                 {
-                    List<int> listaIds = listaFiltros.Where(it => it.chave == "Cliente").Select(it => it.idInfo).Distinct().ToList();
+                    List<int> listaIds = listaFiltros.Where(it => it.sel && it.chave == "Cliente").Select(it => it.idInfo).Distinct().ToList();
                     ldup = ldup.Where(it => listaIds.Contains(it.IdPessoa));
                 }
             }

@@ -49,12 +49,12 @@ namespace QuateRel.Controllers
             }
             listaEntradaSaida = EntradaSaidaLib.GetEntradaSaidaByBusca(dataInicio, dataFim, tipoBusca, valor, idECF, db);
             // Each filter group only narrows the query once some filter is selected. Inside a
-            // group, entries are matched by key whether or not they are selected.
+            // group, only the selected entries of the key count.
             if (listaFiltros.Any(it => it.sel == true))
             {
-                if (listaFiltros.Any(it => it.chave == "Vendedor"))
+                if (listaFiltros.Any(it => it.sel && it.chave == "Vendedor"))
                 {
-                    List<int> listaIds = listaFiltros.Where(it => (it.chave == "Vendedor")).Select(it => it.idInfo).Distinct().ToList();
+                    List<int> listaIds = listaFiltros.Where(it => it.sel && it.chave == "Vendedor").Select(it => it.idInfo).Distinct().ToList();
                     // An id of 0 stands for "no seller", so rows with a null IdFuncionario are
                     // kept as well. For example, ids {0, 5} keep seller 5 and rows without a
                     // seller.
@@ -67,9 +67,9 @@ namespace QuateRel.Controllers
                         listaEntradaSaida = listaEntradaSaida.Where(it => listaIds.Contains(it.IdFuncionario ?? 0));
                     }
                 }
-                if (listaFiltros.Any(it => it.chave == "Cliente"))
+                if (listaFiltros.Any(it => it.sel && it.chave == "Cliente"))
                 {
-                    List<int> listaIds = listaFiltros.Where(it => (it.chave == "Cliente")).Select(it => it.idInfo).Distinct().ToList();
+                    List<int> listaIds = listaFiltros.Where(it => it.sel && it.chave == "Cliente").Select(it => it.idInfo).Distinct().ToList();
                     if (listaIds.Any(it => it == 0))
                     {
                         listaEntradaSaida = listaEntradaSaida.Where(it => listaIds.Contains(it.IdEntidade ?? 0) || it.IdEntidade == null);
@@ -79,38 +79,38 @@ namespace QuateRel.Controllers
                         listaEntradaSaida = listaEntradaSaida.Where(it => listaIds.Contains(it.IdEntidade ?? 0));
                     }
                 }
-                if (listaFiltros.Any(it => it.chave == "Nota"))
+                if (listaFiltros.Any(it => it.sel && it.chave == "Nota"))
                 {
-                    List<int> listaIds = listaFiltros.Where(it => (it.chave == "Nota")).Select(it => it.idInfo).Distinct().ToList();
+                    List<int> listaIds = listaFiltros.Where(it => it.sel && it.chave == "Nota").Select(it => it.idInfo).Distinct().ToList();
                     // Id 1 keeps rows that have an invoice key and id 2 keeps rows without one,
-                    // where a null or empty key and "0" all count as none. When both are present the two
-                    // conditions cancel out and the result is empty.
-                    if (listaIds.Any(it => it == 1))
+                    // where a null or empty key and "0" all count as none. When both are selected
+                    // every row is kept.
+                    if (listaIds.Any(it => it == 1) && !listaIds.Any(it => it == 2))
                     {
                         listaEntradaSaida = listaEntradaSaida.Where(it => !string.IsNullOrEmpty(it.ChaveNotaEntradaSaida) && it.ChaveNotaEntradaSaida != "0");
                     }
-                    if (listaIds.Any(it => it == 2))
+                    if (listaIds.Any(it => it == 2) && !listaIds.Any(it => it == 1))
                     {
                         listaEntradaSaida = listaEntradaSaida.Where(it => string.IsNullOrEmpty(it.ChaveNotaEntradaSaida) || it.ChaveNotaEntradaSaida == "0");
                     }
                 }
-                if (listaFiltros.Any(it => it.chave == "Tipo"))
+                if (listaFiltros.Any(it => it.sel && it.chave == "Tipo"))
                 {
-                    List<int> listaIds = listaFiltros.Where(it => (it.chave == "Tipo")).Select(it => it.idInfo).Distinct().ToList();
-                    // Id 1 keeps entries and id 2 keeps exits. When both are present the result is
-                    // empty.
-                    if (listaIds.Any(it => it == 1))
+                    List<int> listaIds = listaFiltros.Where(it => it.sel && it.chave == "Tipo").Select(it => it.idInfo).Distinct().ToList();
+                    // Id 1 keeps entries and id 2 keeps exits. When both are selected every row is
+                    // kept.
+                    if (listaIds.Any(it => it == 1) && !listaIds.Any(it => it == 2))
                     {
                         listaEntradaSaida = listaEntradaSaida.Where(it => it.Entrada == true);
                     }
-                    if (listaIds.Any(it => it == 2))
+                    if (listaIds.Any(it => it == 2) && !listaIds.Any(it => it == 1))
                     {
                         listaEntradaSaida = listaEntradaSaida.Where(it => it.Entrada == false);
                     }
                 }
-                if (listaFiltros.Any(it => it.chave == "Situação"))
+                if (listaFiltros.Any(it => it.sel && it.chave == "Situação"))
                 {
-                    List<int> listaIds = listaFiltros.Where(it => (it.chave == "Situação")).Select(it => it.idInfo).Distinct().ToList();
+                    List<int> listaIds = listaFiltros.Where(it => it.sel && it.chave == "Situação").Select(it => it.idInfo).Distinct().ToList();
                     listaEntradaSaida = listaEntradaSaida.Where(it => listaIds.Contains(it.IdSituacoesItens));
                 }
             }

@@ -47,13 +47,12 @@ namespace QuateRel.Controllers
             lista = OrcamentosLib.GetDavByBusca(data1, data2, tipoBusca, valor, idECF, db);
 
             // The filters below run only when at least one filter is selected. Each key is then
-            // applied by its presence in the list alone, whether or not that entry is marked
-            // selected.
+            // applied with its selected entries alone.
             if (listaFiltros.Any(it => it.sel == true))
             {
-                if (listaFiltros.Any(it => it.chave == "Vendedor"))
+                if (listaFiltros.Any(it => it.sel && it.chave == "Vendedor"))
                 {
-                    List<int> listaIds = listaFiltros.Where(it => it.chave == "Vendedor").Select(it => it.idInfo).Distinct().ToList();
+                    List<int> listaIds = listaFiltros.Where(it => it.sel && it.chave == "Vendedor").Select(it => it.idInfo).Distinct().ToList();
                     if (listaIds.Any(it => it == 0))
                     {
                         // A salesperson id of 0 in the filters also matches quotes with no
@@ -67,9 +66,9 @@ namespace QuateRel.Controllers
                     }
                 }
 
-                if (listaFiltros.Any(it => it.chave == "Cliente"))
+                if (listaFiltros.Any(it => it.sel && it.chave == "Cliente"))
                 {
-                    List<int> listaIds = listaFiltros.Where(it => it.chave == "Cliente").Select(it => it.idInfo).Distinct().ToList();
+                    List<int> listaIds = listaFiltros.Where(it => it.sel && it.chave == "Cliente").Select(it => it.idInfo).Distinct().ToList();
                     if (listaIds.Any(it => it == 0))
                     {
                         // A client id of 0 in the filters also brings in quotes with no client, in
@@ -82,17 +81,17 @@ namespace QuateRel.Controllers
                     }
                 }
 
-                if (listaFiltros.Any(it => it.chave == "Tipo"))
+                if (listaFiltros.Any(it => it.sel && it.chave == "Tipo"))
                 {
-                    List<int> listaIds = listaFiltros.Where(it => it.chave == "Tipo").Select(it => it.idInfo).Distinct().ToList();
+                    List<int> listaIds = listaFiltros.Where(it => it.sel && it.chave == "Tipo").Select(it => it.idInfo).Distinct().ToList();
                     // A null IdTipoDav is compared as 0, so it only matches when the type list
                     // holds 0.
                     lista = lista.Where(it => listaIds.Contains(it.IdTipoDav ?? 0));
                 }
 
-                if (listaFiltros.Any(it => it.chave == "Situação"))
+                if (listaFiltros.Any(it => it.sel && it.chave == "Situação"))
                 {
-                    List<int> listaIds = listaFiltros.Where(it => it.chave == "Situação").Select(it => it.idInfo).Distinct().ToList();
+                    List<int> listaIds = listaFiltros.Where(it => it.sel && it.chave == "Situação").Select(it => it.idInfo).Distinct().ToList();
                     lista = lista.Where(it => listaIds.Contains(it.IdSituacoesItens));
                 }
 

@@ -62,11 +62,10 @@ namespace QuateRel.Controllers
 
             if (listaFiltros.Any(it => it.sel))
             {
-                // Each list filter checks only the key and not sel, so once any filter is
-                // selected, every entry under that key narrows the query.
-                if (listaFiltros.Any(it => it.chave == "Destinatário"))
+                // Each list filter uses only the selected entries under its key.
+                if (listaFiltros.Any(it => it.sel && it.chave == "Destinatário"))
                 {
-                    var listaIds = listaFiltros.Where(it => it.chave == "Destinatário")
+                    var listaIds = listaFiltros.Where(it => it.sel && it.chave == "Destinatário")
                         .Select(it => it.idInfo)
                         .Distinct()
                         .ToList();
@@ -83,9 +82,9 @@ namespace QuateRel.Controllers
                     }
                 }
 
-                if (listaFiltros.Any(it => it.chave == "Analista inicial"))
+                if (listaFiltros.Any(it => it.sel && it.chave == "Analista inicial"))
                 {
-                    var listaIds = listaFiltros.Where(it => it.chave == "Analista inicial")
+                    var listaIds = listaFiltros.Where(it => it.sel && it.chave == "Analista inicial")
                         .Select(it => it.idInfo)
                         .Distinct()
                         .ToList();
@@ -100,9 +99,9 @@ namespace QuateRel.Controllers
                     }
                 }
 
-                if (listaFiltros.Any(it => it.chave == "Pessoa recebeu"))
+                if (listaFiltros.Any(it => it.sel && it.chave == "Pessoa recebeu"))
                 {
-                    var listaIds = listaFiltros.Where(it => it.chave == "Pessoa recebeu")
+                    var listaIds = listaFiltros.Where(it => it.sel && it.chave == "Pessoa recebeu")
                         .Select(it => it.idInfo)
                         .Distinct()
                         .ToList();
@@ -117,9 +116,9 @@ namespace QuateRel.Controllers
                     }
                 }
 
-                if (listaFiltros.Any(it => it.chave == "Status"))
+                if (listaFiltros.Any(it => it.sel && it.chave == "Status"))
                 {
-                    var listaIds = listaFiltros.Where(it => it.chave == "Status")
+                    var listaIds = listaFiltros.Where(it => it.sel && it.chave == "Status")
                         .Select(it => it.idInfo)
                         .Distinct()
                         .ToList();
