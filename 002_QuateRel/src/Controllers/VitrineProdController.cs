@@ -423,7 +423,7 @@ namespace QuateRel.Controllers
                 prodVitrine.idBase = item.IdProdutosBase ?? 0;
                 prodVitrine.descricaoCurta = item.IdProdutosBaseNavigation.ProdutosInfo.DescricaoCurta;
                 prodVitrine.descricaoLonga = item.IdProdutosBaseNavigation.ProdutosInfo.DescricaoLonga;
-                prodVitrine.valorSemDesconto = item.ValorVenda + (item.ValorVenda * (item.ValorDescontoRef / 100));
+                prodVitrine.valorSemDesconto = item.ValorDescontoRef < 100 ? (item.ValorVenda / (1 - (item.ValorDescontoRef / 100))) : item.ValorVenda;
                 prodVitrine.percentualDesconto = item.ValorDescontoRef;
 
                 //enviar as formas de pagamentos
