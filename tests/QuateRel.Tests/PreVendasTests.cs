@@ -125,6 +125,11 @@ namespace QuateRel.Tests
             Assert.Equal((0, "erro", "ana"), (removido.IdSituacoesItens, removido.MotivoExclusao, removido.UsuarioExclusao));
             var naoAchado = await host.Post("api/PreVendas/PostDelItemMesaDado", new JObject { ["idPreVenda"] = id, ["idItensPreVenda"] = 9999 });
             Assert.Equal("Item da Pré-Venda não localizado", (string)naoAchado["erros"]);
+
+            long comDesconto = (long)(await host.Post("api/PreVendas/PostPreOrcaDado", PreOrca(0, 1, null, (0, 1, 3, 8.5m, 0.5m))))["id"];
+            int item = host.Read(db => db.ItensPreVenda.Single(i => i.IdPreVendas == comDesconto).IdItensPreVenda);
+            await host.Post("api/PreVendas/PostDelItemMesaDado", new JObject { ["idPreVenda"] = comDesconto, ["idItensPreVenda"] = item, ["quant"] = 1 });
+            Assert.Equal(16.5m, host.Read(db => db.ItensPreVenda.Single(i => i.IdItensPreVenda == item).ValorTotalLiquido));
         }
 
         [Fact]
@@ -167,6 +172,7 @@ namespace QuateRel.Tests
             Assert.Contains(lista["filtrar"], f => (string)f["chave"] == "Período" && (bool)f["sel"]);
 
             filtros.Add(new JObject { ["chave"] = "Vendedor", ["idInfo"] = 2, ["sel"] = true });
+            filtros.Add(new JObject { ["chave"] = "Vendedor", ["idInfo"] = 0, ["sel"] = false });
             var doVendedor = await host.Post("api/PreVendas/GetPreVendasByBusca?orderby=0&skip=0", filtros);
             Assert.Equal(b1, (long)doVendedor["listaItens"].Single()["id"]);
         }
@@ -302,14 +308,21 @@ namespace QuateRel.Tests
             long origem = (long)(await AddItem(0, 1, 1, "90"))["idPreVenda"];
             await AddItem(origem, 2, 1, "90", 8.5m);
             long destino = (long)(await AddItem(0, 1, 2, "91"))["idPreVenda"];
+            int cancelado = (int)(await AddItem(destino, 2, 1, "91", 17))["idItensPreVenda"];
+            await host.Post("api/PreVendas/PostDelItemMesaDado", new JObject { ["idPreVenda"] = destino, ["idItensPreVenda"] = cancelado });
             var juntar = new JArray(new JObject { ["chave"] = "acao", ["valor"] = "2" }, new JObject { ["chave"] = "mesa1", ["valor"] = "90" },
                 new JObject { ["chave"] = "mesa2", ["valor"] = "91" }, new JObject { ["chave"] = "pdv", ["valor"] = "1" }, new JObject { ["chave"] = "prod", ["valor"] = "20" });
 
             await host.Post("api/MemoCash/PostMesa", juntar);
             Assert.Equal((8.5m, 47m), ((decimal)Mesa("90")["valorTotalLiquido"], (decimal)Mesa("91")["valorTotalLiquido"]));
             Assert.Equal(destino, (long)Mesa("91")["idPreVenda"]);
+            Assert.True(host.Read(db => db.ItensPreVenda.Any(i => i.IdItensPreVenda == cancelado)));
 
             string Erro(JToken r) => (string)r["erros"];
+            juntar[1]["valor"] = "91";
+            juntar.RemoveAt(4);
+            Assert.Equal("MESA DESTINO IGUAL À MESA ORIGEM: 91", Erro(await host.Post("api/MemoCash/PostMesa", juntar)));
+            Assert.Equal(47m, (decimal)Mesa("91")["valorTotalLiquido"]);
             Assert.Equal("AÇÃO NÃO INFORMADA", Erro(await host.Post("api/MemoCash/PostMesa", new JArray())));
             Assert.Equal("AÇÃO INVÁLIDA", Erro(await host.Post("api/MemoCash/PostMesa", new JArray(new JObject { ["chave"] = "acao", ["valor"] = "9" }))));
             Assert.Equal("ATENDENTE 99 NÃO EXISTE", Erro(await host.Post("api/MemoCash/PostMesa", new JArray(new JObject { ["chave"] = "acao", ["valor"] = "0" },

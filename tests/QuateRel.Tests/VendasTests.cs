@@ -193,6 +193,8 @@ namespace QuateRel.Tests
             Assert.Equal(new[] { 102, 101 }, semNota["listaItens"].Select(it => (int)it["id"]));
             Assert.Equal(0m, Total(semNota, "Notas"));
             Assert.Empty((await Busca("api/CupomFiscalVenda/GetCupomFiscalVendaByCaixa", "[{\"chave\":\"Nota\",\"idInfo\":1,\"sel\":true}]"))["listaItens"]);
+            var ambas = await Busca("api/CupomFiscalVenda/GetCupomFiscalVendaByCaixa", "[{\"chave\":\"Nota\",\"idInfo\":1,\"sel\":true},{\"chave\":\"Nota\",\"idInfo\":2,\"sel\":true}]");
+            Assert.Equal(new[] { 102, 101 }, ambas["listaItens"].Select(it => (int)it["id"]));
         }
 
         [Fact]
