@@ -117,6 +117,7 @@ namespace QuateRel.Tests
             var r = await host.Get("api/MaloteMovimentos/DeleteMaloteMovimento?idEcf=1&idMaloteMovimento=11");
             Assert.Equal("Malote movimento com integração com pessoas não pode ser removido de dispositivos móveis", (string)r["erros"]);
             Assert.True(host.Read(db => db.MaloteMovimentos.Any(m => m.IdMaloteMovimentos == 11)));
+            Assert.Equal("Malote movimento não encontrado", (string)(await host.Get("api/MaloteMovimentos/DeleteMaloteMovimento?idEcf=1&idMaloteMovimento=999"))["erros"]);
 
             (await host.Client.GetAsync("api/MaloteMovimentos/GetImprimirMaloteMovimento?idMaloleMovimento=999&idImpNaoFiscal=1&idEmp=0")).EnsureSuccessStatusCode();
             Assert.Empty(Directory.GetFiles(CaixaHost.Pasta(1)));
@@ -126,7 +127,10 @@ namespace QuateRel.Tests
         public async Task GetMaloteMovimentosByCaixa_lists_the_open_movements_of_the_register_with_totals()
         {
             host.Seed(new MaloteCuponsFiscais { IdMaloteCuponsFiscais = 50, IdEcf = 5, IdStatusMaloteCuponsFiscais = 1, DataFiscalFechamento = new DateTime(2024, 1, 1) });
-            host.Seed(CaixaHost.Mov(51, 5, 1, 100m, new DateTime(2024, 5, 1, 9, 0, 0)),
+            host.Seed(new Situacao { IdSituacao = 1, Descricao = "ATIVO" }, new Pessoa { IdPessoa = 50, Nome = "Rui", IdSituacao = 1 });
+            var comPessoa = CaixaHost.Mov(51, 5, 1, 100m, new DateTime(2024, 5, 1, 9, 0, 0));
+            comPessoa.IdPessoa = 50;
+            host.Seed(comPessoa,
                 CaixaHost.Mov(52, 5, 2, 30m, new DateTime(2024, 5, 1, 10, 0, 0)),
                 CaixaHost.Mov(53, 5, 2, 7m, new DateTime(2024, 5, 1, 11, 0, 0), situacao: 500),
                 CaixaHost.Mov(54, 5, 2, 9m, new DateTime(2024, 5, 1, 12, 0, 0), malote: 50));
@@ -135,6 +139,9 @@ namespace QuateRel.Tests
 
             Assert.Equal(new[] { 51, 52 }, lista["listaItens"].Select(i => (int)i["id"]));
             Assert.Equal("Suplemento", (string)lista["listaItens"][0]["descricao"]);
+            // A person with no vehicle is shown.
+            Assert.Equal("Rui", (string)lista["listaItens"][0]["pessoaVeiculo"]);
+            Assert.True((bool)lista["listaItens"][0]["visivelPessoaVeiculo"]);
             Assert.Equal("RETIRADA", (string)lista["listaItens"][1]["tipo"]);
             Assert.Equal("DINHEIRO", (string)lista["listaItens"][1]["formaPag"]);
             Assert.Equal(130m, Total(lista, "Total"));

@@ -168,6 +168,11 @@ namespace QuateRel.Tests
             ends = await host.Get("api/CadCli/GetEnds?id=6");
             Assert.Equal(new[] { "Rua Um", "Rua Dois", "Rua Quatro" }, ends.Select(e => (string)e["logradouro"]));
             Assert.Equal("3509502", (string)ends[2]["codigoMunicipio"]);
+            // A given municipality code is stored as sent.
+            end.cidade = "São Paulo";
+            end.codigoMunicipio = "3550308";
+            await host.Post("api/CadCli/PostCadCliEnd", end);
+            Assert.Equal("3550308", (string)(await host.Get("api/CadCli/GetEnds?id=6"))[2]["codigoMunicipio"]);
 
             end.principal = true;
             await host.Post("api/CadCli/PostCadCliEnd", end);
@@ -213,6 +218,14 @@ namespace QuateRel.Tests
             Assert.Equal(new[] { "Carlos Silva" }, Nomes(await host.Send(HttpMethod.Post, "api/Pessoa/GetNiverByBusca?tipoBusca=1", Periodo(1, 28))));
             Assert.Equal(new[] { "Dora Silva", "Ana Silva" }, Nomes(await host.Send(HttpMethod.Post, "api/Pessoa/GetNiverByBusca?tipoBusca=2&orderby=1", Periodo(1, 28))));
             Assert.Equal(new[] { "Carlos Silva" }, Nomes(await host.Send(HttpMethod.Post, "api/Pessoa/GetNiverByBusca?orderby=1&take=1", Periodo(1, 15))));
+
+            // A period from the 20th of one month to the 10th of the next takes the end of the first and the start of the second.
+            int mes2 = PessoaHost.Mes % 12 + 1, mes3 = mes2 % 12 + 1;
+            host.Seed(new Pessoa { IdPessoa = 20, Nome = "Iara", IdSituacao = 1 }, new Pessoa { IdPessoa = 21, Nome = "Joel", IdSituacao = 1 });
+            host.Seed(new PessoaFisica { IdPessoaFisica = 20, Cpf = 2, DataNascimento = new DateTime(1995, mes2, 25), DiaNascimento = 25, MesNascimento = mes2 },
+                new PessoaFisica { IdPessoaFisica = 21, Cpf = 3, DataNascimento = new DateTime(1995, mes3, 5), DiaNascimento = 5, MesNascimento = mes3 });
+            var virada = new JArray(new JObject { ["chave"] = "Período", ["sel"] = true, ["data1"] = new DateTime(2020, mes2, 20), ["data2"] = new DateTime(mes3 < mes2 ? 2021 : 2020, mes3, 10) });
+            Assert.Equal(new[] { "Iara", "Joel" }, Nomes(await host.Send(HttpMethod.Post, "api/Pessoa/GetNiverByBusca", virada)));
         }
 
         [Fact]

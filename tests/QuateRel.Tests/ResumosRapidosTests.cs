@@ -34,7 +34,7 @@ namespace QuateRel.Tests
                 new Departamentos { IdDepartamentos = 1, Descricao = "BEBIDAS" }, new Categorias { IdCategorias = 1, Descricao = "REFRIGERANTES" },
                 new ProdutosBase { IdProdutosBase = 1, Codigo = "1", Descricao = "REFRI" },
                 new ProdutosBase { IdProdutosBase = 2, Codigo = "2", Descricao = "SALGADO" });
-            Seed(new Pessoa { IdPessoa = 10, Nome = "VENDEDOR", IdSituacao = 1 }, new Pessoa { IdPessoa = 20, Nome = "LOJA", IdSituacao = 1 },
+            Seed(new Pessoa { IdPessoa = 10, Nome = "VENDEDOR", IdSituacao = 1 }, new Pessoa { IdPessoa = 50, Nome = "VENDEDOR2", IdSituacao = 1 }, new Pessoa { IdPessoa = 20, Nome = "LOJA", IdSituacao = 1 },
                 new Pessoa { IdPessoa = 30, Nome = "CLIENTE1", IdSituacao = 1, CodigoMunicipio = "3550308", CodigoUf = "SP" },
                 new Pessoa { IdPessoa = 40, Nome = "CLIENTE2", IdSituacao = 1, CodigoMunicipio = "3304557", CodigoUf = "RJ" },
                 new FormaPagamento { IdFormaPagamento = 1, Descricao = "DINHEIRO", Dinheiro = true, IdGrupoFormaPagamento = 1, IdTipoContaCliente = 1 },
@@ -52,11 +52,11 @@ namespace QuateRel.Tests
                 new EntradaSaida { IdEntradaSaida = 1, TotalLiquidoVenda = 40, IdSituacoesItens = 1, DataAbertura = Dia },
                 new EntradaSaida { IdEntradaSaida = 2, TotalLiquidoVenda = 60, IdSituacoesItens = 1, DataAbertura = Dia, ChaveNotaEntradaSaida = "3524" },
                 new EntradaSaida { IdEntradaSaida = 3, TotalLiquidoVenda = 500, IdSituacoesItens = 1, DataAbertura = Dia, Entrada = true });
-            // Sales: 1 simple, 2 ECF late on the 6th, 3 cancelled, 4 pending NFC-e, 5 in February, 6 today.
+            // Sales: 1 simple, 2 ECF late on the 6th by seller 50, 3 cancelled, 4 pending NFC-e, 5 in February, 6 today.
             Seed(new PessoaFisica { IdPessoaFisica = 30, Cpf = 12345678901 }, new Empresas { IdEmpresa = 20 },
-                new Funcionarios { IdFuncionarios = 10, Vendedor = true },
+                new Funcionarios { IdFuncionarios = 10, Vendedor = true }, new Funcionarios { IdFuncionarios = 50, Vendedor = true },
                 Venda(1, Dia, 1, 100, coo: 0, acrescimo: 5, vendedor: 10, referencia: "MESA 1"),
-                Venda(2, new DateTime(2024, 3, 6, 23, 30, 0), 1, 200, coo: 15),
+                Venda(2, new DateTime(2024, 3, 6, 23, 30, 0), 1, 200, coo: 15, vendedor: 50),
                 Venda(3, Dia.AddDays(1), 2, 50, referencia: "MESA 1"),
                 Venda(4, Dia.AddDays(2), 200, 30, acrescimo: 2, chave: "35240300000000000000650010000000041000000040", referencia: "MESA 1"),
                 Venda(5, Dia.AddMonths(-1), 1, 70),
@@ -211,6 +211,7 @@ namespace QuateRel.Tests
         public async Task Sales_summaries_by_reference_seller_receipt_and_payment_kind()
         {
             Assert.Equal(new[] { (" (giro 1)", 200m), ("MESA 1 (giro 2)", 130m) }, Itens(await Resumo(10, orderby: 0)));
+            // Seller 50 sold without a surcharge and is not listed.
             Assert.Equal(new[] { ("10 - VENDEDOR", 5m), ("SEM VENDEDOR", 2m) }, Itens(await Resumo(11, orderby: 0)));
             Assert.Equal(new[] { ("DEVOLUÇÕES", -25m), ("SAÍDA MANUAL COM NOTA", 60m), ("SAÍDA MANUAL SEM NOTA", 40m),
                 ("VENDAS ECF", 200m), ("VENDAS NF-E/NFC-E", 30m), ("VENDAS SIMPLES", 100m) }, Itens(await Resumo(20, orderby: 0)));
