@@ -51,7 +51,7 @@ namespace QuateRel.Controllers
             {
                 if (listaFiltros.Any(it => it.sel && it.chave == "Destinatário"))
                 {
-                    var listaIds = listaFiltros.Where(it => it.sel && it.chave == "Destinatário").Select(it => (int)it.idInfo).Distinct().ToList();
+                    var listaIds = listaFiltros.Where(it => it.sel && it.chave == "Destinatário").Select(it => it.idInfo).Distinct().ToList();
 
                     // An id of 0 among the chosen recipients also matches invoices with no
                     // recipient, since a null id is folded to 0 by the ?? operator.
@@ -63,7 +63,7 @@ namespace QuateRel.Controllers
 
                 if (listaFiltros.Any(it => it.sel && it.chave == "Emitente"))
                 {
-                    var listaIds = listaFiltros.Where(it => it.sel && it.chave == "Emitente").Select(it => (int)it.idInfo).Distinct().ToList();
+                    var listaIds = listaFiltros.Where(it => it.sel && it.chave == "Emitente").Select(it => it.idInfo).Distinct().ToList();
 
                     if (listaIds.Any(it => it == 0))
                         res = res.Where(it => listaIds.Contains(it.IdPessoaEmitente ?? 0) || it.IdPessoaEmitente == null);
@@ -73,7 +73,7 @@ namespace QuateRel.Controllers
 
                 if (listaFiltros.Any(it => it.sel && it.chave == "Transportadora"))
                 {
-                    var listaIds = listaFiltros.Where(it => it.sel && it.chave == "Transportadora").Select(it => (int)it.idInfo).Distinct().ToList();
+                    var listaIds = listaFiltros.Where(it => it.sel && it.chave == "Transportadora").Select(it => it.idInfo).Distinct().ToList();
 
                     if (listaIds.Any(it => it == 0))
                         res = res.Where(it => listaIds.Contains(it.IdPessoaTransportadora ?? 0) || it.IdPessoaTransportadora == null);
@@ -83,7 +83,7 @@ namespace QuateRel.Controllers
 
                 if (listaFiltros.Any(it => it.sel && it.chave == "Forma emissão"))
                 {
-                    var listaIds = listaFiltros.Where(it => it.sel && it.chave == "Forma emissão").Select(it => (int)it.idInfo).Distinct().ToList();
+                    var listaIds = listaFiltros.Where(it => it.sel && it.chave == "Forma emissão").Select(it => it.idInfo).Distinct().ToList();
 
                     // Unlike the person filters, a null emission form becomes 0 and so matches
                     // only when 0 is among the chosen ids.
@@ -92,14 +92,14 @@ namespace QuateRel.Controllers
 
                 if (listaFiltros.Any(it => it.sel && it.chave == "Tipo documento"))
                 {
-                    var listaIds = listaFiltros.Where(it => it.sel && it.chave == "Tipo documento").Select(it => (int)it.idInfo).Distinct().ToList();
+                    var listaIds = listaFiltros.Where(it => it.sel && it.chave == "Tipo documento").Select(it => it.idInfo).Distinct().ToList();
 
                     res = res.Where(it => listaIds.Contains(it.IdTipoDocumentoNfe ?? 0));
                 }
 
                 if (listaFiltros.Any(it => it.sel && it.chave == "Status"))
                 {
-                    var listaIds = listaFiltros.Where(it => it.sel && it.chave == "Status").Select(it => (int)it.idInfo).Distinct().ToList();
+                    var listaIds = listaFiltros.Where(it => it.sel && it.chave == "Status").Select(it => it.idInfo).Distinct().ToList();
 
                     res = res.Where(it => listaIds.Contains(it.IdStatusNfe));
                 }

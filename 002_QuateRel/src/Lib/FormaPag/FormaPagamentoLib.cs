@@ -169,7 +169,7 @@ namespace QuateRel.Lib.FormaPag
                     chave = nomeTipoCartao,
                     valor = nomeModalidade,
                     total = itemListaSitef.Valor,
-                    idInfo = (int)Convert.ToInt16(itemListaSitef.ModalidadePagamento)
+                    idInfo = Convert.ToInt16(itemListaSitef.ModalidadePagamento)
                 };
                 // Contains compares using ChaveValorDado's Equals. Unless that type overrides
                 // Equals, each new instance is always added.
