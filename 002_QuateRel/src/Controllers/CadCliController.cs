@@ -40,8 +40,7 @@ namespace QuateRel.Controllers
             if (orderby == 0) query = query.OrderBy(it => it.Nome).Skip(skip * take).Take(take);
             else if (orderby == 1) query = query.OrderByDescending(it => it.Nome).Skip(skip * take).Take(take);
 
-            var result = CadPessoaLib.GetPessoas(query.ToList(), db);
-            return result;
+            return CadPessoaLib.GetPessoas(query.ToList(), db);
         }
 
 

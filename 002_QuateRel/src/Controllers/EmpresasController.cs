@@ -22,17 +22,13 @@ namespace QuateRel.Controllers
         [HttpGet]
         public List<Empresas> Get()
         {
-            var dt = db.Empresas.ToList();
-
-            return dt;
+            return db.Empresas.ToList();
         }
 
         [HttpGet("{id}")]
         public Empresas Get(int id)
         {
-            var dt = db.Empresas.FirstOrDefault(it => it.IdEmpresa == id);
-
-            return dt;
+            return db.Empresas.FirstOrDefault(it => it.IdEmpresa == id);
         }
 
 
@@ -74,11 +70,6 @@ namespace QuateRel.Controllers
                 {
                     throw;
                 }
-            }
-            catch(Exception exc)
-            {
-                var dt = exc.Message;
-                throw;
             }
 
             return Ok(value);

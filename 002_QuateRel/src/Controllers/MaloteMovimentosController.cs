@@ -144,15 +144,13 @@ namespace QuateRel.Controllers
         [HttpPost("AddMaloteMovimento")]
         public ErroValidacaoDado AddMaloteMovimento(int idEcf, [FromBody]MaloteMovimentoDado obj)
         {
-            var dt = MaloteMovimentosLib.AddMaloteMovimento(obj, idEcf, db);
-            return dt;
+            return MaloteMovimentosLib.AddMaloteMovimento(obj, idEcf, db);
         }
 
         [HttpGet("DeleteMaloteMovimento")]
         public ErroValidacaoDado DeleteMaloteMovimento(int idEcf, int idMaloteMovimento)
         {
-            var dt = MaloteMovimentosLib.DeleteMaloteMovimento(idMaloteMovimento, idEcf, db);
-            return dt;
+            return MaloteMovimentosLib.DeleteMaloteMovimento(idMaloteMovimento, idEcf, db);
         }
 
 
