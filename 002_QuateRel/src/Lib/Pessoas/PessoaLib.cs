@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Linq.Expressions;
 using DorsaTix.MyModels;
 using DorsaTix.MyModels.Pessoa;
 using QuateRel.Models;
@@ -24,6 +25,8 @@ namespace QuateRel.Lib.Pessoas
             int chaveI = mesI * 100 + diaI;
             int chaveF = mesF * 100 + diaF;
             bool viraAno = chaveI > chaveF;
+            // A period that passes the year end keeps the dates after its start or before its end.
+            Expression<Func<Pessoa, bool>> noPeriodo = it => (!viraAno && it.PessoaFisica.MesNascimento * 100 + it.PessoaFisica.DiaNascimento >= chaveI && it.PessoaFisica.MesNascimento * 100 + it.PessoaFisica.DiaNascimento <= chaveF) || (viraAno && (it.PessoaFisica.MesNascimento * 100 + it.PessoaFisica.DiaNascimento >= chaveI || it.PessoaFisica.MesNascimento * 100 + it.PessoaFisica.DiaNascimento <= chaveF));
             // tipo 1 keeps staff, tipo 2 keeps non-staff, any other value returns everyone;
             // valorBusca and idECF are not applied.
             if (tipo == 1) //Funcionarios
@@ -32,7 +35,7 @@ namespace QuateRel.Lib.Pessoas
                 .Include(it => it.Funcionarios)
                 .Include(it => it.IdSituacaoNavigation)
                 .Include(it => it.PessoaFisica)
-                .Where(it => ((!viraAno && it.PessoaFisica.MesNascimento * 100 + it.PessoaFisica.DiaNascimento >= chaveI && it.PessoaFisica.MesNascimento * 100 + it.PessoaFisica.DiaNascimento <= chaveF) || (viraAno && (it.PessoaFisica.MesNascimento * 100 + it.PessoaFisica.DiaNascimento >= chaveI || it.PessoaFisica.MesNascimento * 100 + it.PessoaFisica.DiaNascimento <= chaveF))) && it.Funcionarios != null
+                .Where(noPeriodo).Where(it => it.Funcionarios != null
                 );
                 return queryConsulta;
             }
@@ -42,7 +45,7 @@ namespace QuateRel.Lib.Pessoas
                 .Include(it => it.Funcionarios)
                 .Include(it => it.IdSituacaoNavigation)
                 .Include(it => it.PessoaFisica)
-                .Where(it => ((!viraAno && it.PessoaFisica.MesNascimento * 100 + it.PessoaFisica.DiaNascimento >= chaveI && it.PessoaFisica.MesNascimento * 100 + it.PessoaFisica.DiaNascimento <= chaveF) || (viraAno && (it.PessoaFisica.MesNascimento * 100 + it.PessoaFisica.DiaNascimento >= chaveI || it.PessoaFisica.MesNascimento * 100 + it.PessoaFisica.DiaNascimento <= chaveF))) && it.Funcionarios == null
+                .Where(noPeriodo).Where(it => it.Funcionarios == null
                 );
                 return queryConsulta;
             }
@@ -51,7 +54,7 @@ namespace QuateRel.Lib.Pessoas
                 var queryConsulta = ObjectContext.Pessoa
                 .Include(it => it.IdSituacaoNavigation)
                 .Include(it => it.PessoaFisica)
-                .Where(it => (!viraAno && it.PessoaFisica.MesNascimento * 100 + it.PessoaFisica.DiaNascimento >= chaveI && it.PessoaFisica.MesNascimento * 100 + it.PessoaFisica.DiaNascimento <= chaveF) || (viraAno && (it.PessoaFisica.MesNascimento * 100 + it.PessoaFisica.DiaNascimento >= chaveI || it.PessoaFisica.MesNascimento * 100 + it.PessoaFisica.DiaNascimento <= chaveF))
+                .Where(noPeriodo
                 );
                 return queryConsulta;
             }

@@ -554,7 +554,7 @@ namespace QuateRel.Lib.PreVendas
                 det.ValorTotalLiquido = Math.Round(det.Quantidade * det.ValorUnitario + det.Acrescimo - det.Desconto, 2);
                 if (det.ImpostoIbpt != null)
                 {
-                    det.VTotTrib = Math.Round(det.Quantidade * det.ValorUnitario * (det.ImpostoIbpt ?? 0) / 100, 2);
+                    det.VTotTrib = Math.Round(det.Quantidade * det.ValorUnitario * det.ImpostoIbpt.Value / 100, 2);
                 }
                 det.DataExclusao = DateTime.Now;
                 det.MotivoExclusao = motivo;
