@@ -153,6 +153,28 @@ namespace QuateRel.Tests
 
             (await host.Client.GetAsync("api/CupomFiscalVenda/DelVenda?idVenda=" + id + "&motivo=outra")).EnsureSuccessStatusCode();
             Assert.Equal(antes, Estoque(3));
+
+            // A pre-sale tied to a return: cancelling its sale cancels the return and undoes its stock.
+            host.Seed(new TipoDevolucoes { IdTipoDevolucoes = 3 }, new Devolucoes
+            {
+                IdDevolucoes = 7, Idu = "D7", IdSituacoesItens = 1, IdTipoDevolucoes = 3,
+                DevolucoesProdutos = { new DevolucoesProdutos { IdProdutos = 3, Quantidade = 2 } }
+            });
+            host.Seed(new PreVendas
+            {
+                IdPreVendas = 4, NomeReferencia = "13", IdSituacoesItens = 1, IdEcf = 1, IdDevolucoes = 7, DataInicioEmissao = DateTime.Now, Subtotal = 8, ValorTotalLiquido = 8,
+                ItensPreVenda = { new ItensPreVenda { NumeroItem = 1, IdProdutos = 3, Quantidade = 2, ValorUnitario = 4, ValorTotalLiquido = 8, IdSituacoesItens = 1, IdCategoriasPagamento = 1, IdTipoProduto = 1 } }
+            });
+            await Vender("13", "[{\"idInfo2\":\"din\",\"valor\":8}]");
+            id = VendaDa(4).IdCupomFiscalVenda;
+            (await host.Client.GetAsync("api/CupomFiscalVenda/DelVenda?idVenda=" + id + "&motivo=cliente desistiu")).EnsureSuccessStatusCode();
+            venda = VendaDa(4);
+            Assert.Equal((500, "cliente desistiu"), (venda.IdSituacoesItens, venda.MotivoCancelamento));
+            Assert.Equal("A devolução 7 estava vinculada a venda e foi removida junto automaticamente", venda.ObsVenda);
+            Assert.Equal(500, host.Read(db => db.Devolucoes.Single(it => it.IdDevolucoes == 7).IdSituacoesItens));
+            var historico = host.Read(db => db.ProdutosHistMudanca.Where(it => it.IdProdutos == 3).OrderBy(it => it.IdProdutosHistMudanca).ToList()).TakeLast(2);
+            Assert.Equal(new decimal?[] { antes, antes - 2 }, historico.Select(it => it.Estoque));
+            Assert.Equal(new int?[] { null, 7 }, historico.Select(it => it.IdDevolucoes));
         }
 
         [Fact]

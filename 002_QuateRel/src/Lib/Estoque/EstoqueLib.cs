@@ -906,12 +906,12 @@ namespace QuateRel.Lib.Estoque
                     }
                     //CASO O ESTORNO DESSA VENDA, DEVA CANCELAR A DEVOLUÇÃO TAMBÉM
                     var devolucao = ObjectContext.Devolucoes
-                        .Include("Pessoa")
-                        .Include("Pessoa1")
-                        .Include("Pessoa2")
+                        .Include("IdClienteNavigation")
+                        .Include("IdFuncionarioNavigation")
+                        .Include("IdOperadorNavigation")
                         .Include("DevolucoesProdutos")
-                        .Include("SituacoesItens")
-                        .Include("TipoDevolucoes")
+                        .Include("IdSituacoesItensNavigation")
+                        .Include("IdTipoDevolucoesNavigation")
                         .FirstOrDefault(it => it.IdDevolucoes == cupomFiscalVenda.IdDevolucoes);
 
                     // The return is marked cancelled and then its stock and credit effects are
